@@ -154,7 +154,7 @@ FAIL(139, AesEncryptString, -1)                  /* 002 */
 FAIL(140, CompareFileEx, -1)                     /* 002 */
 FAIL(141, CompressBuffer, -1)                    /* 002 */
 FAIL(143, CompressFileEx, -1)                    /* 002 */
-FAIL(144, ConvertNetworkTime64, -1)              /* 006 */
+FAIL(144, ConvertNetworkTime64, 0)              /* 006 */
 FAIL(145, ConvertSystemTime64, 0)                /* 006 */
 FAIL(146, ConvertTextFile, -1)                   /* 002 */
 FAIL(147, CreateCustomGuid, -1)                  /* 002 */
@@ -1115,7 +1115,7 @@ NOOP(1376, TimeUninitializeClass)                /* 006 */
 FAIL(1377, GetNetworkTime64, 0)                  /* 006 */
 FAIL(1378, QueryNetworkTime, -1)                 /* 006 */
 FAIL(1379, ReadNetworkTime64, 0)                 /* 006 */
-FAIL(1380, UpdateLocalTime64, -1)                /* 006 */
+FAIL(1380, UpdateLocalTime64, 0)                /* 006 */
 GETERR(1399, WebGetLastError)                    /* 014 */
 FAIL(1436, WhoisAsyncConnect, -1)                /* 019 */
 FAIL(1437, WhoisAttachThread, -1)                /* 019 */
