@@ -520,23 +520,23 @@ FAIL(534, HttpEnumServerClients, -1)             /* 022 */
 FAIL(535, HttpEnumTasks, -1)                     /* 012 020 */
 FAIL(537, HttpFormatAddress, -1)                 /* 012 020 */
 FAIL(538, HttpFreezeEvents, -1)                  /* 012 020 */
-FAIL(539, HttpGetActiveClient, -1)               /* 022 */
+FAIL(539, HttpGetActiveClient, 0)                /* 022 */
 FAIL(540, HttpGetAddress, -1)                    /* 012 020 */
 FAIL(541, HttpGetAllClientHeaders, -1)           /* 022 */
-FAIL(543, HttpGetClientAccess, -1)               /* 022 */
-FAIL(544, HttpGetClientAddressEx, -1)            /* 022 */
-FAIL(545, HttpGetClientAddress, -1)              /* 022 */
-FAIL(546, HttpGetClientCredentials, -1)          /* 022 */
-FAIL(547, HttpGetClientDirectory, -1)            /* 022 */
+FAIL(543, HttpGetClientAccess, 0)                /* 022 */
+FAIL(544, HttpGetClientAddressEx, 0)             /* 022 */
+FAIL(545, HttpGetClientAddress, 0)               /* 022 */
+FAIL(546, HttpGetClientCredentials, 0)           /* 022 */
+FAIL(547, HttpGetClientDirectory, 0)             /* 022 */
 FAIL(548, HttpGetClientHeader, -1)               /* 022 */
 FAIL(549, HttpGetClientIdleTime, -1)             /* 022 */
 FAIL(550, HttpGetClientLocalPath, -1)            /* 022 */
 FAIL(552, HttpGetClientServer, -1)               /* 022 */
 FAIL(553, HttpGetClientThreadId, -1)             /* 022 */
-FAIL(554, HttpGetClientUserName, -1)             /* 022 */
+FAIL(554, HttpGetClientUserName, 0)              /* 022 */
 FAIL(555, HttpGetClientVariable, -1)             /* 022 */
 FAIL(556, HttpGetClientVirtualHostId, -1)        /* 022 */
-FAIL(557, HttpGetClientVirtualHost, -1)          /* 022 */
+FAIL(557, HttpGetClientVirtualHost, 0)           /* 022 */
 FAIL(558, HttpGetClientVirtualPath, -1)          /* 022 */
 FAIL(559, HttpGetCommandFile, -1)                /* 022 */
 FAIL(560, HttpGetCommandLine, -1)                /* 022 */
@@ -586,8 +586,8 @@ FAIL(604, HttpGetServerAddress, -1)              /* 022 */
 FAIL(605, HttpGetServerDirectory, -1)            /* 022 */
 GETERR(606, HttpGetServerError)                  /* 022 */
 FAIL(607, HttpGetServerIdentity, -1)             /* 022 */
-FAIL(608, HttpGetServerLogFile, -1)              /* 022 */
-FAIL(609, HttpGetServerMemoryUsage, -1)          /* 022 */
+FAIL(608, HttpGetServerLogFile, 0)               /* 022 */
+FAIL(609, HttpGetServerMemoryUsage, 0)           /* 022 */
 FAIL(610, HttpGetServerName, -1)                 /* 022 */
 FAIL(611, HttpGetServerOptions, -1)              /* 022 */
 FAIL(612, HttpGetServerPriority, -1)             /* 022 */
@@ -649,12 +649,12 @@ FAIL(672, HttpServerResume, -1)                  /* 022 */
 FAIL(673, HttpServerStart, -1)                   /* 022 */
 FAIL(674, HttpServerStop, -1)                    /* 022 */
 FAIL(675, HttpServerSuspend, -1)                 /* 022 */
-FAIL(676, HttpServerThrottle, -1)                /* 022 */
-FAIL(678, HttpSetClientAccess, -1)               /* 022 */
+FAIL(676, HttpServerThrottle, 0)                 /* 022 */
+FAIL(678, HttpSetClientAccess, 0)                /* 022 */
 FAIL(679, HttpSetClientHeader, -1)               /* 022 */
-FAIL(680, HttpSetClientIdleTime, -1)             /* 022 */
+FAIL(680, HttpSetClientIdleTime, 0)              /* 022 */
 FAIL(682, HttpSetClientVariable, -1)             /* 022 */
-FAIL(683, HttpSetCommandFile, -1)                /* 022 */
+FAIL(683, HttpSetCommandFile, 0)                 /* 022 */
 FAIL(684, HttpSetCookie, -1)                     /* 012 020 */
 FAIL(685, HttpSetDefaultUserAgent, -1)           /* 012 020 */
 FAIL(686, HttpSetDefaultZoneId, -1)              /* 012 020 */
@@ -667,7 +667,7 @@ FAIL(692, HttpSetPriority, -1)                   /* 012 020 */
 FAIL(693, HttpSetRequestHeader, -1)              /* 012 020 */
 SETSRVERR(695, HttpSetServerError)               /* 022 */
 FAIL(696, HttpSetServerIdentity, -1)             /* 022 */
-FAIL(697, HttpSetServerLogFile, -1)              /* 022 */
+FAIL(697, HttpSetServerLogFile, 0)               /* 022 */
 FAIL(698, HttpSetServerName, -1)                 /* 022 */
 FAIL(700, HttpSetServerPriority, -1)             /* 022 */
 FAIL(701, HttpSetServerStackSize, -1)            /* 022 */

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace ValnoVan
 {
+#if false // HttpServerException is built from the ApplicationException copy in HttpServer.4.cs.
 	/// <summary>
 	/// The exception that is thrown when a component error occurs.
 	/// </summary>
@@ -30,6 +31,7 @@ namespace ValnoVan
 			this.HResult = errorCode;
 		}
 	}
+#endif
 
 	/// <summary>
 	/// The HTTP server class library, which provides the ability to host Web pages.
@@ -957,6 +959,15 @@ namespace ValnoVan
 			}
 		}
 
+		/// <summary>
+		/// Gets or sets whether an exception is thrown when an error occurs.
+		/// </summary>
+		public bool ThrowError
+		{
+			get { return m_bThrowError; }
+			set { m_bThrowError = value; }
+		}
+
 		#endregion
 
 		#region Private Event Handlers
@@ -1401,6 +1412,71 @@ namespace ValnoVan
 		#endregion
 
 		#region Fire Event Methods
+
+		/// <summary>
+		/// Occurs when a client provides credentials to be authenticated.
+		/// </summary>
+		public event OnAuthenticateEventHandler OnAuthenticate;
+
+		/// <summary>
+		/// Occurs when a client has sent a command.
+		/// </summary>
+		public event OnCommandEventHandler OnCommand;
+
+		/// <summary>
+		/// Occurs when a client connects.
+		/// </summary>
+		public event OnConnectEventHandler OnConnect;
+
+		/// <summary>
+		/// Occurs when a client disconnects.
+		/// </summary>
+		public event OnDisconnectEventHandler OnDisconnect;
+
+		/// <summary>
+		/// Occurs when a client has downloaded a file.
+		/// </summary>
+		public event OnDownloadEventHandler OnDownload;
+
+		/// <summary>
+		/// Occurs when an error is reported.
+		/// </summary>
+		public event OnErrorEventHandler OnError;
+
+		/// <summary>
+		/// Occurs when a program requested by a client has run.
+		/// </summary>
+		public event OnExecuteEventHandler OnExecute;
+
+		/// <summary>
+		/// Occurs when the last client has disconnected.
+		/// </summary>
+		public event EventHandler OnIdle;
+
+		/// <summary>
+		/// Occurs when the server has answered a command.
+		/// </summary>
+		public event OnResultEventHandler OnResult;
+
+		/// <summary>
+		/// Occurs when the server starts.
+		/// </summary>
+		public event EventHandler OnStart;
+
+		/// <summary>
+		/// Occurs when the server stops.
+		/// </summary>
+		public event EventHandler OnStop;
+
+		/// <summary>
+		/// Occurs when a client has exceeded the idle time-out.
+		/// </summary>
+		public event OnTimeoutEventHandler OnTimeout;
+
+		/// <summary>
+		/// Occurs when a client has uploaded a file.
+		/// </summary>
+		public event OnUploadEventHandler OnUpload;
 
 		private void Fire_OnAuthenticate(UInt32 nClientId, string strHostName, string strUserName, string strPassword)
 		{

@@ -245,6 +245,429 @@ namespace ValnoVan
         public delegate void OnUploadEventHandler(object sender, UploadEventArgs e);
 
         /// <summary>
+        /// Local network address array.
+        /// </summary>
+        public class AdapterAddressArray
+        {
+            /// <summary>
+            /// Refers back to the owning server, whose cached adapter list is read.
+            /// </summary>
+            private HttpServer server;
+
+            internal AdapterAddressArray(HttpServer o)
+            {
+                server = o;
+            }
+
+            public string this[int index]
+            {
+                get
+                {
+                    // Enumerates, or reuses the cached list, before the bounds check, so Count and
+                    // the indexer always agree.
+                    server.EnumNetworkAdapters();
+                    if (index < 0 || index >= server.m_nAdapterCount)
+                        throw new IndexOutOfRangeException();
+                    return server.m_strAdapterList[index];
+                }
+            }
+
+            public int Count
+            {
+                get { return server.EnumNetworkAdapters(); }
+            }
+        }
+
+        /// <summary>
+        /// The OnAuthenticate event provides the client's authentication credentials.
+        /// </summary>
+        public class AuthenticateEventArgs : EventArgs
+        {
+            internal uint m_nClientId;
+            internal string m_strHostName = String.Empty;
+            internal string m_strPassword = String.Empty;
+            internal string m_strUserName = String.Empty;
+
+            /// <summary>
+            /// An integer which identifies the client connection.
+            /// </summary>
+            public int ClientId
+            {
+                get { return (int)m_nClientId; }
+            }
+
+            /// <summary>
+            /// A value which identifies the host name provided by the client.
+            /// </summary>
+            public string HostName
+            {
+                get { return m_strHostName; }
+            }
+
+            /// <summary>
+            /// A value which identifies the password provided by the client.
+            /// </summary>
+            public string Password
+            {
+                get { return m_strPassword; }
+            }
+
+            /// <summary>
+            /// A value which identifies the user name supplied by the client.
+            /// </summary>
+            public string UserName
+            {
+                get { return m_strUserName; }
+            }
+        }
+
+        /// <summary>
+        /// The OnCommand event is generated on the server when a command has been received.
+        /// </summary>
+        public class CommandEventArgs : EventArgs
+        {
+            internal uint m_nClientId;
+            internal string m_strCommand = String.Empty;
+            internal string m_strResource = String.Empty;
+            internal string m_strParameters = String.Empty;
+
+            /// <summary>
+            /// An integer which identifies the client connection.
+            /// </summary>
+            public int ClientId
+            {
+                get { return (int)m_nClientId; }
+            }
+
+            /// <summary>
+            /// A value which identifies the command sent by the client.
+            /// </summary>
+            public string Command
+            {
+                get { return m_strCommand; }
+            }
+
+            /// <summary>
+            /// A value which identifies the resource requested by the client.
+            /// </summary>
+            public string Resource
+            {
+                get { return m_strResource; }
+            }
+
+            /// <summary>
+            /// A value which identifies the query parameters sent by the client.
+            /// </summary>
+            public string Parameters
+            {
+                get { return m_strParameters; }
+            }
+        }
+
+        /// <summary>
+        /// The OnConnect event is generated on the server when a client connects.
+        /// </summary>
+        public class ConnectEventArgs : EventArgs
+        {
+            internal uint m_nClientId;
+            internal string m_strAddress = String.Empty;
+
+            /// <summary>
+            /// The remote IP address of the client connection.
+            /// </summary>
+            public string ClientAddress
+            {
+                get { return m_strAddress; }
+            }
+
+            /// <summary>
+            /// An integer which uniquely identifies the client connection.
+            /// </summary>
+            public int ClientId
+            {
+                get { return (int)m_nClientId; }
+            }
+        }
+
+        /// <summary>
+        /// The OnDisconnect event is generated on the server when a client disconnects.
+        /// </summary>
+        public class DisconnectEventArgs : EventArgs
+        {
+            internal uint m_nClientId;
+
+            /// <summary>
+            /// An integer which uniquely identifies the disconnected client connection.
+            /// </summary>
+            public int ClientId
+            {
+                get { return (int)m_nClientId; }
+            }
+        }
+
+        /// <summary>
+        /// The OnDownload event is generated on the server after a client has downloaded a file from the server.
+        /// </summary>
+        public class DownloadEventArgs : EventArgs
+        {
+            internal uint m_nClientId;
+            internal string m_strFileName = String.Empty;
+            internal ulong m_ulFileSize;
+
+            /// <summary>
+            /// An integer which uniquely identifies the client connection that requested the file transfer.
+            /// </summary>
+            public int ClientId
+            {
+                get { return (int)m_nClientId; }
+            }
+
+            /// <summary>
+            /// Specifies the name of the file that has been downloaded.
+            /// </summary>
+            public string FileName
+            {
+                get { return m_strFileName; }
+            }
+
+            /// <summary>
+            /// Specifies the number of bytes that have been downloaded.
+            /// </summary>
+            public long FileSize
+            {
+                get { return (long)m_ulFileSize; }
+            }
+        }
+
+        /// <summary>
+        /// The OnError event is generated when an error is reported.
+        /// </summary>
+        public class ErrorEventArgs : EventArgs
+        {
+            internal uint m_nClientId;
+            internal uint m_dwErrorCode;
+            internal string m_strDescription = String.Empty;
+
+            /// <summary>
+            /// An integer which identifies the client connection.
+            /// </summary>
+            public int ClientId
+            {
+                get { return (int)m_nClientId; }
+            }
+
+            /// <summary>
+            /// The error condition that has occurred.
+            /// </summary>
+            public ErrorCode Error
+            {
+                // The facility bits are masked off so the value matches the ErrorCode members.
+                get { return (ErrorCode)(m_dwErrorCode & 0xffff); }
+            }
+
+            /// <summary>
+            /// Specifies a complete description of the error that has occurred.
+            /// </summary>
+            public string Description
+            {
+                get { return m_strDescription; }
+            }
+        }
+
+        /// <summary>
+        /// The OnExecute event is generated on the server after a client has requested the server execute a program.
+        /// </summary>
+        public class ExecuteEventArgs : EventArgs
+        {
+            internal uint m_nClientId;
+            internal string m_strResource = String.Empty;
+            internal string m_strParameters = String.Empty;
+            internal string m_strOutput = String.Empty;
+            internal uint m_dwExitCode;
+
+            /// <summary>
+            /// An integer which identifies the client connection.
+            /// </summary>
+            public int ClientId
+            {
+                get { return (int)m_nClientId; }
+            }
+
+            /// <summary>
+            /// Specifies the exit code provided by the program.
+            /// </summary>
+            public int ExitCode
+            {
+                get { return (int)m_dwExitCode; }
+            }
+
+            /// <summary>
+            /// Specifies the resource that named the program that was executed.
+            /// </summary>
+            public string Resource
+            {
+                get { return m_strResource; }
+            }
+
+            /// <summary>
+            /// Specifies the query parameters passed to the program.
+            /// </summary>
+            public string Parameters
+            {
+                get { return m_strParameters; }
+            }
+
+            /// <summary>
+            /// Specifies a string containing information provided by the program.
+            /// </summary>
+            public string Output
+            {
+                get { return m_strOutput; }
+            }
+        }
+
+        /// <summary>
+        /// The OnResult event is generated after a client has sent a command to the server.
+        /// </summary>
+        public class ResultEventArgs : EventArgs
+        {
+            internal uint m_nClientId;
+            internal string m_strCommand = String.Empty;
+            internal string m_strResource = String.Empty;
+            internal int m_nResultCode;
+
+            /// <summary>
+            /// An integer which identifies the client connection.
+            /// </summary>
+            public int ClientId
+            {
+                get { return (int)m_nClientId; }
+            }
+
+            /// <summary>
+            /// A value which identifies the command sent by the client.
+            /// </summary>
+            public string Command
+            {
+                get { return m_strCommand; }
+            }
+
+            /// <summary>
+            /// A value which identifies the resource requested by the client.
+            /// </summary>
+            public string Resource
+            {
+                get { return m_strResource; }
+            }
+
+            /// <summary>
+            /// The result code returned by the server for the command.
+            /// </summary>
+            public int ResultCode
+            {
+                get { return m_nResultCode; }
+            }
+        }
+
+        /// <summary>
+        /// The OnTimeout event is generated on the server after a client has exceeded the inactivity timeout.
+        /// </summary>
+        public class TimeoutEventArgs : EventArgs
+        {
+            internal uint m_nClientId;
+            internal uint m_nElapsed;
+
+            /// <summary>
+            /// An integer which identifies the client connection.
+            /// </summary>
+            public int ClientId
+            {
+                get { return (int)m_nClientId; }
+            }
+
+            /// <summary>
+            /// The number of seconds that the client has been idle.
+            /// </summary>
+            public int Elapsed
+            {
+                get { return (int)m_nElapsed; }
+            }
+        }
+
+        /// <summary>
+        /// The OnUpload event is generated on the server after a client has uploaded the file to the server.
+        /// </summary>
+        public class UploadEventArgs : EventArgs
+        {
+            internal uint m_nClientId;
+            internal string m_strFileName = String.Empty;
+            internal ulong m_ulFileSize;
+
+            /// <summary>
+            /// An integer which uniquely identifies the client connection that requested the file transfer.
+            /// </summary>
+            public int ClientId
+            {
+                get { return (int)m_nClientId; }
+            }
+
+            /// <summary>
+            /// Specifies the name of the file that has been uploaded.
+            /// </summary>
+            public string FileName
+            {
+                get { return m_strFileName; }
+            }
+
+            /// <summary>
+            /// Specifies the number of bytes that have been uploaded.
+            /// </summary>
+            public long FileSize
+            {
+                get { return (long)m_ulFileSize; }
+            }
+        }
+
+        /// <summary>
+        /// Specifies the runtime license key for the component, as an assembly level attribute:
+        /// [assembly: HttpServer.RuntimeLicense("...")].
+        /// </summary>
+        [AttributeUsage(AttributeTargets.Assembly, AllowMultiple=false, Inherited=true)]
+        public class RuntimeLicenseAttribute : System.Attribute
+        {
+            private string m_strLicenseKey = String.Empty;
+
+            /// <summary>
+            /// Constructor for the RuntimeLicense attribute.
+            /// </summary>
+            /// <param name="licenseKey">The license key assigned to the component.</param>
+            public RuntimeLicenseAttribute(string licenseKey)
+            {
+                // A null key stays empty. Other keys are trimmed so stray whitespace in the
+                // attribute does not fail validation.
+                if (licenseKey != null)
+                    m_strLicenseKey = licenseKey.Trim();
+            }
+
+            /// <summary>
+            /// The license key assigned to the component.
+            /// </summary>
+            public string LicenseKey
+            {
+                set
+                {
+                    // Null is stored as empty, so LicenseKey never returns null.
+                    if (value == null)
+                        m_strLicenseKey = String.Empty;
+                    else
+                        m_strLicenseKey = value.Trim();
+                }
+
+                get { return m_strLicenseKey; }
+            }
+        }
+
+        /// <summary>
         /// Laid out to match the native 16-byte GUID form: a 4-byte field, two 2-byte fields and an
         /// 8-byte array. Data4 must hold exactly 8 bytes when marshaled.
         /// </summary>
