@@ -1039,15 +1039,15 @@ FAIL(1300, SshIsReadable, 0)                     /* 007 */
 FAIL(1301, SshIsWritable, 0)                     /* 007 */
 FAIL(1302, SshPeek, -1)                          /* 007 */
 FAIL(1303, SshRead, -1)                          /* 007 */
-FAIL(1304, SshReadLine, -1)                      /* 007 */
+FAIL(1304, SshReadLine, 0)                       /* 007 */
 FAIL(1305, SshRegisterEvent, -1)                 /* 007 */
-FAIL(1306, SshSearch, -1)                        /* 007 */
+FAIL(1306, SshSearch, 0)                         /* 007 */
 SETERR(1307, SshSetLastError)                    /* 007 */
 FAIL(1308, SshSetLineMode, -1)                   /* 007 */
 FAIL(1309, SshSetTimeout, -1)                    /* 007 */
 NOOP(1310, SshUninitializeClass)                 /* 007 */
 FAIL(1311, SshWrite, -1)                         /* 007 */
-FAIL(1312, SshWriteLine, -1)                     /* 007 */
+FAIL(1312, SshWriteLine, 0)                      /* 007 */
 FAIL(1313, TelnetAbort, -1)                      /* 021 */
 FAIL(1314, TelnetAsyncConnect, -1)               /* 021 */
 FAIL(1315, TelnetAttachThread, -1)               /* 021 */
@@ -1083,16 +1083,16 @@ FAIL(1344, TelnetIsThere, 0)                     /* 021 */
 FAIL(1345, TelnetIsWritable, 0)                  /* 021 */
 FAIL(1346, TelnetLogin, -1)                      /* 021 */
 FAIL(1347, TelnetRead, -1)                       /* 021 */
-FAIL(1348, TelnetReadLine, -1)                   /* 021 */
+FAIL(1348, TelnetReadLine, 0)                    /* 021 */
 FAIL(1349, TelnetRegisterEvent, -1)              /* 021 */
-FAIL(1350, TelnetSearch, -1)                     /* 021 */
+FAIL(1350, TelnetSearch, 0)                      /* 021 */
 SETERR(1351, TelnetSetLastError)                 /* 021 */
 FAIL(1352, TelnetSetMode, -1)                    /* 021 */
 FAIL(1353, TelnetSetTerminalType, -1)            /* 021 */
 FAIL(1354, TelnetSetTimeout, -1)                 /* 021 */
 NOOP(1355, TelnetUninitializeClass)              /* 021 */
 FAIL(1356, TelnetWrite, -1)                      /* 021 */
-FAIL(1357, TelnetWriteLine, -1)                  /* 021 */
+FAIL(1357, TelnetWriteLine, 0)                   /* 021 */
 FAIL(1358, TimeAttachThread, -1)                 /* 006 */
 FAIL(1359, TimeDisableEvents, -1)                /* 006 */
 FAIL(1360, TimeEnableEvents, -1)                 /* 006 */

@@ -498,6 +498,7 @@ namespace ValnoVan
 
             set
             {
+                Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
                 // Validate the code page
                 if (value < 0 || value > 65001)
                     throw new ArgumentOutOfRangeException("CodePage", "The specified code page is invalid");
@@ -635,7 +636,7 @@ namespace ValnoVan
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2111:PointersShouldNotBeVisible", MessageId="5#", Justification="Code reviewed for unintended pointer conversion; addressed as specific issue")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId="0#", Justification="Explicit check for argument; advisory to guard against NULL on all inputs to method")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2020:PreventBehavioralChange", MessageId="(uint)", MessageId2="127#", MessageId3="0", MessageId4="System.UInt32.ToString", Justification="Ignore unimportant return value in preference to legacy code")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2020:PreventBehavioralChange", MessageId="(uint)", Justification="Ignore unimportant return value in preference to legacy code")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1806:DoNotIgnoreMethodResults", Justification="Ignoring unused return value in preference to legacy code")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", Justification="Ignoring null object checks in preference to legacy code")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1819:PropertiesShouldNotReturnArrays")]
@@ -719,7 +720,7 @@ namespace ValnoVan
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1806:DoNotIgnoreMethodResults", MessageId="ValnoVan.SocketWrench10.SshGetHostAddress(System.String,System.Int32,System.Int64@)")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2020:PreventBehavioralChange", MessageId="(uint)", MessageId2="System.UInt32.ToString", Justification="Do not check return values for unimportant calls; use last-error checking instead.")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2020:PreventBehavioralChange", MessageId="(uint)", Justification="Do not check return values for unimportant calls; use last-error checking instead.")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1819:PropertiesShouldNotReturnArrays")]
         public string HostName
         {
@@ -909,7 +910,7 @@ namespace ValnoVan
         /// <summary>
         /// Gets a value that specifies a descriptive string for the last error that occurred.
         /// </summary>
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2020:PreventBehavioralChange", MessageId="(uint)", MessageId2="255#", MessageId3="0", MessageId4="System.UInt32.ToString", Justification="Improved legacy compatibility")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2020:PreventBehavioralChange", MessageId="(uint)", Justification="Improved legacy compatibility")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Portability", "CA1900:ValueTypeFieldsShouldBePortable", MessageId="m_dwLastError", Justification="Interoperability requirement")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1819:PropertiesShouldNotReturnArrays")]
         public string LastErrorString
@@ -1727,7 +1728,7 @@ namespace ValnoVan
         /// <summary>
         /// Connect to a server using the specified host name and port number.
         /// </summary>
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2020:PreventBehavioralChange", MessageId="(uint)", MessageId2="System.UInt32.ToString", Justification="Change is unimportant and necessary for legacy compatibility")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2020:PreventBehavioralChange", MessageId="(uint)", Justification="Change is unimportant and necessary for legacy compatibility")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1806:DoNotIgnoreMethodResults", MessageId="ValnoVan.SocketWrench07.SshControl(System.IntPtr,System.Int32,System.IntPtr@,System.Int32@)", Justification="Ignoring return value in preference to legacy code")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Portability", "CA1900:ValueTypeFieldsShouldBePortable", MessageId="m_nProxyType", Justification="Limited proxy support")]
         public bool Connect(string hostName, int hostPort, 
@@ -1813,6 +1814,10 @@ namespace ValnoVan
                 uOptions &= ~(sshOptionCommand);
             }
 
+            // The KeepAlive property adds its option bit
+            if (m_bKeepAlive)
+                uOptions |= sshOptionKeepAlive;
+
             // Negotiate the connection using a proxy server, if applicable
             if (m_nProxyType == sshProxyNone)
             {
@@ -1856,7 +1861,7 @@ namespace ValnoVan
             HostName = hostName;
             m_nRemotePort = hostPort;
             m_nTimeout = timeout;
-            // The stored options now include the terminal, command and proxy bits chosen above, so
+            // The stored options now include the terminal, command, proxy and keep-alive bits chosen above, so
             // reading Options after a connect shows those added bits.
             m_dwOptions = uOptions;
 
@@ -1996,7 +2001,7 @@ namespace ValnoVan
         /// <summary>
         /// Execute a command on a remote host.
         /// </summary>
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2020:PreventBehavioralChange", MessageId="(uint)", MessageId2="System.UInt32.ToString", Justification="Change is unimportant and necessary for legacy compatibility")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2020:PreventBehavioralChange", MessageId="(uint)", Justification="Change is unimportant and necessary for legacy compatibility")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Portability", "CA1900:ValueTypeFieldsShouldBePortable", MessageId="m_nProxyType", Justification="Limited proxy support")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1819:PropertiesShouldNotReturnArrays")]
         public string Execute(string hostName, int hostPort, 

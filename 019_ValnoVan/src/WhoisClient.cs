@@ -2566,6 +2566,8 @@ namespace ValnoVan
         private delegate void WhoisEventDelegate( IntPtr hClient, uint nEventId, uint dwError, IntPtr dwParam );
     }
 
+    // Left out of the build: the WhoisClientException built is the one in ValnoVan.WhoisClientException.cs.
+#if false
     /// <summary>
     /// The exception that is thrown when a Whois Client error occurs.
     /// </summary>
@@ -2583,4 +2585,5 @@ namespace ValnoVan
         {
         }
     }
+#endif
 }

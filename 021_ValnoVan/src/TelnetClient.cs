@@ -1785,6 +1785,7 @@ namespace ValnoVan
             get { return m_nCodePage; }
 
             set {
+                Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
                 // The code page must lie from 0 (system ANSI) up to 65001 (UTF-8).
                 // Encoding.GetEncoding throws for numbers in that range that the host does not
                 // support, so an invalid page raises an exception rather than being ignored.
@@ -2583,6 +2584,7 @@ namespace ValnoVan
 
             // Enable telnet specific features
             TelnetSetMode(m_hClient, telnetModeBinary, true);
+            TelnetSetMode(m_hClient, telnetModeLocalEcho, m_bLocalEcho);
 
             // Set the terminal type
             TelnetSetTerminalType(m_hClient, m_strTerminal);

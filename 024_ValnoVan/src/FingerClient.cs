@@ -1572,6 +1572,7 @@ namespace ValnoVan
 			m_nRemotePort = hostPort;
 			m_nTimeout = timeout;
 			m_dwOptions = dwOptions;
+			m_strUserName = userName;
 
 			// Blocking sessions only receive the non-socket events
 			if (m_bBlocking == true)

@@ -22,6 +22,9 @@ static class Program
     static void Main()
     {
         Run("NetworkTime", () => { using var c = new NetworkTime { ThrowError = true }; return c.GetTime("localhost"); });
+        Run("SshClient", () => { using var c = new SshClient { ThrowError = true }; return c.Connect("localhost", 22, "user", "secret"); });
+        Run("WhoisClient", () => { using var c = new WhoisClient { ThrowError = true }; c.Connect("localhost", 43); c.Search("example.com"); string s = ""; c.Read(ref s); return s; });
+        Run("TelnetClient", () => { using var c = new TelnetClient { ThrowError = true }; return c.Connect("localhost", 23); });
         Run("FingerClient", () => { using var c = new FingerClient { ThrowError = true }; c.Connect("localhost", 79, "bob"); string s = ""; c.Read(ref s); return s; });
     }
 }
