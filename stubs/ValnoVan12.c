@@ -779,14 +779,14 @@ FAIL(851, ImapUnselectMailbox, -1)               /* 015 */
 FAIL(852, ImapUnsubscribeMailbox, -1)            /* 015 */
 FAIL(853, ImapWrite, -1)                         /* 015 */
 FAIL(854, MimeAppendMessageText, -1)             /* 010 015 */
-FAIL(855, MimeAttachData, -1)                    /* 010 015 */
-FAIL(856, MimeAttachFile, -1)                    /* 010 015 */
-FAIL(857, MimeAttachImage, -1)                   /* 010 015 */
+FAIL(855, MimeAttachData, 0)                     /* 010 015 */
+FAIL(856, MimeAttachFile, 0)                     /* 010 015 */
+FAIL(857, MimeAttachImage, 0)                    /* 010 015 */
 FAIL(858, MimeAttachThread, -1)                  /* 010 015 */
 FAIL(859, MimeClearMessageHeaders, -1)           /* 010 015 */
 FAIL(860, MimeClearMessageText, -1)              /* 010 015 */
 FAIL(861, MimeCloseMessage, -1)                  /* 010 015 */
-FAIL(862, MimeCloseMessageStore, -1)             /* 010 015 */
+FAIL(862, MimeCloseMessageStore, 0)              /* 010 015 */
 FAIL(863, MimeCompareMessageText, -1)            /* 010 015 */
 FAIL(864, MimeComposeMessage, -1)                /* 010 015 */
 FAIL(865, MimeConvertMessageStore, -1)           /* 010 015 */
@@ -795,14 +795,14 @@ FAIL(867, MimeCreateMessage, -1)                 /* 010 015 */
 FAIL(868, MimeCreateMessagePart, -1)             /* 010 015 */
 FAIL(869, MimeCreateMessagePartEx, -1)           /* 010 015 */
 FAIL(871, MimeDecodeTextEx, -1)                  /* 010 */
-FAIL(872, MimeDeleteMessageHeader, -1)           /* 010 015 */
-FAIL(873, MimeDeleteMessagePart, -1)             /* 010 015 */
-FAIL(874, MimeDeleteStoredMessage, -1)           /* 010 015 */
+FAIL(872, MimeDeleteMessageHeader, 0)            /* 010 015 */
+FAIL(873, MimeDeleteMessagePart, 0)              /* 010 015 */
+FAIL(874, MimeDeleteStoredMessage, 0)            /* 010 015 */
 FAIL(876, MimeEncodeTextEx, -1)                  /* 010 */
 FAIL(877, MimeEnumMessageHeaders, -1)            /* 010 015 */
 FAIL(878, MimeEnumMessageRecipients, -1)         /* 010 015 */
 FAIL(879, MimeExportMessage, -1)                 /* 010 015 */
-FAIL(880, MimeExportMessageEx, -1)               /* 010 015 */
+FAIL(880, MimeExportMessageEx, 0)                /* 010 015 */
 FAIL(881, MimeExtractAllFiles, -1)               /* 010 015 */
 FAIL(882, MimeExtractFile, -1)                   /* 010 015 */
 FAIL(883, MimeExtractFileEx, -1)                 /* 010 015 */
@@ -820,23 +820,23 @@ FAIL(894, MimeGetContentDigest, -1)              /* 010 015 */
 FAIL(895, MimeGetContentLength, -1)              /* 010 015 */
 FAIL(896, MimeGetExportOptions, -1)              /* 010 015 */
 FAIL(897, MimeGetFileContentType, -1)            /* 010 015 */
-FAIL(898, MimeGetFirstMessageHeader, -1)         /* 010 015 */
+FAIL(898, MimeGetFirstMessageHeader, 0)          /* 010 015 */
 GETERR(899, MimeGetLastError)                    /* 010 015 */
 FAIL(900, MimeGetLastStoredMessage, -1)          /* 010 015 */
-FAIL(901, MimeGetMessageBoundary, -1)            /* 010 015 */
+FAIL(901, MimeGetMessageBoundary, 0)             /* 010 015 */
 FAIL(902, MimeGetMessageDateEx, -1)              /* 010 015 */
-FAIL(903, MimeGetMessageHeader, -1)              /* 010 015 */
+FAIL(903, MimeGetMessageHeader, 0)               /* 010 015 */
 FAIL(904, MimeGetMessageHeaderEx, -1)            /* 010 015 */
 FAIL(905, MimeGetMessageLinks, -1)               /* 010 */
 FAIL(906, MimeGetMessagePart, -1)                /* 010 015 */
 FAIL(907, MimeGetMessagePartCount, -1)           /* 010 015 */
 FAIL(908, MimeGetMessageText, -1)                /* 010 015 */
 FAIL(909, MimeGetMessageVersion, -1)             /* 010 015 */
-FAIL(910, MimeGetNextMessageHeader, -1)          /* 010 015 */
+FAIL(910, MimeGetNextMessageHeader, 0)           /* 010 015 */
 FAIL(911, MimeGetStoredMessage, -1)              /* 010 015 */
 FAIL(912, MimeGetStoredMessageCount, -1)         /* 010 015 */
-FAIL(913, MimeImportMessage, -1)                 /* 010 015 */
-FAIL(914, MimeImportMessageEx, -1)               /* 010 015 */
+FAIL(913, MimeImportMessage, 0)                  /* 010 015 */
+FAIL(914, MimeImportMessageEx, 0)                /* 010 015 */
 FAIL(915, MimeInitializeClass, 0)                /* 010 015 */
 FAIL(916, MimeNormalizeText, -1)                 /* 010 */
 FAIL(917, MimeOpenMessage, -1)                   /* 010 */
@@ -844,15 +844,15 @@ FAIL(918, MimeOpenMessageStore, -1)              /* 010 015 */
 FAIL(919, MimeParseAddress, -1)                  /* 010 015 */
 FAIL(920, MimeParseDate64, -1)                   /* 010 015 */
 FAIL(921, MimeParseHeader, -1)                   /* 010 015 */
-FAIL(922, MimeParseText, -1)                     /* 010 015 */
-FAIL(923, MimePurgeMessageStore, -1)             /* 010 015 */
-FAIL(924, MimeReplaceStoredMessage, -1)          /* 010 015 */
-FAIL(925, MimeResetMessage, -1)                  /* 010 015 */
+FAIL(922, MimeParseText, 0)                      /* 010 015 */
+FAIL(923, MimePurgeMessageStore, 0)              /* 010 015 */
+FAIL(924, MimeReplaceStoredMessage, 0)           /* 010 015 */
+FAIL(925, MimeResetMessage, 0)                   /* 010 015 */
 FAIL(926, MimeSetExportOptions, -1)              /* 010 015 */
 FAIL(927, MimeSetFileContentType, -1)            /* 010 015 */
 SETERR(928, MimeSetLastError)                    /* 010 015 */
 FAIL(929, MimeSetMessageDate, -1)                /* 010 015 */
-FAIL(930, MimeSetMessageHeader, -1)              /* 010 015 */
+FAIL(930, MimeSetMessageHeader, 0)               /* 010 015 */
 FAIL(931, MimeSetMessageHeaderEx, -1)            /* 010 015 */
 FAIL(932, MimeSetMessagePart, -1)                /* 010 015 */
 FAIL(933, MimeSetMessageText, -1)                /* 010 015 */

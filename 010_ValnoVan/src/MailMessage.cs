@@ -10,6 +10,8 @@ using Microsoft.Win32;
 
 namespace ValnoVan
 {
+    // This copy of MailMessageException is left out; the one built is in ValnoVan.MailMessage.cs.
+#if false
     /// <summary>
     /// The <c>MailMessageException</c> class is used when an error occurs setting or retrieving
     /// a control property, or when an exception is thrown by the underlying ActiveX control
@@ -44,6 +46,7 @@ namespace ValnoVan
             }
         }
     }
+#endif
 
     /// <summary>
     /// The <c>MailMessage</c> class implements methods for composing, parsing and storing email messages
@@ -634,7 +637,7 @@ namespace ValnoVan
             Latin1 = 2,
             Latin2 = 3,
             Latin3 = 12,
-            Latin4 = 15,
+            Latin4 = 13,
             Latin5 = 8,
             Latin6 = 14,
             Latin7 = 15,
@@ -663,7 +666,7 @@ namespace ValnoVan
             [EditorBrowsable(EditorBrowsableState.Never)] Iso8859_1 = 2,
             [EditorBrowsable(EditorBrowsableState.Never)] Iso8859_2 = 3,
             [EditorBrowsable(EditorBrowsableState.Never)] Iso8859_3 = 12,
-            [EditorBrowsable(EditorBrowsableState.Never)] Iso8859_4 = 15,
+            [EditorBrowsable(EditorBrowsableState.Never)] Iso8859_4 = 13,
             [EditorBrowsable(EditorBrowsableState.Never)] Iso8859_9 = 8,
             [EditorBrowsable(EditorBrowsableState.Never)] Iso8859_10 = 14,
             [EditorBrowsable(EditorBrowsableState.Never)] Iso8859_13 = 15,
@@ -676,7 +679,7 @@ namespace ValnoVan
             [Obsolete, EditorBrowsable(EditorBrowsableState.Never)] charsetISO8859_1 = 2,
             [Obsolete, EditorBrowsable(EditorBrowsableState.Never)] charsetISO8859_2 = 3,
             [Obsolete, EditorBrowsable(EditorBrowsableState.Never)] charsetISO8859_3 = 12,
-            [Obsolete, EditorBrowsable(EditorBrowsableState.Never)] charsetISO8859_4 = 15,
+            [Obsolete, EditorBrowsable(EditorBrowsableState.Never)] charsetISO8859_4 = 13,
             [Obsolete, EditorBrowsable(EditorBrowsableState.Never)] charsetISO8859_5 = 4,
             [Obsolete, EditorBrowsable(EditorBrowsableState.Never)] charsetISO8859_6 = 5,
             [Obsolete, EditorBrowsable(EditorBrowsableState.Never)] charsetISO8859_7 = 6,

@@ -21,7 +21,12 @@ static class Program
 
     static void Main()
     {
+        Run("LlmClient", () => throw new LlmClientException(12002));
+        Run("PopClient", () => throw new PopClientException(12002));
         Run("NetworkTime", () => { using var c = new NetworkTime { ThrowError = true }; return c.GetTime("localhost"); });
+        Run("MailMessage", () => { using var c = new MailMessage { ThrowError = true }; return c.Compose("a@localhost", "b@localhost", "Hi", "Body"); });
+        Run("WebStorage", () => throw new WebStorageException(12002));
+        Run("TerminalEmulation", () => throw new TerminalEmulationException(12002));
         Run("FingerClient", () => { using var c = new FingerClient { ThrowError = true }; c.Connect("localhost", 79, "bob"); string s = ""; c.Read(ref s); return s; });
     }
 }

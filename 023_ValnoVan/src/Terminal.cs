@@ -1,0 +1,12 @@
+namespace ValnoVan
+{
+    public class Terminal
+    {
+        public enum ErrorCode
+        {
+            InvalidParameter = 10014,
+            InvalidLicense = 12001,
+            ProductNotLicensed = 12002,
+        }
+    }
+}
