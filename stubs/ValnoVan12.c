@@ -469,14 +469,14 @@ FAIL(480, HttpAddVirtualUser, -1)                /* 022 */
 FAIL(481, HttpAsyncConnect, -1)                  /* 012 020 */
 FAIL(482, HttpAsyncGetData, -1)                  /* 012 020 */
 FAIL(483, HttpAsyncGetFile, -1)                  /* 020 */
-FAIL(484, HttpAsyncGetFileEx, -1)                /* 012 020 */
+FAIL(484, HttpAsyncGetFileEx, 0)                 /* 012 020 */
 FAIL(485, HttpAsyncPostData, -1)                 /* 012 020 */
 FAIL(486, HttpAsyncPostJson, -1)                 /* 012 */
 FAIL(487, HttpAsyncPostXml, -1)                  /* 012 020 */
 FAIL(488, HttpAsyncProxyConnect, -1)             /* 012 020 */
 FAIL(489, HttpAsyncPutData, -1)                  /* 012 020 */
 FAIL(490, HttpAsyncPutFile, -1)                  /* 020 */
-FAIL(491, HttpAsyncPutFileEx, -1)                /* 012 020 */
+FAIL(491, HttpAsyncPutFileEx, 0)                 /* 012 020 */
 FAIL(492, HttpAsyncSubmitForm, -1)               /* 012 020 */
 FAIL(493, HttpAttachThread, -1)                  /* 012 020 */
 FAIL(494, HttpAuthenticateClient, -1)            /* 022 */
@@ -545,28 +545,28 @@ FAIL(562, HttpGetCommandQuery, -1)               /* 022 */
 FAIL(563, HttpGetCommandResource, -1)            /* 022 */
 FAIL(564, HttpGetCommandResult, -1)              /* 022 */
 FAIL(565, HttpGetCommandUrl, -1)                 /* 022 */
-FAIL(567, HttpGetContentLengthEx, -1)            /* 012 */
-FAIL(568, HttpGetCookie, -1)                     /* 012 020 */
+FAIL(567, HttpGetContentLengthEx, 0)             /* 012 */
+FAIL(568, HttpGetCookie, 0)                      /* 012 020 */
 FAIL(569, HttpGetData, -1)                       /* 012 020 */
-FAIL(570, HttpGetDefaultUserAgent, -1)           /* 012 020 */
-FAIL(571, HttpGetDefaultZoneId, -1)              /* 012 020 */
+FAIL(570, HttpGetDefaultUserAgent, 0)            /* 012 020 */
+FAIL(571, HttpGetDefaultZoneId, 0)               /* 012 020 */
 FAIL(572, HttpGetEncodingType, -1)               /* 012 020 */
 FAIL(573, HttpGetFile, -1)                       /* 020 */
 FAIL(574, HttpGetFileEx, -1)                     /* 012 020 */
 FAIL(575, HttpGetFileSize, -1)                   /* 020 */
 FAIL(576, HttpGetFileSizeEx, -1)                 /* 012 020 */
 FAIL(577, HttpGetFileTime, -1)                   /* 012 020 */
-FAIL(578, HttpGetFileZoneInfo, -1)               /* 012 020 */
-FAIL(579, HttpGetFirstCookie, -1)                /* 012 020 */
-FAIL(580, HttpGetFirstHeader, -1)                /* 012 020 */
+FAIL(578, HttpGetFileZoneInfo, 0)                /* 012 020 */
+FAIL(579, HttpGetFirstCookie, 0)                 /* 012 020 */
+FAIL(580, HttpGetFirstHeader, 0)                 /* 012 020 */
 FAIL(581, HttpGetFormProperties, -1)             /* 012 020 */
 FAIL(582, HttpGetHostAddress, -1)                /* 012 020 */
 FAIL(583, HttpGetHostName, -1)                   /* 012 020 */
 GETERR(584, HttpGetLastError)                    /* 012 020 */
 FAIL(585, HttpGetLocalAddress, -1)               /* 012 020 */
 FAIL(586, HttpGetLocalName, -1)                  /* 012 020 */
-FAIL(587, HttpGetNextCookie, -1)                 /* 012 020 */
-FAIL(588, HttpGetNextHeader, -1)                 /* 012 020 */
+FAIL(587, HttpGetNextCookie, 0)                  /* 012 020 */
+FAIL(588, HttpGetNextHeader, 0)                  /* 012 020 */
 FAIL(589, HttpGetOption, -1)                     /* 012 020 */
 FAIL(590, HttpGetPriority, -1)                   /* 012 020 */
 FAIL(591, HttpGetProgramExitCode, -1)            /* 022 */
@@ -580,7 +580,7 @@ FAIL(598, HttpGetResponseHeader, -1)             /* 012 020 */
 FAIL(599, HttpGetResultCode, -1)                 /* 012 020 */
 FAIL(600, HttpGetResultString, -1)               /* 012 020 */
 FAIL(601, HttpGetSecurityInformation, -1)        /* 012 020 */
-FAIL(602, HttpGetSecurityZoneId, -1)             /* 012 020 */
+FAIL(602, HttpGetSecurityZoneId, 0)              /* 012 020 */
 FAIL(603, HttpGetServerAddressEx, -1)            /* 022 */
 FAIL(604, HttpGetServerAddress, -1)              /* 022 */
 FAIL(605, HttpGetServerDirectory, -1)            /* 022 */
@@ -618,7 +618,7 @@ FAIL(638, HttpIsServerListening, 0)              /* 022 */
 FAIL(639, HttpIsWritable, 0)                     /* 012 020 */
 FAIL(642, HttpOpenFile, -1)                      /* 012 020 */
 FAIL(643, HttpOpenFileEx, -1)                    /* 012 020 */
-FAIL(644, HttpParseUrl, -1)                      /* 012 020 */
+FAIL(644, HttpParseUrl, 0)                       /* 012 020 */
 FAIL(645, HttpPatchData, -1)                     /* 012 */
 FAIL(646, HttpPostData, -1)                      /* 012 020 */
 FAIL(647, HttpPostFile, -1)                      /* 012 020 */

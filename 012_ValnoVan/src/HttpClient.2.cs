@@ -858,7 +858,7 @@ namespace ValnoVan
                 m_bAutoRedirect = value;
 
                 // Disabling the property clears option bit 4. Enabling it does not set the bit
-                // back.
+                // back; Connect adds it from this flag.
                 if (!m_bAutoRedirect)
                 {
                     m_dwOptions &= ~4u;
@@ -1133,6 +1133,7 @@ namespace ValnoVan
             {
                 try
                 {
+                    System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
                     // Calling this method will verify that the encoding type
                     // is indeed valid, and throw an exception if it's invalid
                     System.Text.Encoding.GetEncoding(value);

@@ -1014,7 +1014,7 @@ namespace ValnoVan
 
             // The text is encoded with the cpUTF8 code page, so the byte count can exceed the
             // character count.
-            byte[] bytes = Encoding.GetEncoding(cpUTF8).GetBytes(fieldData);
+            byte[] bytes = System.Text.Encoding.GetEncoding(cpUTF8).GetBytes(fieldData);
 
             // Add the field data to the current HTML form
             nResult = HttpAddFormField(m_hForm, fieldName, bytes, bytes.Length, 0u);
@@ -1367,7 +1367,7 @@ namespace ValnoVan
             UpdateHeaders(0u);
 
             // String parameters are sent as UTF-8 bytes. For example, "é" becomes 2 bytes.
-            byte[] bytesRequest = Encoding.UTF8.GetBytes(parameter);
+            byte[] bytesRequest = System.Text.Encoding.UTF8.GetBytes(parameter);
 
             if (HttpCommand(m_hClient, command, resource, bytesRequest, bytesRequest.Length, 0u) == -1)
             {
@@ -1452,10 +1452,11 @@ namespace ValnoVan
             // If the options are the invalid value, use the default service options
             if (nOptions == UInt32.MaxValue)
             {
-                // The stored options are topped up with the keep-alive and secure bits from their
-                // flags, in case those flags were set after m_dwOptions.
+                // The stored options are topped up with the keep-alive, redirect and secure bits from
+                // their flags, in case those flags were set after m_dwOptions.
                 nOptions = m_dwOptions;
                 if (m_bKeepAlive) nOptions |= 2u;
+                if (m_bAutoRedirect) nOptions |= 4u;
                 if (m_bSecure) nOptions |= 4096u;
             }
 
@@ -1548,9 +1549,10 @@ namespace ValnoVan
             m_nResult = 0;
             m_strResult = String.Empty;
 
-            // Set the default encoding method and priority
+            // Set the default encoding method, priority and compression
             HttpSetEncodingType(m_hClient, m_nEncodingType);
             HttpSetPriority(m_hClient, m_nPriority);
+            HttpEnableCompression(m_hClient, m_bCompression ? 1 : 0);
 
             // Select the events to be notified; in blocking mode the
             // low-order bits of the event mask are cleared

@@ -812,7 +812,7 @@ namespace ValnoVan
                     Byte[] byBuffer = new Byte[dwLength];
                     Marshal.Copy(lpBuffer, byBuffer, 0, (int)dwLength);
                     // Decoding here uses only m_nCodePage.
-                    buffer = Encoding.GetEncoding(m_nCodePage).GetString(byBuffer);
+                    buffer = System.Text.Encoding.GetEncoding(m_nCodePage).GetString(byBuffer);
                 }
 
                 GlobalUnlock(hgblBuffer);
@@ -1352,7 +1352,8 @@ namespace ValnoVan
             // Encoding.GetEncoding throws ArgumentException or NotSupportedException for an
             // unknown code page before any request is made. Code page 0 selects the system default
             // ANSI encoding.
-            textEncoder = Encoding.GetEncoding(codePage);
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+            textEncoder = System.Text.Encoding.GetEncoding(codePage);
 
             if (textEncoder == null)
                 return false;
@@ -1453,7 +1454,7 @@ namespace ValnoVan
                 }
 
                 if (nCodePage == 0)
-                    nCodePage = Encoding.GetEncoding(codePage.Trim()).CodePage;
+                    nCodePage = System.Text.Encoding.GetEncoding(codePage.Trim()).CodePage;
             }
 
             return GetText(resourceName, ref buffer, nCodePage);
@@ -1690,7 +1691,7 @@ namespace ValnoVan
                     Byte[] byBuffer = new Byte[dwLength];
                     Marshal.Copy(lpBuffer, byBuffer, 0, (int)dwLength);
                     // The response bytes are decoded with m_nCodePage.
-                    responseData = Encoding.GetEncoding(m_nCodePage).GetString(byBuffer);
+                    responseData = System.Text.Encoding.GetEncoding(m_nCodePage).GetString(byBuffer);
                 }
                 GlobalUnlock(hgblBuffer);
                 GlobalFree(hgblBuffer);
@@ -2014,7 +2015,7 @@ namespace ValnoVan
                 {
                     Byte[] byBuffer = new Byte[dwLength];
                     Marshal.Copy(lpBuffer, byBuffer, 0, (int)dwLength);
-                    responseData = Encoding.GetEncoding(m_nCodePage).GetString(byBuffer);
+                    responseData = System.Text.Encoding.GetEncoding(m_nCodePage).GetString(byBuffer);
                 }
                 GlobalUnlock(hgblBuffer);
                 GlobalFree(hgblBuffer);
@@ -2124,6 +2125,24 @@ namespace ValnoVan
         {
             // This posts to the resource last stored in m_strResource.
             return PostFile(fileName, m_strResource, null);
+        }
+
+        /// <summary>
+        /// Set a request header that is sent to the server with the next request
+        /// </summary>
+        /// <param name="headerName">Header field name</param>
+        /// <param name="headerValue">Header value; an empty value removes the header</param>
+        /// <returns>Returns true if the header was set, false if the header name is invalid</returns>
+        private bool SetHeader(string headerName, string headerValue)
+        {
+            if (headerName == null || headerName.Trim().Length == 0)
+            {
+                Error(LibraryError.InvalidRequestHeader);
+                return false;
+            }
+
+            m_dictRequest.Add(headerName.Trim(), headerValue == null ? String.Empty : headerValue.Trim());
+            return true;
         }
     }
 }

@@ -14,121 +14,67 @@ namespace ValnoVan
 		/// <summary>
 		/// Occurs if the current task or action has been canceled
 		/// </summary>
-		public event EventHandler OnCancel
-		{
-			// Each event forwards to a private multicast delegate field. Add and remove use plain
-			// delegate combination with no locking.
-			add { a += value; }
-			remove { a -= value; }
-		}
+		public event EventHandler OnCancel;
 
 		/// <summary>
 		/// Occurs as each command is processed by the server
 		/// </summary>
-		public event OnCommandEventHandler OnCommand
-		{
-			add { b += value; }
-			remove { b -= value; }
-		}
+		public event OnCommandEventHandler OnCommand;
 
 		/// <summary>
 		/// Occurs after the client has connected to a server
 		/// </summary>
-		public event EventHandler OnConnect
-		{
-			add { c += value; }
-			remove { c -= value; }
-		}
+		public event EventHandler OnConnect;
 
 		/// <summary>
 		/// Occurs after the client has disconnected from the server
 		/// </summary>
-		public event EventHandler OnDisconnect
-		{
-			add { d += value; }
-			remove { d -= value; }
-		}
+		public event EventHandler OnDisconnect;
 
 		/// <summary>
 		/// Occurs when an error is encountered
 		/// </summary>
-		public event OnErrorEventHandler OnError
-		{
-			add { f += value; }
-			remove { f -= value; }
-		}
+		public event OnErrorEventHandler OnError;
 
 		/// <summary>
 		/// Occurs as data is copied to or from the server
 		/// </summary>
-		public event OnProgressEventHandler OnProgress
-		{
-			add { g += value; }
-			remove { g -= value; }
-		}
+		public event OnProgressEventHandler OnProgress;
 
 		/// <summary>
 		/// Occurs after a block of data has been read from the server
 		/// </summary>
-		public event EventHandler OnRead
-		{
-			add { h += value; }
-			remove { h -= value; }
-		}
+		public event EventHandler OnRead;
 
 		/// <summary>
 		/// Occurs when the URL resource being requested has moved to another scheme or server
 		/// </summary>
-		public event OnRedirectEventHandler OnRedirect
-		{
-			add { i += value; }
-			remove { i -= value; }
-		}
+		public event OnRedirectEventHandler OnRedirect;
 
 		/// <summary>
 		/// Occurs when a task is started, if it is running asynchronously
 		/// </summary>
-		public event OnTaskBeginEventHandler OnTaskBegin
-		{
-			add { j += value; }
-			remove { j -= value; }
-		}
+		public event OnTaskBeginEventHandler OnTaskBegin;
 
 		/// <summary>
 		/// Occurs when a task is completed, if it is running asynchronously
 		/// </summary>
-		public event OnTaskEndEventHandler OnTaskEnd
-		{
-			add { k += value; }
-			remove { k -= value; }
-		}
+		public event OnTaskEndEventHandler OnTaskEnd;
 
 		/// <summary>
 		/// Occurs periodically while a task is running asynchronously
 		/// </summary>
-		public event OnTaskRunEventHandler OnTaskRun
-		{
-			add { l += value; }
-			remove { l -= value; }
-		}
+		public event OnTaskRunEventHandler OnTaskRun;
 
 		/// <summary>
 		/// Occurs if an operation has timed out
 		/// </summary>
-		public event EventHandler OnTimeout
-		{
-			add { m += value; }
-			remove { m -= value; }
-		}
+		public event EventHandler OnTimeout;
 
 		/// <summary>
 		/// Occurs after a block of data has been written to the server
 		/// </summary>
-		public event EventHandler OnWrite
-		{
-			add { n += value; }
-			remove { n -= value; }
-		}
+		public event EventHandler OnWrite;
 
 		#endregion
 

@@ -28,6 +28,11 @@ namespace ValnoVan
         public const uint TaskFinished           = 0x80043072; // The specified asynchronous task did not complete
     }
 
+    internal static class HttpExceptionCode
+    {
+        public const uint NotInitialized = LibraryError.ProductNotLicensed, InvalidLicense = LibraryError.InvalidLicense;
+    }
+
     #region Internal Class HttpClientException
     /// <summary>
     /// Exception thrown when an error occurs with the HTTP client.
@@ -466,6 +471,8 @@ namespace ValnoVan
         {
             ///<summary>No connection options specified</summary>
             None                            = 0x00000000
+            /// <summary>Use the stored Options (Connect only)</summary>
+            , Default                         = unchecked((int)0xFFFFFFFF)
             /// <summary>Network caching is disabled and requested content will not be cached</summary>
             , NoCache                         = 0x00000001
             /// <summary>HTTP keep-alive is enabled, keeping the the connection open for subsequent requests</summary>
@@ -850,7 +857,11 @@ namespace ValnoVan
             /// HTTP/2 and HTTP/3 have minor 0, giving 0x00020000 (131072) and 0x00030000 (196608).
             /// </summary>
             Version20                       = (2 << 16),
-            Version30                       = (3 << 16)
+            Version30                       = (3 << 16),
+            /// <summary>
+            /// Use the stored ProtocolVersion (Connect only).
+            /// </summary>
+            Default                         = unchecked((int)0xFFFFFFFF)
         }
     
         ///
