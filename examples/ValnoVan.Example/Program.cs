@@ -31,6 +31,7 @@ static class Program
         Run("MailMessage", () => { using var c = new MailMessage { ThrowError = true }; return c.Compose("a@localhost", "b@localhost", "Hi", "Body"); });
         Run("WebStorage", () => throw new WebStorageException(12002));
         Run("TerminalEmulation", () => throw new TerminalEmulationException(12002));
+        Run("HttpClient", () => { using var c = new HttpClient { ThrowError = true }; return c.Connect("localhost", 80); });
         Run("FingerClient", () => { using var c = new FingerClient { ThrowError = true }; c.Connect("localhost", 79, "bob"); string s = ""; c.Read(ref s); return s; });
     }
 }
