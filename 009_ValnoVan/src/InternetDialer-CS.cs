@@ -20,7 +20,7 @@ namespace ValnoVan
 
             if (!m_bLicensed)
             {
-                Error((uint)ErrorCode.errNotLicensed);
+                Error((uint)ErrorCode.ProductNotLicensed);
                 return false;
             }
 
@@ -28,7 +28,7 @@ namespace ValnoVan
             {
                 if (m_strEntryName.Length == 0)
                 {
-                    Error((uint)ErrorCode.errPropertyNotSet);
+                    Error((uint)ErrorCode.CannotFindPhonebookEntry);
                     return false;
                 }
                 strEntry = m_strEntryName;
@@ -82,7 +82,7 @@ namespace ValnoVan
                 hConnection = m_hConnection;
                 dwWaitTimer = GetTickCount() + 5000;
                 m_hConnection = IntPtr.Zero;
-                m_nStatusCode = (int)DialerStatus.statusFinished;
+                m_nStatusCode = (int)DialerStatus.Unused;
 
                 // The timer is stopped during the wait loop so timer ticks dispatched by the loop
                 // can't act on the connection being torn down. It is restarted once the state
@@ -163,7 +163,7 @@ namespace ValnoVan
             m_dwLastError = 0;
             m_strInternetAddress = string.Empty;
             m_strServerAddress = string.Empty;
-            m_nStatusCode = (int)DialerStatus.statusFinished;
+            m_nStatusCode = (int)DialerStatus.Unused;
 
             UpdateTimer(true);
 
@@ -188,7 +188,7 @@ namespace ValnoVan
 
             if (!m_bLicensed)
             {
-                Error((uint)ErrorCode.errNotLicensed);
+                Error((uint)ErrorCode.ProductNotLicensed);
                 return false;
             }
 
@@ -196,7 +196,7 @@ namespace ValnoVan
             {
                 if (m_strEntryName.Length == 0)
                 {
-                    Error((uint)ErrorCode.errPropertyNotSet);
+                    Error((uint)ErrorCode.CannotFindPhonebookEntry);
                     return false;
                 }
                 strEntry = m_strEntryName;
@@ -345,7 +345,7 @@ namespace ValnoVan
 
             if (!m_bLicensed)
             {
-                Error((uint)ErrorCode.errNotLicensed);
+                Error((uint)ErrorCode.ProductNotLicensed);
                 return false;
             }
 
@@ -353,7 +353,7 @@ namespace ValnoVan
             {
                 if (m_strEntryName == null || m_strEntryName.Length == 0)
                 {
-                    Error((uint)ErrorCode.errPropertyNotSet);
+                    Error((uint)ErrorCode.CannotFindPhonebookEntry);
                     return false;
                 }
                 strEntry = m_strEntryName;
@@ -361,7 +361,7 @@ namespace ValnoVan
 
             // The phonebook path is used only on the NT platform; otherwise null selects the
             // default phonebook.
-            if (m_osVersion.dwPlatformId == rasPlatformWin32NT && m_strPhoneBook.Length > 0)
+            if (m_osVersion.dwPlatformId == VER_PLATFORM_WIN32_NT && m_strPhoneBook.Length > 0)
             {
                 strPhoneBook = m_strPhoneBook;
             }
@@ -372,7 +372,7 @@ namespace ValnoVan
             // loading needs an existing entry.
             if (dwError == 123)
             {
-                Error((uint)ErrorCode.errPropertyNotSet);
+                Error((uint)ErrorCode.CannotFindPhonebookEntry);
                 return false;
             }
 
@@ -537,7 +537,7 @@ namespace ValnoVan
 
             if (!m_bLicensed)
             {
-                Error((uint)ErrorCode.errNotLicensed);
+                Error((uint)ErrorCode.ProductNotLicensed);
                 return false;
             }
 
@@ -622,7 +622,7 @@ namespace ValnoVan
             // reset.
             m_strNameServer = new string[4];
             m_bNetworkLogon = false;
-            m_nNetworkProtocol = (int)NetworkProtocol.protocolTCPIP;
+            m_nNetworkProtocol = (int)RasNetworkProtocol.TcpIp;
             m_strPassword = string.Empty;
             m_strPhoneBook = string.Empty;
             m_strPhoneBookDir = string.Empty;
@@ -631,7 +631,7 @@ namespace ValnoVan
             m_strScriptFile = string.Empty;
             m_strServerAddress = string.Empty;
             m_bSoftwareCompression = true;
-            m_nStatusCode = (int)DialerStatus.statusFinished;
+            m_nStatusCode = (int)DialerStatus.Unused;
             m_strTempBook = string.Empty;
             m_strTempEntry = string.Empty;
             m_nTerminal = 0;
@@ -660,7 +660,7 @@ namespace ValnoVan
 
             if (!m_bLicensed)
             {
-                Error((uint)ErrorCode.errNotLicensed);
+                Error((uint)ErrorCode.ProductNotLicensed);
                 return false;
             }
 
@@ -668,13 +668,13 @@ namespace ValnoVan
             {
                 if (m_strEntryName == null || m_strEntryName.Length == 0)
                 {
-                    Error((uint)ErrorCode.errPropertyNotSet);
+                    Error((uint)ErrorCode.CannotFindPhonebookEntry);
                     return false;
                 }
                 strEntry = m_strEntryName;
             }
 
-            if ((m_osVersion.dwPlatformId == rasPlatformWin32NT) && m_strPhoneBook.Length > 0)
+            if ((m_osVersion.dwPlatformId == VER_PLATFORM_WIN32_NT) && m_strPhoneBook.Length > 0)
             {
                 strPhoneBook = m_strPhoneBook;
             }
@@ -682,7 +682,7 @@ namespace ValnoVan
             dwError = RasValidateEntryName(strPhoneBook, strEntry);
             if (dwError == 123)
             {
-                Error((uint)ErrorCode.errPropertyNotSet);
+                Error((uint)ErrorCode.CannotFindPhonebookEntry);
                 return false;
             }
 
@@ -909,7 +909,7 @@ namespace ValnoVan
                 if (nDevices == 0)
                 {
                     LocalFree(lpData);
-                    Error((uint)ErrorCode.errInvalidDeviceName);
+                    Error((uint)ErrorCode.InvalidDevice);
                     return false;
                 }
 
@@ -942,7 +942,7 @@ namespace ValnoVan
                 if (m_strDeviceName.Length == 0)
                 {
                     LocalFree(lpData);
-                    Error((uint)ErrorCode.errInvalidDeviceName);
+                    Error((uint)ErrorCode.InvalidDevice);
                     return false;
                 }
             }

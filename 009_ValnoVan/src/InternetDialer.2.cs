@@ -26,123 +26,123 @@ namespace ValnoVan
 
             switch (nStatusCode)
             {
-                case dialerStatusOpenPort:
+                case rasStatusOpenPort:
                     strMessage = "The communications port is about to be opened";
                     break;
 
-                case dialerStatusPortOpened:
+                case rasStatusPortOpened:
                     strMessage = "The communications port has been opened";
                     break;
 
-                case dialerStatusConnectDevice:
+                case rasStatusConnectDevice:
                     strMessage = "A device is about to be connected";
                     break;
 
-                case dialerStatusDeviceConnected:
+                case rasStatusDeviceConnected:
                     strMessage = "A device has been connected successfully";
                     break;
 
-                case dialerStatusAllDevicesConnected:
+                case rasStatusAllDevicesConnected:
                     strMessage = "All devices have been connected";
                     break;
 
-                case dialerStatusAuthenticate:
+                case rasStatusAuthenticate:
                     strMessage = "Authenticating username and password";
                     break;
 
-                case dialerStatusAuthNotify:
+                case rasStatusAuthNotify:
                     strMessage = "An authentication event has occurred";
                     break;
 
-                case dialerStatusAuthRetry:
+                case rasStatusAuthRetry:
                     strMessage = "Requesting authentication with new credentials";
                     break;
 
-                case dialerStatusAuthCallback:
+                case rasStatusAuthCallback:
                     strMessage = "The remote server has requested a callback number";
                     break;
 
-                case dialerStatusAuthChangePassword:
+                case rasStatusAuthChangePassword:
                     strMessage = "The user has requested to change the password";
                     break;
 
-                case dialerStatusAuthProject:
+                case rasStatusAuthProject:
                     strMessage = "Registering computer on the network";
                     break;
 
-                case dialerStatusAuthLinkSpeed:
+                case rasStatusAuthLinkSpeed:
                     strMessage = "The link speed calculation phase is starting";
                     break;
 
-                case dialerStatusAuthAck:
+                case rasStatusAuthAck:
                     strMessage = "An authentication request is being acknowledged";
                     break;
 
-                case dialerStatusReAuthenticate:
+                case rasStatusReAuthenticate:
                     strMessage = "Authenticating username and password";
                     break;
 
-                case dialerStatusAuthenticated:
+                case rasStatusAuthenticated:
                     strMessage = "The user has been authenticated";
                     break;
 
-                case dialerStatusPrepareForCallback:
+                case rasStatusPrepareForCallback:
                     strMessage = "The line is about to be disconnected in preparation for callback";
                     break;
 
-                case dialerStatusWaitForModemReset:
+                case rasStatusWaitForModemReset:
                     strMessage = "The modem is resetting itself in preparation for callback";
                     break;
 
-                case dialerStatusWaitForCallback:
+                case rasStatusWaitForCallback:
                     strMessage = "Waiting for callback from remote server";
                     break;
 
-                case dialerStatusProjected:
+                case rasStatusProjected:
                     strMessage = "Protocol specific information has been negotiated";
                     break;
 
-                case dialerStatusStartAuthentication:
+                case rasStatusStartAuthentication:
                     strMessage = "User authentication is being initiated";
                     break;
 
-                case dialerStatusCallbackComplete:
+                case rasStatusCallbackComplete:
                     strMessage = "Callback completed and resuming authentication";
                     break;
 
-                case dialerStatusLogonNetwork:
+                case rasStatusLogonNetwork:
                     strMessage = "Logging on to the network";
                     break;
 
-                case dialerStatusSubentryConnected:
+                case rasStatusSubEntryConnected:
                     strMessage = "A subentry has been connected";
                     break;
 
-                case dialerStatusSubentryDisconnected:
+                case rasStatusSubEntryDisconnected:
                     strMessage = "A subentry has been disconnected";
                     break;
 
-                case dialerStatusInteractive:
+                case rasStatusInteractive:
                     strMessage = "Initiating interactive login session";
                     break;
 
-                case dialerStatusRetryAuthentication:
+                case rasStatusRetryAuthentication:
                     strMessage = "Retrying user authentication";
                     break;
 
-                case dialerStatusCallbackSetByCaller:
+                case rasStatusCallbackSetByCaller:
                     strMessage = "Callback has been set by caller";
                     break;
 
-                case dialerStatusPasswordExpired:
+                case rasStatusPasswordExpired:
                     strMessage = "Password has expired";
                     break;
 
-                case dialerStatusConnected:
+                case rasStatusConnected:
                     strMessage = "Connected to remote server";
                     break;
 
-                case dialerStatusDisconnected:
+                case rasStatusDisconnected:
                     strMessage = "Disconnected from remote server";
 					break;
 
@@ -651,7 +651,7 @@ namespace ValnoVan
 					strDeviceType != rasDeviceSerial && strDeviceType != rasDeviceFrameRelay &&
 					strDeviceType != rasDeviceSonet && strDeviceType != rasDeviceSW56 &&
 					strDeviceType != rasDeviceIRDA && strDeviceType != rasDeviceParallel &&
-					strDeviceType != rasDevicePPPoE && strDeviceType != rasDeviceVPN)
+					strDeviceType != rasDevicePPPoE && strDeviceType != rasDeviceATM)
 				{
 					Error(0x80042716);
 					return;
@@ -736,8 +736,13 @@ namespace ValnoVan
 						return;
 					}
 				}
+				else
+				{
+					// An empty name starts from an empty entry: nothing is loaded.
+					m_strEntryName = String.Empty;
+					return;
+				}
 
-				// An empty name also reaches LoadEntry. Validation is skipped in that case.
 				LoadEntry(strEntryName);
 			}
 		}
@@ -826,7 +831,7 @@ namespace ValnoVan
 				m_bConnected = true;
 				m_hConnection = hConnection;
 				m_strEntryName = strEntryName;
-				m_nStatusCode = dialerStatusConnected;
+				m_nStatusCode = rasStatusConnected;
 				m_dwExpires = 0;
 						
 				// The order matters here: the entry settings are loaded first, then the device
@@ -1698,7 +1703,7 @@ namespace ValnoVan
 
 			// Any terminal mode other than none dials through the system dial dialog. That dialog
 			// handles the connection itself, so m_hConnection is not set here.
-			if (m_nTerminal != (int)RasTerminalMode.INET_TERMINAL_NONE)
+			if (m_nTerminal != (int)RasTerminalMode.None)
 			{
 				RASDIALDLG rdDialDlg = new RASDIALDLG();
 				String strNumber = null;
@@ -1727,7 +1732,7 @@ namespace ValnoVan
 
 			// With no notification window, or after dialing through the dialog, the status is read
 			// once and Connect returns without waiting.
-			if (m_hWnd == IntPtr.Zero || m_nTerminal != (int)RasTerminalMode.INET_TERMINAL_NONE)
+			if (m_hWnd == IntPtr.Zero || m_nTerminal != (int)RasTerminalMode.None)
 			{
 				UpdateStatus(false);
 			}
@@ -1786,13 +1791,14 @@ namespace ValnoVan
 
 				// Anything other than a connected status causes a hang-up. The method then reports
 				// a timeout or the recorded error, but it returns true when ThrowError is off and
-				// no timeout occurred.
-				if (m_nStatusCode == dialerStatusConnected)
+				// no timeout occurred. Disconnect clears m_dwLastError, so the error is kept first.
+				if (m_nStatusCode == rasStatusConnected)
 				{
 					UpdateStatus(false);
 				}
 				else
 				{
+					dwError = m_dwLastError;
 					Disconnect();
 					if (m_bTimedout)
 					{
@@ -1801,9 +1807,9 @@ namespace ValnoVan
 						return false;
 					}
 
-					if (m_dwLastError != ERROR_SUCCESS && m_bThrowError) 
+					if (dwError != ERROR_SUCCESS && m_bThrowError) 
 					{
-						Error(m_dwLastError);
+						Error(dwError);
 						return false;
 					}
 

@@ -23,11 +23,11 @@ namespace ValnoVan
 		/// </summary>
 		private const uint rasBaseError = 10000;
 		/// <summary>
-		/// This range is inclusive at both ends. Codes outside it, including 802 to 805 listed in
-		/// LibraryError, are treated as library codes and get the 0x8004 high word.
+		/// This range is inclusive at both ends and matches InternetDialer's, 600 to 805 as listed
+		/// in LibraryError. Codes outside it are treated as library codes and get the 0x8004 high word.
 		/// </summary>
 		private const uint rasMinError = 600;
-		private const uint rasMaxError = 801;
+		private const uint rasMaxError = 805;
 
 		/// <summary>
 		/// This is the capacity, in characters, of the buffer passed to GetErrorString. Longer
