@@ -32,6 +32,7 @@ static class Program
         Run("WebStorage", () => throw new WebStorageException(12002));
         Run("TerminalEmulation", () => throw new TerminalEmulationException(12002));
         Run("HttpClient", () => { using var c = new HttpClient { ThrowError = true }; return c.Connect("localhost", 80); });
+        Run("InternetDialer", () => { using var c = new InternetDialer { ThrowError = true }; return c.Connect("5551234", "user", "pw"); });
         Run("FingerClient", () => { using var c = new FingerClient { ThrowError = true }; c.Connect("localhost", 79, "bob"); string s = ""; c.Read(ref s); return s; });
     }
 }
