@@ -1790,8 +1790,8 @@ namespace ValnoVan
 				m_dwExpires = 0;
 
 				// Anything other than a connected status causes a hang-up. The method then reports
-				// a timeout or the recorded error, but it returns true when ThrowError is off and
-				// no timeout occurred. Disconnect clears m_dwLastError, so the error is kept first.
+				// a timeout or the recorded error and returns false. Disconnect clears
+				// m_dwLastError, so the error is kept first.
 				if (m_nStatusCode == rasStatusConnected)
 				{
 					UpdateStatus(false);
@@ -1807,7 +1807,7 @@ namespace ValnoVan
 						return false;
 					}
 
-					if (dwError != ERROR_SUCCESS && m_bThrowError) 
+					if (dwError != ERROR_SUCCESS) 
 					{
 						Error(dwError);
 						return false;

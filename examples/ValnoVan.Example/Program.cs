@@ -30,6 +30,8 @@ static class Program
         Run("TelnetClient", () => { using var c = new TelnetClient { ThrowError = true }; return c.Connect("localhost", 23); });
         Run("MailMessage", () => { using var c = new MailMessage { ThrowError = true }; return c.Compose("a@localhost", "b@localhost", "Hi", "Body"); });
         Run("WebStorage", () => throw new WebStorageException(12002));
+        Run("InternetMail", () => throw new InternetMailException(12002));
+        Run("FtpClient", () => throw new FtpClientException(12002));
         Run("TerminalEmulation", () => throw new TerminalEmulationException(12002));
         Run("HttpClient", () => { using var c = new HttpClient { ThrowError = true }; return c.Connect("localhost", 80); });
         Run("InternetDialer", () => { using var c = new InternetDialer { ThrowError = true }; return c.Connect("5551234", "user", "pw"); });

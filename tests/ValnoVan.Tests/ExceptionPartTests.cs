@@ -21,7 +21,7 @@ namespace ValnoVan.Tests
             ApplicationException e = Wrap(12002);
             dynamic part = e;
             Assert.Equal(12002, (int)part.Number);
-            Assert.Equal("ProductNotLicensed", part.ErrorCode.ToString());
+            Assert.Equal(12002, (int)part.ErrorCode);
             Assert.Equal(unchecked((int)0x80042EE2), e.HResult);
             Assert.NotEqual("", e.Message);
             Assert.Equal("Error 12002: " + e.Message, e.ToString());
@@ -34,7 +34,7 @@ namespace ValnoVan.Tests
             ValidateLicense("KEY", ref options, ref expire);
             ApplicationException e = CaptureLastError();
             dynamic part = e;
-            Assert.Equal("InvalidLicense", part.ErrorCode.ToString());
+            Assert.Equal(12001, (int)part.ErrorCode);
             Assert.Equal(unchecked((int)0x80042EE1), e.HResult);
         }
     }

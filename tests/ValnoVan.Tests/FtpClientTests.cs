@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.InteropServices;
+using ValnoVan;
+using Xunit;
+
+namespace ValnoVan.Tests
+{
+    public class FtpClientTests
+    {
+        [Fact]
+        public void AGivenCodeIsWrapped()
+        {
+            var e = new FtpClientException(12002);
+            Assert.Equal(12002, e.Number);
+            Assert.Equal(unchecked((int)0x80042EE2), e.HResult);
+            Assert.Equal("Error 12002: The product is not licensed", e.ToString());
+        }
+
+        // FtpClient has no method that calls the engine: a licence check the engine refuses leaves
+        // errorInvalidLicense (12001) as the calling thread's last error.
+        [DllImport("ValnoVan12.Interop.dll", EntryPoint = "#7", CharSet = CharSet.Unicode)]
+        static extern int ValidateLicense(string licenseKey, ref uint options, ref uint expire);
+
+        [Fact]
+        public void TheLastEngineErrorIsCaptured()
+        {
+            uint options = 0, expire = 0;
+            ValidateLicense("KEY", ref options, ref expire);
+            var e = new FtpClientException();
+            Assert.Equal(12001, e.Number);
+            Assert.Equal("The license key is not valid", e.Message);
+        }
+
+        [Theory]
+        [InlineData(5000, 80, 1025, 5000)]
+        [InlineData(70000, 2000, 2000, 65535)]
+        public void PortRangeIsClampedAndOrdered(int low, int high, int expectedLow, int expectedHigh)
+        {
+            var range = new FtpClient.PortRange(low, high);
+            Assert.Equal(expectedLow, range.LowPort);
+            Assert.Equal(expectedHigh, range.HighPort);
+        }
+    }
+}
