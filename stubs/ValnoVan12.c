@@ -26,7 +26,7 @@ FAIL(3, DisableTrace, 0)                        /* 001 004 006 007 008 011 012 0
 FAIL(4, EnableTrace, 0)                          /* 001 004 006 007 008 011 012 013 015 016 017 018 019 020 021 022 */
 FAIL(6, GetVersionString, 0)                     /* 001 002 004 006 007 008 009 010 011 012 013 015 016 017 018 019 020 021 022 */
 FAIL(8, GetTimeZoneOffset, -1)                   /* 004 010 012 015 016 020 */
-FAIL(9, InetAbort, -1)                           /* 001 018 */
+FAIL(9, InetAbort, 0)                            /* 001 018 */
 FAIL(10, InetAccept, -1)                         /* 001 018 */
 FAIL(11, InetAcceptEx, -1)                       /* 001 018 */
 FAIL(12, InetAsyncAccept, -1)                    /* 001 018 */
@@ -72,7 +72,7 @@ FAIL(52, InetGetClientThreads, -1)               /* 001 017 022 */
 FAIL(53, InetGetDefaultHostFile, -1)             /* 001 018 */
 FAIL(54, InetGetExternalAddress, -1)             /* 001 017 018 022 */
 FAIL(55, InetGetHostAddress, -1)                 /* 001 018 */
-FAIL(56, InetGetHostFile, -1)                    /* 001 018 */
+FAIL(56, InetGetHostFile, 0)                     /* 001 018 */
 FAIL(57, InetGetHostName, -1)                    /* 001 018 */
 GETERR(58, InetGetLastError)                     /* 001 017 018 022 */
 FAIL(59, InetGetLocalAddress, -1)                /* 001 018 */
@@ -98,7 +98,7 @@ FAIL(79, InetGetStreamInfo, -1)                  /* 001 018 */
 FAIL(80, InetGetThreadClient, -1)                /* 001 */
 FAIL(81, InetGetTimeout, -1)                     /* 001 018 */
 FAIL(82, InetGetUrlHostName, -1)                 /* 018 */
-FAIL(83, InetGetVpnAdapter, -1)                  /* 018 */
+FAIL(83, InetGetVpnAdapter, 0)                   /* 018 */
 FAIL(85, InetInitializeClass, 0)                 /* 001 018 */
 FAIL(86, InetIsBlocking, 0)                      /* 001 018 */
 FAIL(87, InetIsClosed, 0)                        /* 001 018 */
@@ -113,21 +113,21 @@ FAIL(95, InetMatchHostName, -1)                  /* 001 018 */
 FAIL(97, InetPeek, -1)                           /* 001 018 */
 FAIL(98, InetRead, -1)                           /* 001 018 */
 FAIL(99, InetReadEx, -1)                         /* 001 018 */
-FAIL(100, InetReadLine, -1)                      /* 001 018 */
-FAIL(101, InetReadStream, -1)                    /* 001 018 */
+FAIL(100, InetReadLine, 0)                       /* 001 018 */
+FAIL(101, InetReadStream, 0)                     /* 001 018 */
 FAIL(102, InetRegisterEvent, -1)                 /* 001 018 */
-FAIL(103, InetReject, -1)                        /* 001 018 */
+FAIL(103, InetReject, 0)                         /* 001 018 */
 FAIL(105, InetServerBroadcast, -1)               /* 001 */
-FAIL(106, InetServerLock, -1)                    /* 001 */
+FAIL(106, InetServerLock, 0)                     /* 001 */
 FAIL(107, InetServerRestart, -1)                 /* 001 */
-FAIL(108, InetServerResume, -1)                  /* 001 */
+FAIL(108, InetServerResume, 0)                   /* 001 */
 FAIL(109, InetServerStart, -1)                   /* 001 */
-FAIL(110, InetServerStop, -1)                    /* 001 */
+FAIL(110, InetServerStop, 0)                     /* 001 */
 FAIL(111, InetServerStopEx, -1)                  /* 001 */
-FAIL(112, InetServerSuspend, -1)                 /* 001 */
-FAIL(113, InetServerSuspendEx, -1)               /* 001 */
-FAIL(114, InetServerThrottle, -1)                /* 001 */
-FAIL(115, InetServerUnlock, -1)                  /* 001 */
+FAIL(112, InetServerSuspend, 0)                  /* 001 */
+FAIL(113, InetServerSuspendEx, 0)                /* 001 */
+FAIL(114, InetServerThrottle, 0)                 /* 001 */
+FAIL(115, InetServerUnlock, 0)                   /* 001 */
 FAIL(116, InetSetClientData, -1)                 /* 001 */
 FAIL(117, InetSetClientMoniker, -1)              /* 001 */
 FAIL(118, InetSetClientPriority, -1)             /* 001 */
@@ -139,12 +139,12 @@ FAIL(123, InetSetServerPriority, -1)             /* 001 */
 FAIL(124, InetSetServerStackSize, -1)            /* 001 */
 FAIL(125, InetSetTimeout, -1)                    /* 001 018 */
 FAIL(126, InetShutdown, -1)                      /* 001 018 */
-FAIL(128, InetStoreStream, -1)                   /* 001 018 */
+FAIL(128, InetStoreStream, 0)                    /* 001 018 */
 NOOP(129, InetUninitializeClass)                 /* 001 018 */
 FAIL(130, InetWrite, -1)                         /* 001 018 */
 FAIL(131, InetWriteEx, -1)                       /* 001 018 */
-FAIL(132, InetWriteLine, -1)                     /* 001 018 */
-FAIL(133, InetWriteStream, -1)                   /* 001 018 */
+FAIL(132, InetWriteLine, 0)                      /* 001 018 */
+FAIL(133, InetWriteStream, 0)                    /* 001 018 */
 FAIL(134, AesDecryptBuffer, -1)                  /* 002 */
 FAIL(135, AesDecryptFile, -1)                    /* 002 */
 FAIL(136, AesDecryptString, -1)                  /* 002 */
@@ -227,7 +227,7 @@ FAIL(222, FtpAccount, -1)                        /* 016 020 */
 FAIL(223, FtpAddVirtualHostAlias, -1)            /* 017 */
 FAIL(224, FtpAddVirtualHost, -1)                 /* 017 */
 FAIL(225, FtpAddVirtualPath, -1)                 /* 017 */
-FAIL(226, FtpAddVirtualUser, -1)                 /* 017 */
+FAIL(226, FtpAddVirtualUser, 0)                  /* 017 */
 FAIL(227, FtpAllocate, -1)                       /* 016 020 */
 FAIL(228, FtpAsyncConnect, -1)                   /* 016 020 */
 FAIL(229, FtpAsyncFileList, -1)                  /* 016 020 */
@@ -239,7 +239,7 @@ FAIL(234, FtpAsyncPutData, -1)                   /* 016 020 */
 FAIL(235, FtpAsyncPutFile, -1)                   /* 020 */
 FAIL(236, FtpAsyncPutFileEx, -1)                 /* 016 020 */
 FAIL(237, FtpAttachThread, -1)                   /* 016 020 */
-FAIL(238, FtpAuthenticateClient, -1)             /* 017 */
+FAIL(238, FtpAuthenticateClient, 0)              /* 017 */
 FAIL(239, FtpCancel, -1)                         /* 016 020 */
 FAIL(240, FtpChangeClientDirectory, -1)          /* 017 */
 FAIL(241, FtpChangeDirectory, -1)                /* 016 020 */
@@ -258,7 +258,7 @@ FAIL(255, FtpDeleteSecurityCredentials, -1)      /* 016 020 */
 FAIL(256, FtpDeleteServerCredentials, -1)        /* 017 */
 FAIL(257, FtpDeleteVirtualHost, -1)              /* 017 */
 FAIL(258, FtpDeleteVirtualPath, -1)              /* 017 */
-FAIL(259, FtpDeleteVirtualUser, -1)              /* 017 */
+FAIL(259, FtpDeleteVirtualUser, 0)               /* 017 */
 FAIL(260, FtpDisableEvents, -1)                  /* 016 020 */
 FAIL(261, FtpDisconnect, -1)                     /* 016 020 */
 FAIL(262, FtpDisconnectClient, -1)               /* 017 */
@@ -278,26 +278,26 @@ FAIL(276, FtpEnumTasks, -1)                      /* 016 020 */
 FAIL(277, FtpFileList, -1)                       /* 016 020 */
 FAIL(279, FtpFormatAddress, -1)                  /* 016 020 */
 FAIL(280, FtpFreezeEvents, -1)                   /* 016 020 */
-FAIL(281, FtpGetActiveClient, -1)                /* 017 */
+FAIL(281, FtpGetActiveClient, 0)                 /* 017 */
 FAIL(282, FtpGetActivePorts, -1)                 /* 016 020 */
 FAIL(283, FtpGetAddress, -1)                     /* 016 020 */
 FAIL(284, FtpGetAutoFileType, -1)                /* 016 020 */
 FAIL(285, FtpGetBufferSize, -1)                  /* 016 020 */
 FAIL(286, FtpGetChannelMode, -1)                 /* 016 020 */
-FAIL(287, FtpGetClientAccess, -1)                /* 017 */
-FAIL(288, FtpGetClientAddress, -1)               /* 017 */
-FAIL(289, FtpGetClientAddressEx, -1)             /* 017 */
-FAIL(290, FtpGetClientCredentials, -1)           /* 017 */
-FAIL(291, FtpGetClientDirectory, -1)             /* 017 */
+FAIL(287, FtpGetClientAccess, 0)                 /* 017 */
+FAIL(288, FtpGetClientAddress, 0)                /* 017 */
+FAIL(289, FtpGetClientAddressEx, 0)              /* 017 */
+FAIL(290, FtpGetClientCredentials, 0)            /* 017 */
+FAIL(291, FtpGetClientDirectory, 0)              /* 017 */
 FAIL(292, FtpGetClientFileType, -1)              /* 017 */
-FAIL(293, FtpGetClientHomeDirectory, -1)         /* 017 */
+FAIL(293, FtpGetClientHomeDirectory, 0)          /* 017 */
 FAIL(294, FtpGetClientIdentity, -1)              /* 017 */
 FAIL(295, FtpGetClientIdleTime, -1)              /* 017 */
 FAIL(296, FtpGetClientLocalPath, -1)             /* 017 */
 FAIL(298, FtpGetClientQuota, -1)                 /* 016 020 */
 FAIL(299, FtpGetClientServer, -1)                /* 017 */
 FAIL(300, FtpGetClientThreadId, -1)              /* 017 */
-FAIL(301, FtpGetClientUserName, -1)              /* 017 */
+FAIL(301, FtpGetClientUserName, 0)               /* 017 */
 FAIL(304, FtpGetClientVirtualPath, -1)           /* 017 */
 FAIL(305, FtpGetCommandFile, -1)                 /* 017 */
 FAIL(306, FtpGetCommandLine, -1)                 /* 017 */
@@ -350,10 +350,10 @@ FAIL(354, FtpGetServerDirectory, -1)             /* 017 */
 GETERR(355, FtpGetServerError)                   /* 017 */
 FAIL(356, FtpGetServerIdentity, -1)              /* 017 */
 FAIL(357, FtpGetServerInformation, -1)           /* 016 020 */
-FAIL(358, FtpGetServerLogFile, -1)               /* 017 */
-FAIL(359, FtpGetServerMemoryUsage, -1)           /* 017 */
-FAIL(360, FtpGetServerName, -1)                  /* 017 */
-FAIL(361, FtpGetServerOptions, -1)               /* 017 */
+FAIL(358, FtpGetServerLogFile, 0)                /* 017 */
+FAIL(359, FtpGetServerMemoryUsage, 0)            /* 017 */
+FAIL(360, FtpGetServerName, 0)                   /* 017 */
+FAIL(361, FtpGetServerOptions, 0)                /* 017 */
 FAIL(362, FtpGetServerPriority, -1)              /* 017 */
 FAIL(363, FtpGetServerStackSize, -1)             /* 017 */
 FAIL(364, FtpGetServerStatus, -1)                /* 016 020 */
@@ -399,27 +399,27 @@ FAIL(408, FtpReadFileList, -1)                   /* 016 020 */
 FAIL(409, FtpRegisterEvent, -1)                  /* 016 020 */
 FAIL(410, FtpRegisterFileType, -1)               /* 016 020 */
 FAIL(411, FtpRegisterFilter, -1)                 /* 017 */
-FAIL(412, FtpRegisterProgram, -1)                /* 017 */
+FAIL(412, FtpRegisterProgram, 0)                 /* 017 */
 FAIL(413, FtpRemoveDirectory, -1)                /* 016 020 */
 FAIL(414, FtpRenameFile, -1)                     /* 016 020 */
 FAIL(415, FtpRenameServerLogFile, -1)            /* 017 */
 FAIL(416, FtpReset, -1)                          /* 016 020 */
-FAIL(417, FtpSendResponse, -1)                   /* 017 */
+FAIL(417, FtpSendResponse, 0)                    /* 017 */
 FAIL(418, FtpServerAsyncNotify, -1)              /* 017 */
 FAIL(419, FtpServerRestart, -1)                  /* 017 */
-FAIL(420, FtpServerResume, -1)                   /* 017 */
+FAIL(420, FtpServerResume, 0)                    /* 017 */
 FAIL(421, FtpServerStart, -1)                    /* 017 */
-FAIL(422, FtpServerStop, -1)                     /* 017 */
-FAIL(423, FtpServerSuspend, -1)                  /* 017 */
-FAIL(424, FtpServerThrottle, -1)                 /* 017 */
+FAIL(422, FtpServerStop, 0)                      /* 017 */
+FAIL(423, FtpServerSuspend, 0)                   /* 017 */
+FAIL(424, FtpServerThrottle, 0)                  /* 017 */
 FAIL(425, FtpSetActivePorts, -1)                 /* 016 020 */
 FAIL(426, FtpSetBufferSize, -1)                  /* 016 020 */
 FAIL(427, FtpSetChannelMode, -1)                 /* 016 020 */
-FAIL(428, FtpSetClientAccess, -1)                /* 017 */
+FAIL(428, FtpSetClientAccess, 0)                 /* 017 */
 FAIL(429, FtpSetClientFileType, -1)              /* 017 */
 FAIL(430, FtpSetClientIdentity, -1)              /* 017 */
-FAIL(431, FtpSetClientIdleTime, -1)              /* 017 */
-FAIL(433, FtpSetCommandFile, -1)                 /* 017 */
+FAIL(431, FtpSetClientIdleTime, 0)               /* 017 */
+FAIL(433, FtpSetCommandFile, 0)                  /* 017 */
 FAIL(434, FtpSetDefaultZoneId, -1)               /* 016 020 */
 FAIL(435, FtpSetDirectoryFormat, -1)             /* 016 020 */
 FAIL(436, FtpSetFeatures, -1)                    /* 016 020 */
@@ -438,7 +438,7 @@ FAIL(448, FtpSetPriority, -1)                    /* 016 020 */
 FAIL(449, FtpSetServerAddress, -1)               /* 017 */
 SETSRVERR(450, FtpSetServerError)                /* 017 */
 FAIL(451, FtpSetServerIdentity, -1)              /* 017 */
-FAIL(452, FtpSetServerLogFile, -1)               /* 017 */
+FAIL(452, FtpSetServerLogFile, 0)                /* 017 */
 FAIL(453, FtpSetServerName, -1)                  /* 017 */
 FAIL(454, FtpSetServerOptions, -1)               /* 017 */
 FAIL(455, FtpSetServerPriority, -1)              /* 017 */

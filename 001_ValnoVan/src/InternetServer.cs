@@ -1570,6 +1570,7 @@ namespace ValnoVan
                 if (value < 0 || value > 65001)
                     throw new ArgumentOutOfRangeException("CodePage", "The specified code page is invalid");
 
+                System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
                 System.Text.Encoding encoding = System.Text.Encoding.GetEncoding(value);
                 // An encoding whose WindowsCodePage is 0 is silently not accepted, and the
                 // previous value is kept.

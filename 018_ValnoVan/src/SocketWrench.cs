@@ -4081,6 +4081,7 @@ public class SocketWrench: IDisposable
             if (value < 0 || value > 65001)
                 throw new ArgumentOutOfRangeException("CodePage", "The specified code page is invalid");
 
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             Encoding encoding = Encoding.GetEncoding(value);
             // A code page of 0 is kept as 0, so GetEncoding(0) later yields the system default
             // encoding.

@@ -21,7 +21,10 @@ static class Program
 
     static void Main()
     {
+        Run("InternetServer", () => { using var c = new InternetServer { ThrowError = true }; return c.Start("localhost", 8080); });
         Run("NetworkTime", () => { using var c = new NetworkTime { ThrowError = true }; return c.GetTime("localhost"); });
+        Run("FtpServer", () => { using var c = new FtpServer { ThrowError = true }; return c.Start("localhost", 2121); });
+        Run("SocketWrench", () => { using var c = new SocketWrench { ThrowError = true }; return c.Connect("localhost", 7); });
         Run("FingerClient", () => { using var c = new FingerClient { ThrowError = true }; c.Connect("localhost", 79, "bob"); string s = ""; c.Read(ref s); return s; });
     }
 }
