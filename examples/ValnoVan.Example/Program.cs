@@ -35,6 +35,9 @@ static class Program
         Run("TerminalEmulation", () => throw new TerminalEmulationException(12002));
         Run("HttpClient", () => { using var c = new HttpClient { ThrowError = true }; return c.Connect("localhost", 80); });
         Run("InternetDialer", () => { using var c = new InternetDialer { ThrowError = true }; return c.Connect("5551234", "user", "pw"); });
+        Run("InternetServer", () => { using var c = new InternetServer { ThrowError = true }; return c.Start("localhost", 8080); });
+        Run("FtpServer", () => { using var c = new FtpServer { ThrowError = true }; return c.Start("localhost", 2121); });
+        Run("SocketWrench", () => { using var c = new SocketWrench { ThrowError = true }; return c.Connect("localhost", 7); });
         Run("FingerClient", () => { using var c = new FingerClient { ThrowError = true }; c.Connect("localhost", 79, "bob"); string s = ""; c.Read(ref s); return s; });
     }
 }
