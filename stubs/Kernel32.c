@@ -5,6 +5,8 @@
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
+#include <sys/stat.h>
+#include <time.h>
 
 static __thread uint32_t lastError;
 
@@ -45,10 +47,6 @@ uint16_t *lstrcpynW(uint16_t *dest, const uint16_t *src, int32_t max)
 	dest[i] = 0;
 	return dest;
 }
-
-/* Added for 009 InternetDialer. */
-#include <sys/stat.h>
-#include <time.h>
 
 /* OSVERSIONINFOW: the version Windows reports to programs without a manifest, on the NT platform. */
 typedef struct {
