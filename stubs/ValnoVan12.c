@@ -318,12 +318,12 @@ FAIL(321, FtpGetFileMask, -1)                    /* 016 020 */
 FAIL(322, FtpGetFileNameEncoding, -1)            /* 016 020 */
 FAIL(323, FtpGetFilePermissions, -1)             /* 016 020 */
 FAIL(325, FtpGetFileSizeEx, -1)                  /* 016 020 */
-FAIL(326, FtpGetFileStatusEx, -1)                /* 016 020 */
+FAIL(326, FtpGetFileStatusEx, 0)                 /* 016 020 */
 FAIL(327, FtpGetFileStatus, -1)                  /* 016 020 */
 FAIL(328, FtpGetFileTime, -1)                    /* 016 020 */
-FAIL(329, FtpGetFileZoneInfo, -1)                /* 016 020 */
+FAIL(329, FtpGetFileZoneInfo, 0)                 /* 016 020 */
 FAIL(330, FtpGetFirstFile, -1)                   /* 016 020 */
-FAIL(331, FtpGetFirstFileEx, -1)                 /* 016 020 */
+FAIL(331, FtpGetFirstFileEx, 0)                  /* 016 020 */
 FAIL(332, FtpGetHostAddress, -1)                 /* 016 020 */
 FAIL(333, FtpGetHostName, -1)                    /* 016 020 */
 FAIL(334, FtpGetIdleTimeout, -1)                 /* 016 020 */

@@ -1046,6 +1046,7 @@ namespace ValnoVan
           Marshal.Copy(lpvBuffer, bytes, 0, (int)dwLength);
           // The bytes are decoded with the configured code page, so the same data can yield
           // different text under different m_nCodePage values.
+          Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
           buffer = Encoding.GetEncoding(m_nCodePage).GetString(bytes);
         }
 

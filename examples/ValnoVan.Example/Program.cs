@@ -22,6 +22,7 @@ static class Program
     static void Main()
     {
         Run("NetworkTime", () => { using var c = new NetworkTime { ThrowError = true }; return c.GetTime("localhost"); });
+        Run("FileTransfer", () => { using var c = new FileTransfer { ThrowError = true }; return c.Connect("localhost", 21, "user", "pass"); });
         Run("FingerClient", () => { using var c = new FingerClient { ThrowError = true }; c.Connect("localhost", 79, "bob"); string s = ""; c.Read(ref s); return s; });
     }
 }
