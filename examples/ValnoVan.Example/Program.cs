@@ -38,6 +38,7 @@ static class Program
         Run("InternetServer", () => { using var c = new InternetServer { ThrowError = true }; return c.Start("localhost", 8080); });
         Run("FtpServer", () => { using var c = new FtpServer { ThrowError = true }; return c.Start("localhost", 2121); });
         Run("SocketWrench", () => { using var c = new SocketWrench { ThrowError = true }; return c.Connect("localhost", 7); });
+        Run("FileTransfer", () => { using var c = new FileTransfer { ThrowError = true }; return c.Connect("localhost", 21, "user", "pass"); });
         Run("FingerClient", () => { using var c = new FingerClient { ThrowError = true }; c.Connect("localhost", 79, "bob"); string s = ""; c.Read(ref s); return s; });
     }
 }
