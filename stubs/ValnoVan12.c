@@ -145,38 +145,38 @@ FAIL(130, InetWrite, -1)                         /* 001 018 */
 FAIL(131, InetWriteEx, -1)                       /* 001 018 */
 FAIL(132, InetWriteLine, -1)                     /* 001 018 */
 FAIL(133, InetWriteStream, -1)                   /* 001 018 */
-FAIL(134, AesDecryptBuffer, -1)                  /* 002 */
-FAIL(135, AesDecryptFile, -1)                    /* 002 */
-FAIL(136, AesDecryptString, -1)                  /* 002 */
-FAIL(137, AesEncryptBuffer, -1)                  /* 002 */
-FAIL(138, AesEncryptFile, -1)                    /* 002 */
-FAIL(139, AesEncryptString, -1)                  /* 002 */
-FAIL(140, CompareFileEx, -1)                     /* 002 */
-FAIL(141, CompressBuffer, -1)                    /* 002 */
-FAIL(143, CompressFileEx, -1)                    /* 002 */
+FAIL(134, AesDecryptBuffer, 0)                   /* 002 */
+FAIL(135, AesDecryptFile, 0)                     /* 002 */
+FAIL(136, AesDecryptString, 0)                   /* 002 */
+FAIL(137, AesEncryptBuffer, 0)                   /* 002 */
+FAIL(138, AesEncryptFile, 0)                     /* 002 */
+FAIL(139, AesEncryptString, 0)                   /* 002 */
+FAIL(140, CompareFileEx, 0)                      /* 002 */
+FAIL(141, CompressBuffer, 0)                     /* 002 */
+FAIL(143, CompressFileEx, 0)                     /* 002 */
 FAIL(144, ConvertNetworkTime64, -1)              /* 006 */
 FAIL(145, ConvertSystemTime64, 0)                /* 006 */
-FAIL(146, ConvertTextFile, -1)                   /* 002 */
-FAIL(147, CreateCustomGuid, -1)                  /* 002 */
-FAIL(151, CreateSequentialGuid, -1)              /* 002 */
-FAIL(153, CreateUniqueToken, -1)                 /* 002 */
-FAIL(154, DecodeBuffer, -1)                      /* 002 */
-FAIL(155, DecodeFile, -1)                        /* 002 */
-FAIL(156, EncodeBuffer, -1)                      /* 002 */
-FAIL(157, EncodeFile, -1)                        /* 002 */
-FAIL(158, ExpandBuffer, -1)                      /* 002 */
-FAIL(160, ExpandFileEx, -1)                      /* 002 */
-FAIL(161, FilterHtmlFile, -1)                    /* 002 */
-FAIL(162, FilterHtmlTextEx, -1)                  /* 002 */
-FAIL(163, FilterMarkdownFile, -1)                /* 002 */
-FAIL(164, FilterMarkdownText, -1)                /* 002 */
-FAIL(165, FilterUnicodeText, -1)                 /* 002 */
-FAIL(166, GetFileCodePage, -1)                   /* 002 */
-FAIL(167, GetFileNameUrl, -1)                    /* 002 */
-FAIL(168, GetLocalMachineGuid, -1)               /* 002 */
-FAIL(169, GetMessageDigest, -1)                  /* 002 */
-FAIL(170, GetSystemTimeFromGuid, -1)             /* 002 */
-FAIL(171, GetUrlFileName, -1)                    /* 002 */
+FAIL(146, ConvertTextFile, 0)                    /* 002 */
+FAIL(147, CreateCustomGuid, 0)                   /* 002 */
+FAIL(151, CreateSequentialGuid, 0)               /* 002 */
+FAIL(153, CreateUniqueToken, 0)                  /* 002 */
+FAIL(154, DecodeBuffer, 0)                       /* 002 */
+FAIL(155, DecodeFile, 0)                         /* 002 */
+FAIL(156, EncodeBuffer, 0)                       /* 002 */
+FAIL(157, EncodeFile, 0)                         /* 002 */
+FAIL(158, ExpandBuffer, 0)                       /* 002 */
+FAIL(160, ExpandFileEx, 0)                       /* 002 */
+FAIL(161, FilterHtmlFile, 0)                     /* 002 */
+FAIL(162, FilterHtmlTextEx, 0)                   /* 002 */
+FAIL(163, FilterMarkdownFile, 0)                 /* 002 */
+FAIL(164, FilterMarkdownText, 0)                 /* 002 */
+FAIL(165, FilterUnicodeText, 0)                  /* 002 */
+FAIL(166, GetFileCodePage, 0)                    /* 002 */
+FAIL(167, GetFileNameUrl, 0)                     /* 002 */
+FAIL(168, GetLocalMachineGuid, 0)                /* 002 */
+FAIL(169, GetMessageDigest, 0)                   /* 002 */
+FAIL(170, GetSystemTimeFromGuid, 0)              /* 002 */
+FAIL(171, GetUrlFileName, 0)                     /* 002 */
 FAIL(173, IsHtmlText, 0)                         /* 002 */
 FAIL(174, IsMarkdownText, 0)                     /* 002 */
 FAIL(175, IsUnicodeConfusable, 0)                /* 002 */
@@ -211,7 +211,7 @@ FAIL(206, DnsGetServicePort, -1)                 /* 011 015 */
 FAIL(207, DnsGetTimeout, -1)                     /* 011 015 */
 FAIL(208, DnsHostNameToUnicode, -1)              /* 011 */
 FAIL(209, DnsInitializeClass, 0)                 /* 011 015 */
-FAIL(210, DnsMatchHostName, -1)                  /* 011 015 */
+FAIL(210, DnsMatchHostName, 0)                   /* 011 015 */
 FAIL(211, DnsNormalizeHostName, -1)              /* 011 */
 FAIL(212, DnsRegisterServer, -1)                 /* 011 015 */
 FAIL(213, DnsReset, -1)                          /* 011 015 */
@@ -917,9 +917,9 @@ FAIL(1141, PopStoreMessage, -1)                  /* 015 */
 NOOP(1142, PopUninitializeClass)                 /* 015 */
 FAIL(1143, PopWrite, -1)                         /* 015 */
 FAIL(1180, RssCloseFeed, -1)                     /* 013 */
-FAIL(1181, RssFindItem, -1)                      /* 013 */
+FAIL(1181, RssFindItem, 0)                       /* 013 */
 FAIL(1182, RssGetFeedUrl, -1)                    /* 013 */
-FAIL(1183, RssGetFirstItem, -1)                  /* 013 */
+FAIL(1183, RssGetFirstItem, 0)                   /* 013 */
 FAIL(1184, RssGetItemCount, -1)                  /* 013 */
 FAIL(1185, RssGetItemProperty, -1)               /* 013 */
 FAIL(1186, RssGetItemText, -1)                   /* 013 */
@@ -934,10 +934,10 @@ SETERR(1194, RssSetLastError)                    /* 013 */
 FAIL(1195, RssStoreFeed, -1)                     /* 013 */
 NOOP(1196, RssUninitializeClass)                 /* 013 */
 FAIL(1197, RssValidateFeed, -1)                  /* 013 */
-FAIL(1198, SmsGetFirstProvider, -1)              /* 008 */
+FAIL(1198, SmsGetFirstProvider, 0)               /* 008 */
 FAIL(1199, SmsGetGateway, -1)                    /* 008 */
 GETERR(1200, SmsGetLastError)                    /* 008 */
-FAIL(1201, SmsGetNextProvider, -1)               /* 008 */
+FAIL(1201, SmsGetNextProvider, 0)                /* 008 */
 FAIL(1202, SmsGetProvider, -1)                   /* 008 */
 FAIL(1203, SmsInitializeClass, 0)                /* 008 */
 FAIL(1204, SmsSendMessage, -1)                   /* 008 */

@@ -1008,6 +1008,7 @@ namespace ValnoVan
 			set
 			{
 				// Throws an exception if the code page is not supported
+				System.Text.Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
 				System.Text.Encoding.GetEncoding(value);
 				m_nCodePage = value;
 			}

@@ -707,8 +707,8 @@ public class TextMessage : IDisposable
     };
 
     /// <summary>
-    /// The layout must match the native service structure. dwOptions and dwReserved are left at
-    /// zero by SendMessage.
+    /// The layout must match the native service structure. SendMessage sets dwOptions from Secure
+    /// and leaves dwReserved at zero.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     private struct SmsService
@@ -1573,12 +1573,14 @@ public class TextMessage : IDisposable
 
         sms = new SmsService();
         // Authentication type and credentials are filled in only from these fields and the relay
-        // branch. Without Relay, the user name, password and resource stay null pointers.
+        // branch. Without Relay, the account, user name, password and resource stay null pointers.
         sms.dwServiceType = m_dwServiceType;
         sms.dwAuthType = m_dwAuthType;
         sms.dwVersion = smsVersionDefault;
         // A negative Timeout wraps to a large unsigned value here.
         sms.dwTimeout = (UInt32)m_nTimeout;
+        if (m_bSecure)
+            sms.dwOptions |= smsOptionSecure;
 
         // If we're specifying an alternate message server, use it 
         // instead of the gateway servers
@@ -1589,6 +1591,7 @@ public class TextMessage : IDisposable
             // "[]:587".
             strServerUrl = string.Format("[{0}]:{1}", m_strServerName, m_nServerPort);
             sms.lpszResource = Marshal.StringToHGlobalUni(strServerUrl);
+            sms.lpszAccount = Marshal.StringToHGlobalUni(m_strAccount);
             sms.lpszUserName = Marshal.StringToHGlobalUni(m_strUserName);
             sms.lpszPassword = Marshal.StringToHGlobalUni(m_strPassword);
         }
@@ -1613,10 +1616,11 @@ public class TextMessage : IDisposable
         int nResult = SmsSendMessage(ref sms, ref msg, 0);
 
         // lpszResource is non-zero only when the relay branch ran. That branch also allocates the
-        // user name and password, so all three are freed together under this one test.
+        // account, user name and password, so all four are freed together under this one test.
         if (sms.lpszResource != IntPtr.Zero)
         {        
             Marshal.FreeHGlobal(sms.lpszResource);
+            Marshal.FreeHGlobal(sms.lpszAccount);
             Marshal.FreeHGlobal(sms.lpszUserName);
             Marshal.FreeHGlobal(sms.lpszPassword);
         }

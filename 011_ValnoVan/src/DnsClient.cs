@@ -1617,6 +1617,10 @@ public bool Initialize(string licenseKey)
             Error();
             return false;
             }
+
+        // A host file set while there was no session is applied to the new one.
+        if (!String.IsNullOrEmpty(m_strHostFile))
+            DnsSetHostFile(m_hClient, m_strHostFile);
         }
     return m_bInitialized;
     }

@@ -1899,11 +1899,11 @@ namespace ValnoVan {
 		}
 
         public bool Open(string feedUrl, int timeout) {
-			return Open(feedUrl, timeout, NewsFeedOptions.None);
+			return Open(feedUrl, timeout, (NewsFeedOptions)m_dwOptions);
 		}
 
 		public bool Open(string feedUrl) {
-			return Open(feedUrl, defTimeout, NewsFeedOptions.None);
+			return Open(feedUrl, m_nTimeout, (NewsFeedOptions)m_dwOptions);
 		}
 
 		public bool Parse(string feedXml, NewsFeedOptions options) {
@@ -1933,7 +1933,7 @@ namespace ValnoVan {
 		}
 
 		public bool Parse(string feedXml) {
-			return Parse(feedXml, NewsFeedOptions.None);
+			return Parse(feedXml, (NewsFeedOptions)m_dwOptions);
 		}
 
 		public bool Refresh() {
