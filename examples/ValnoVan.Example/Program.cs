@@ -39,6 +39,11 @@ static class Program
         Run("FtpServer", () => { using var c = new FtpServer { ThrowError = true }; return c.Start("localhost", 2121); });
         Run("SocketWrench", () => { using var c = new SocketWrench { ThrowError = true }; return c.Connect("localhost", 7); });
         Run("FileTransfer", () => { using var c = new FileTransfer { ThrowError = true }; return c.Connect("localhost", 21, "user", "pass"); });
+        Run("FileEncoder", () => { using var c = new FileEncoder { ThrowError = true }; return c.EncodeFile("localhost.txt", "localhost.b64", FileEncoder.EncodingType.Base64); });
+        Run("SmtpClient", () => { using var c = new SmtpClient { ThrowError = true }; return c.Connect("localhost", 25); });
+        Run("TextMessage", () => { using var c = new TextMessage { ThrowError = true, Relay = true, ServerName = "localhost" }; return c.SendMessage("5551234567", "me@localhost", "hi"); });
+        Run("DnsClient", () => { using var c = new DnsClient { ThrowError = true }; string a = ""; c.Resolve("localhost", ref a); return a; });
+        Run("NewsFeed", () => { using var c = new NewsFeed { ThrowError = true }; return c.Open("http://localhost/feed.xml"); });
         Run("FingerClient", () => { using var c = new FingerClient { ThrowError = true }; c.Connect("localhost", 79, "bob"); string s = ""; c.Read(ref s); return s; });
     }
 }
