@@ -13,7 +13,7 @@ namespace ValnoVan.Tests
         // These parts have no class of their own to fail a call: a licence check (#7) the engine refuses leaves
         // errorInvalidLicense (12001) as the calling thread's last error.
         [DllImport("ValnoVan12.Interop.dll", EntryPoint = "#7", CharSet = CharSet.Unicode)]
-        static extern int ValidateLicense(string licenseKey, ref uint options, ref uint expire);
+        internal static extern int ValidateLicense(string licenseKey, ref uint options, ref uint expire);
 
         [Fact]
         public void AGivenCodeIsWrapped()

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using ValnoVan;
 using Xunit;
 
@@ -16,16 +15,12 @@ namespace ValnoVan.Tests
             Assert.Equal("Error 12002: The product is not licensed", e.ToString());
         }
 
-        // FtpClient has no method that calls the engine: a licence check the engine refuses leaves
-        // errorInvalidLicense (12001) as the calling thread's last error.
-        [DllImport("ValnoVan12.Interop.dll", EntryPoint = "#7", CharSet = CharSet.Unicode)]
-        static extern int ValidateLicense(string licenseKey, ref uint options, ref uint expire);
-
         [Fact]
         public void TheLastEngineErrorIsCaptured()
         {
             uint options = 0, expire = 0;
-            ValidateLicense("KEY", ref options, ref expire);
+            // FtpClient has no method that calls the engine: the refused licence check sets the last error.
+            ExceptionPartTests.ValidateLicense("KEY", ref options, ref expire);
             var e = new FtpClientException();
             Assert.Equal(12001, e.Number);
             Assert.Equal("The license key is not valid", e.Message);
