@@ -647,7 +647,7 @@ FAIL(670, HttpServerAsyncNotify, -1)             /* 022 */
 FAIL(671, HttpServerRestart, -1)                 /* 022 */
 FAIL(672, HttpServerResume, -1)                  /* 022 */
 FAIL(673, HttpServerStart, -1)                   /* 022 */
-FAIL(674, HttpServerStop, -1)                    /* 022 */
+FAIL(674, HttpServerStop, 0)                     /* 022 */
 FAIL(675, HttpServerSuspend, -1)                 /* 022 */
 FAIL(676, HttpServerThrottle, 0)                 /* 022 */
 FAIL(678, HttpSetClientAccess, 0)                /* 022 */

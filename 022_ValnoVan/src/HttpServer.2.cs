@@ -970,6 +970,112 @@ namespace ValnoVan
 
 		#endregion
 
+		#region Public Methods
+
+		/// <summary>
+		/// Starts the server on the specified local address and port, using the stored settings.
+		/// </summary>
+		public bool Start(string localAddress, int localPort)
+		{
+			// A second start while the server is active is refused, and the running server is
+			// left as it is.
+			if (m_hServer != (IntPtr)(-1))
+			{
+				this.Error(errorServerActive);
+				return false;
+			}
+
+			// A null address falls back to the stored address; an empty one means any address.
+			if (localAddress == null)
+				localAddress = m_strServerAddress;
+
+			HttpServerConfig serverConfig = new HttpServerConfig();
+			serverConfig.dwSize = (uint)Marshal.SizeOf(serverConfig);
+			serverConfig.nMaxClients = (uint)m_nMaxClients;
+			serverConfig.nMaxClientsPerAddress = defMaxPerAddress;
+			serverConfig.nLogFormat = (uint)m_nLogFormat;
+			serverConfig.nLogLevel = (uint)m_nLogLevel;
+			serverConfig.nCacheTime = (uint)m_nCacheTime;
+			serverConfig.nIdleTime = (uint)m_nIdleTime;
+			serverConfig.nExecTime = (uint)m_nExecTime;
+			serverConfig.lpszIdentity = Marshal.StringToHGlobalUni(m_strIdentity);
+			serverConfig.lpszHostUuid = Marshal.StringToHGlobalUni(m_strServerUuid);
+			serverConfig.lpszHostName = Marshal.StringToHGlobalUni(m_strServerName);
+			serverConfig.lpszRootPath = Marshal.StringToHGlobalUni(m_strDirectory);
+			serverConfig.lpszLogFile = Marshal.StringToHGlobalUni(m_strLogFile);
+
+			// A secure server gets credentials from the certificate settings. The result is not
+			// checked: if the library fills in none, the start goes ahead without them.
+			IntPtr lpCredentials = IntPtr.Zero;
+			if ((m_dwOptions & httpServerSecure) != 0)
+				HttpServer.HttpCreateServerCredentials((uint)SecurityProtocols.Default, 0, m_strCertUser, m_strCertPassword, m_strCertStore, m_strCertName, IntPtr.Zero, ref lpCredentials);
+
+			// The delegate is kept in a field while the server runs, so that it is not collected
+			// while native threads still call it.
+			if (m_eventHandler == null)
+				m_eventHandler = new HttpServerEventDelegate(this.HttpServerEventHandler);
+
+			m_hServer = HttpServer.HttpServerStart(localAddress, (uint)localPort, m_dwOptions, ref serverConfig, m_eventHandler, IntPtr.Zero, lpCredentials);
+
+			// The credentials and the native strings are released whether or not the server started.
+			if (lpCredentials != IntPtr.Zero)
+				HttpServer.HttpDeleteServerCredentials(ref lpCredentials);
+
+			Marshal.FreeHGlobal(serverConfig.lpszIdentity);
+			Marshal.FreeHGlobal(serverConfig.lpszHostUuid);
+			Marshal.FreeHGlobal(serverConfig.lpszHostName);
+			Marshal.FreeHGlobal(serverConfig.lpszRootPath);
+			Marshal.FreeHGlobal(serverConfig.lpszLogFile);
+
+			if (m_hServer == (IntPtr)(-1))
+			{
+				this.Error();
+				return false;
+			}
+
+			// Priority and stack size need a server handle, so they are applied after the start.
+			HttpServer.HttpSetServerPriority(m_hServer, m_nPriority);
+			HttpServer.HttpSetServerStackSize(m_hServer, m_dwStackSize);
+
+			m_strServerAddress = localAddress;
+			m_nServerPort = localPort;
+
+			this.Fire_OnStart();
+			return true;
+		}
+
+		/// <summary>
+		/// Starts the server on the address and port of the last start, or on any address and
+		/// port 80 before the first.
+		/// </summary>
+		public bool Start()
+		{
+			return this.Start(m_strServerAddress, m_nServerPort);
+		}
+
+		/// <summary>
+		/// Stops the server. With no server running there is nothing to stop, and true is returned.
+		/// </summary>
+		public bool Stop()
+		{
+			if (m_hServer == (IntPtr)(-1))
+				return true;
+
+			// If the library fails to stop the server, the handle is kept so Stop can be tried again.
+			if (HttpServer.HttpServerStop(m_hServer) == 0)
+			{
+				this.Error();
+				return false;
+			}
+
+			m_hServer = (IntPtr)(-1);
+
+			this.Fire_OnStop();
+			return true;
+		}
+
+		#endregion
+
 		#region Private Event Handlers
 
 		// Event handler for messages posted to the component

@@ -42,7 +42,7 @@ static class Program
         Run("WhoisClient", () => { using var c = new WhoisClient { ThrowError = true }; c.Connect("localhost", 43); c.Search("example.com"); string s = ""; c.Read(ref s); return s; });
         Run("FileTransfer", () => { using var c = new FileTransfer { ThrowError = true }; return c.Connect("localhost", 21, "user", "pass"); });
         Run("TelnetClient", () => { using var c = new TelnetClient { ThrowError = true }; return c.Connect("localhost", 23); });
-        Run("HttpServer", () => { using var s = new HttpServer { ThrowError = true }; return s.IsInitialized; });
+        Run("HttpServer", () => { using var s = new HttpServer { ThrowError = true }; return s.Start("localhost", 8080); });
         Run("TerminalEmulation", () => throw new TerminalEmulationException(12002));
         Run("FingerClient", () => { using var c = new FingerClient { ThrowError = true }; c.Connect("localhost", 79, "bob"); string s = ""; c.Read(ref s); return s; });
     }

@@ -171,5 +171,31 @@ namespace ValnoVan.Tests
             Assert.Equal("Unknown error 10014", server.LastErrorString);
             Assert.Equal(10014, new HttpServerException().Number);
         }
+
+        [Fact]
+        public void StartIsRefusedAndReportedAsThrowErrorChooses()
+        {
+            using var server = new HttpServer { LastError = HttpServer.ErrorCode.InvalidParameter };
+            HttpServer.ErrorCode raised = HttpServer.ErrorCode.None;
+            bool started = false;
+            server.OnError += (s, a) => raised = a.Error;
+            server.OnStart += (s, a) => started = true;
+            Assert.False(server.Start("127.0.0.1", 8080));
+            Assert.Equal(HttpServer.ErrorCode.ProductNotLicensed, server.LastError);
+            Assert.Equal(HttpServer.ErrorCode.ProductNotLicensed, raised);
+            Assert.False(started || server.IsActive);
+            server.ThrowError = true;
+            AssertRefused(() => server.Start());
+        }
+
+        [Fact]
+        public void StopWithNoServerRunningSucceeds()
+        {
+            using var server = new HttpServer { ThrowError = true };
+            bool stopped = false;
+            server.OnStop += (s, a) => stopped = true;
+            Assert.True(server.Stop());
+            Assert.False(stopped);
+        }
     }
 }
