@@ -2368,7 +2368,7 @@ namespace ValnoVan
 
             if (InetFlush((IntPtr)handle) == inetError)
             {
-                Error(m_hServer);
+                Error((IntPtr)handle);
                 return false;
             }
 
@@ -2377,9 +2377,10 @@ namespace ValnoVan
 
         public Boolean Flush()
         {
-            if (InetFlush(InetGetThreadClient(0)) == inetError)
+            IntPtr hClient = InetGetThreadClient(0);
+            if (InetFlush(hClient) == inetError)
             {
-                Error(m_hServer);
+                Error(hClient);
                 return false;
             }
 

@@ -36,9 +36,10 @@ namespace ValnoVan
         /// </summary>
         public InternetServerException() : base()
         {
-            // With no handle given, the handle comes from InetGetThreadClient with a thread id of
-            // 0, and the error is taken from the library's last error.
-            UpdateError((int)InetGetThreadClient(0));
+            // With no handle given, the library's last error is read first, and the handle then
+            // comes from InetGetThreadClient with a thread id of 0.
+            uint dwError = InetGetLastError();
+            UpdateError((int)InetGetThreadClient(0), unchecked((int)dwError & 0xffff));
         }
 
         /// <summary>

@@ -3005,6 +3005,11 @@ public class SocketWrench: IDisposable
             case inetEventWrite:
                 Fire_OnWrite();
                 break;
+            case inetEventProgress:
+                StreamInfo streamInfo = new StreamInfo();
+                if (InetGetStreamInfo(hSocket, ref streamInfo) != inetError)
+                    Fire_OnProgress(streamInfo.dwStreamSize, streamInfo.dwStreamCopied);
+                break;
         }
     }
 
@@ -5309,6 +5314,7 @@ public class SocketWrench: IDisposable
             if (m_hWnd != (IntPtr)invalidWindow)
                 DestroyMessageWindow(m_hWnd);
             if ((m_hWnd = CreateMessageWindow()) == (IntPtr)0) {
+                m_hSocket = hListener;
                 Error(2147755805);
                 return false;
             }

@@ -158,5 +158,23 @@ namespace ValnoVan.Tests
             Assert.Equal(12002, Assert.Throws<InternetServerException>(() => server.AdapterCount).Number);
             Assert.Equal("", server.ExternalAddress);
         }
+
+        [Fact]
+        public void ExceptionWithNoHandleReportsTheLastError()
+        {
+            using var server = new InternetServer();
+            Assert.False(server.Initialize("BAD"));
+            Assert.Equal(InternetServer.ErrorCode.InvalidLicense, new InternetServerException().ErrorCode);
+        }
+
+        [Fact]
+        public void FlushReportsAgainstTheClientHandle()
+        {
+            using var server = new InternetServer();
+            int handle = 0;
+            server.OnError += (s, a) => handle = a.Handle;
+            Assert.False(server.Flush(5));
+            Assert.Equal(5, handle);
+        }
     }
 }
