@@ -2,6 +2,8 @@
  * Stand-in for ValnoVan12.Interop.dll, the engine that parts 001-023 wrap (see engine.h for what it answers).
  * Strings are UTF-16 (CharSet.Unicode).
  */
+#define _DEFAULT_SOURCE
+#include <time.h>
 #include "engine.h"
 
 MESSAGE_WINDOW()
@@ -21,11 +23,21 @@ intptr_t GetErrorString(uint32_t dwError, uint16_t *lpszError, int32_t nMaxLengt
 	return n;
 }
 
+/* #8 GetTimeZoneOffset() asks nothing licensed (004 010 012 015 016 020): the host's time-zone bias in minutes as
+ * Windows gives it, UTC minus local time. */
+intptr_t GetTimeZoneOffset(void) EXPORT(8);
+intptr_t GetTimeZoneOffset(void)
+{
+	time_t now = time(0);
+	struct tm local;
+	localtime_r(&now, &local);
+	return -local.tm_gmtoff / 60;
+}
+
 /* The table: ordinal, the parts' name for it, the value returned; the parts that import it. */
 FAIL(3, DisableTrace, 0)                         /* 001 004 006 007 008 011 012 013 015 016 017 018 019 020 021 022 */
 FAIL(4, EnableTrace, 0)                          /* 001 004 006 007 008 011 012 013 015 016 017 018 019 020 021 022 */
 FAIL(6, GetVersionString, 0)                     /* 001 002 004 006 007 008 009 010 011 012 013 015 016 017 018 019 020 021 022 */
-FAIL(8, GetTimeZoneOffset, -1)                   /* 004 010 012 015 016 020 */
 FAIL(9, InetAbort, 0)                            /* 001 018 */
 FAIL(10, InetAccept, -1)                         /* 001 018 */
 FAIL(11, InetAcceptEx, -1)                       /* 001 018 */
@@ -67,7 +79,7 @@ FAIL(47, InetGetClientIdleTime, -1)              /* 001 */
 FAIL(48, InetGetClientMoniker, -1)               /* 001 */
 FAIL(49, InetGetClientPriority, -1)              /* 001 */
 FAIL(50, InetGetClientServer, -1)                /* 001 */
-FAIL(51, InetGetClientThreadId, -1)              /* 001 */
+FAIL(51, InetGetClientThreadId, 0)               /* 001 */
 FAIL(52, InetGetClientThreads, -1)               /* 001 017 022 */
 FAIL(53, InetGetDefaultHostFile, -1)             /* 001 018 */
 FAIL(54, InetGetExternalAddress, -1)             /* 001 017 018 022 */
@@ -388,7 +400,7 @@ FAIL(394, FtpMountStructure, -1)                 /* 016 020 */
 FAIL(397, FtpOpenDirectory, -1)                  /* 016 020 */
 FAIL(398, FtpOpenFile, -1)                       /* 016 020 */
 FAIL(399, FtpOpenFileEx, -1)                     /* 016 020 */
-FAIL(400, FtpParseUrl, -1)                       /* 016 020 */
+FAIL(400, FtpParseUrl, 0)                        /* 016 020 */
 FAIL(401, FtpPassword, -1)                       /* 016 020 */
 FAIL(402, FtpProxyConnect, -1)                   /* 016 020 */
 FAIL(403, FtpPutData, -1)                        /* 016 020 */

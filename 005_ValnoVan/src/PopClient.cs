@@ -4,6 +4,7 @@ namespace ValnoVan
     {
         public enum ErrorCode
         {
+            None = 0,
             OperationCanceled = 10004,
             AccessDenied = 10013,
             InvalidParameter = 10014,

@@ -9,7 +9,7 @@ namespace ValnoVan
         /// <summary>
         /// Deletes an entry from the selected phonebook, or from the default one when
         /// m_strPhoneBook is empty. A null or empty name falls back to the current entry name; if
-        /// that is empty too, errPropertyNotSet is raised. On success the phonebook list is
+        /// that is empty too, CannotFindPhonebookEntry is raised. On success the phonebook list is
         /// reloaded.
         /// </summary>
         public bool DeleteEntry(string entryName)
@@ -618,9 +618,7 @@ namespace ValnoVan
             m_bModemSpeaker = true;
             m_bModified = false;
             m_bMonitor = true;
-            // A new array has null elements, so name-server slots are null and not empty after a
-            // reset.
-            m_strNameServer = new string[4];
+            m_strNameServer = new string[] { string.Empty, string.Empty, string.Empty, string.Empty };
             m_bNetworkLogon = false;
             m_nNetworkProtocol = (int)RasNetworkProtocol.TcpIp;
             m_strPassword = string.Empty;
@@ -895,7 +893,7 @@ namespace ValnoVan
 
             // When no device is named, the first device whose type matches exactly,
             // case-sensitively, is picked. If there are no devices or no match,
-            // errInvalidDeviceName is raised.
+            // InvalidDevice is raised.
             if (m_strDeviceName.Length == 0)
             {
                 string strDeviceType;

@@ -36,7 +36,7 @@ namespace ValnoVan
 		private const int maxErrorString = 128;
 
 		/// <summary>
-		/// Holds either a raw RAS code (600..801), zero, or a value in the form 0x8004xxxx.
+		/// Holds either a raw RAS code (600..805), zero, or a value in the form 0x8004xxxx.
 		/// ErrorCode, Number and ToString all depend on these three shapes.
 		/// </summary>
 		uint m_dwError;
@@ -591,7 +591,7 @@ namespace ValnoVan
 			public uint					rasconnstate;
 			/// <summary>
 			/// This is nonzero when the connection attempt failed. The value is a RAS code in the
-			/// 600..801 range handled by InternetDialerException.
+			/// 600..805 range handled by InternetDialerException.
 			/// </summary>
 			public uint					dwError;
 			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=17)]
@@ -889,7 +889,7 @@ namespace ValnoVan
         #region LibraryError
 
         /// <summary>
-        /// Codes 600 to 801 fall in the range that InternetDialerException maps by adding 10000.
+        /// Codes 600 to 805 fall in the range that InternetDialerException maps by adding 10000.
         /// For example, Pending is reported as 10600.
         /// </summary>
         public const uint Pending = 600; /* Remote Access operation pending   */
@@ -1108,10 +1108,6 @@ namespace ValnoVan
         public const uint SharingHostAddressConflict = 799; /* There is a host address conflict */
         public const uint AutomaticVpnFailed = 800; /* Automatic VPN failed */
         public const uint ValidatingServerCert = 801; /* Validating the server certificate. */
-        /// <summary>
-        /// Codes 802 to 805 lie above rasMaxError. They are therefore reported as their low 16
-        /// bits, 802 to 805, not with the 10000 offset.
-        /// </summary>
         public const uint ReadSCard = 802;
         public const uint InvalidPEAPCookieConfig = 803;
         public const uint InvalidPEAPCookieUser = 804;

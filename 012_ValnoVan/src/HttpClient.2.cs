@@ -180,6 +180,12 @@ namespace ValnoVan
             }
         }
 
+        // The code pages beyond the built-in encodings (CodePage, GetText) are served by this provider.
+        static HttpClient()
+        {
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+        }
+
         /// <summary>
         /// Creates an instance of the HttpClient component.
         /// </summary>
@@ -1133,7 +1139,6 @@ namespace ValnoVan
             {
                 try
                 {
-                    System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
                     // Calling this method will verify that the encoding type
                     // is indeed valid, and throw an exception if it's invalid
                     System.Text.Encoding.GetEncoding(value);

@@ -1352,7 +1352,6 @@ namespace ValnoVan
             // Encoding.GetEncoding throws ArgumentException or NotSupportedException for an
             // unknown code page before any request is made. Code page 0 selects the system default
             // ANSI encoding.
-            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
             textEncoder = System.Text.Encoding.GetEncoding(codePage);
 
             if (textEncoder == null)

@@ -4,6 +4,7 @@ namespace ValnoVan
     {
         public enum ErrorCode
         {
+            None = 0,
             OperationCanceled = 10004,
             OperationInProgress = 10036,
             AlreadyInProgress = 10037,

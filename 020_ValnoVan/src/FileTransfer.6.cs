@@ -192,34 +192,6 @@ namespace ValnoVan
             remove { m_onPutFile -= value; }
         }
 
-        /// <summary>Occurs when a task is started</summary>
-        public event OnTaskBeginEventHandler OnTaskBegin
-        {
-            add { m_onTaskBegin += value; }
-            remove { m_onTaskBegin -= value; }
-        }
-
-        /// <summary>Occurs when a task is completed</summary>
-        public event OnTaskEndEventHandler OnTaskEnd
-        {
-            add { m_onTaskEnd += value; }
-            remove { m_onTaskEnd -= value; }
-        }
-
-        /// <summary>Occurs periodically while a task is running</summary>
-        public event OnTaskRunEventHandler OnTaskRun
-        {
-            add { m_onTaskRun += value; }
-            remove { m_onTaskRun -= value; }
-        }
-
-        /// <summary>Occurs when an operation has completed</summary>
-        public event EventHandler OnCompleted
-        {
-            add { m_onCompleted += value; }
-            remove { m_onCompleted -= value; }
-        }
-
         /// <summary>
         /// Records the last error, raising OnError and throwing an exception as asked
         /// </summary>
@@ -296,6 +268,8 @@ namespace ValnoVan
 
             if (HasScheme(strFileName, "ftp://") || HasScheme(strFileName, "ftps://") || HasScheme(strFileName, "sftp://"))
             {
+                m_fileServerType = FileServerType.Ftp;
+
                 // The parser returns a buffer that is released with LocalFree once the fields
                 // have been copied out
                 if (FtpParseUrl(strFileName, ftpUrlDecode, ref lpUrl) == 0 || lpUrl == IntPtr.Zero)
@@ -304,7 +278,6 @@ namespace ValnoVan
                 FtpUrl urlInfo = new FtpUrl();
                 CopyMemory(ref urlInfo, lpUrl, (IntPtr)Marshal.SizeOf(urlInfo));
 
-                m_fileServerType = FileServerType.Ftp;
                 m_bSecure = (urlInfo.nServiceType == ftpServiceSecure);
                 SetUrlParts(urlInfo.lpszHostName, urlInfo.nServicePort, urlInfo.lpszUserName, urlInfo.lpszPassword);
 
@@ -316,13 +289,13 @@ namespace ValnoVan
             }
             else if (HasScheme(strFileName, "http://") || HasScheme(strFileName, "https://"))
             {
+                m_fileServerType = FileServerType.Http;
                 if (HttpParseUrl(strFileName, httpUrlCollapse, ref lpUrl) == 0 || lpUrl == IntPtr.Zero)
                     return false;
 
                 HttpUrl urlInfo = new HttpUrl();
                 CopyMemory(ref urlInfo, lpUrl, (IntPtr)Marshal.SizeOf(urlInfo));
 
-                m_fileServerType = FileServerType.Http;
                 m_bSecure = (urlInfo.nServiceType == httpServiceSecure);
                 SetUrlParts(urlInfo.lpszHostName, urlInfo.nServicePort, urlInfo.lpszUserName, urlInfo.lpszPassword);
 

@@ -315,6 +315,7 @@ namespace ValnoVan
         FtpSetBufferSize(m_hClient, m_nBufferSize);
         FtpSetPriority(m_hClient, m_nPriority);
         FtpSetActivePorts(m_hClient, (uint)m_activePorts.LowPort, (uint)m_activePorts.HighPort);
+        m_bPassive = ((dwOptions & 0x0001) != 0);
         FtpSetPassiveMode(m_hClient, (m_bPassive) ? 1 : 0);
 
         // If set, the user still needs to be authenticated
@@ -1046,7 +1047,6 @@ namespace ValnoVan
           Marshal.Copy(lpvBuffer, bytes, 0, (int)dwLength);
           // The bytes are decoded with the configured code page, so the same data can yield
           // different text under different m_nCodePage values.
-          Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
           buffer = Encoding.GetEncoding(m_nCodePage).GetString(bytes);
         }
 

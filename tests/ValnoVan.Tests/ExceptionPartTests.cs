@@ -28,6 +28,13 @@ namespace ValnoVan.Tests
         }
 
         [Fact]
+        public void NoErrorReadsAsNone()
+        {
+            dynamic part = Wrap(0);
+            Assert.Equal("None", part.ErrorCode.ToString());
+        }
+
+        [Fact]
         public void TheLastEngineErrorIsCaptured()
         {
             uint options = 0, expire = 0;

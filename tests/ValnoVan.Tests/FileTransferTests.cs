@@ -39,6 +39,8 @@ namespace ValnoVan.Tests
         [InlineData("localhost", 443)]
         [InlineData("ftp.localhost", 5000)]
         [InlineData("www.localhost", 5000)]
+        [InlineData("ftp://localhost/a", 5000)]
+        [InlineData("http://localhost/a", 5000)]
         public void KnownPortOrHostPrefixReachesTheEngine(string host, int port)
         {
             using var ft = new FileTransfer();

@@ -122,13 +122,14 @@ namespace ValnoVan.Tests
         {
             var errors = new List<int>();
             using var client = Client(errors);
+            string text = null;
+            Assert.False(client.GetText("/index.html", ref text, "windows-1252"));
             client.CodePage = 1252;
             Assert.Equal(1252, client.CodePage);
             Assert.Throws<NotSupportedException>(() => client.CodePage = 12345);
             Assert.Equal(1252, client.CodePage);
-            string text = null;
             Assert.False(client.GetText("/index.html", ref text, 1252));
-            Assert.Equal(new[] { 12002 }, errors);
+            Assert.Equal(new[] { 12002, 12002 }, errors);
         }
 
         [Fact]

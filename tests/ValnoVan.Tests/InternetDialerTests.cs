@@ -159,6 +159,7 @@ namespace ValnoVan.Tests
             dialer.NameServer[1] = "192.168.000.1";
             Assert.Equal("10.0.0.1", dialer.InternetAddress);
             Assert.Equal("192.168.0.1", dialer.NameServer[1]);
+            Assert.Equal("", dialer.NameServer[0]);
         }
 
         [Theory]
