@@ -1814,9 +1814,11 @@ namespace ValnoVan
                 uOptions &= ~(sshOptionCommand);
             }
 
-            // The KeepAlive property adds its option bit
+            // The KeepAlive property sets or clears its option bit
             if (m_bKeepAlive)
                 uOptions |= sshOptionKeepAlive;
+            else
+                uOptions &= ~(sshOptionKeepAlive);
 
             // Negotiate the connection using a proxy server, if applicable
             if (m_nProxyType == sshProxyNone)
