@@ -3601,6 +3601,11 @@ namespace ValnoVan
         /// </summary>
         public void Reset()
         {
+            Reset(Assembly.GetCallingAssembly());
+        }
+
+        private void Reset(Assembly assm)
+        {
             if (m_hClient != (IntPtr)invalidClient)
             {
                 SmtpAttachThread(m_hClient, 0);
@@ -3653,7 +3658,6 @@ namespace ValnoVan
 
             // The thread model is read again from the calling assembly's attribute, so after Reset
             // the object behaves as if newly constructed.
-            Assembly assm = Assembly.GetCallingAssembly();
             ThreadModelAttribute threadModel = (ThreadModelAttribute)System.Attribute.GetCustomAttribute(assm, typeof(ThreadModelAttribute));
             if (threadModel != null)
             {
@@ -3752,7 +3756,7 @@ namespace ValnoVan
 
             // Reset runs after uninitializing, so every property is back to its defaults even when
             // the class was never initialized.
-            Reset();
+            Reset(Assembly.GetCallingAssembly());
         }
 
         public bool VerifyAddress(string address, ref string verifiedAddress)

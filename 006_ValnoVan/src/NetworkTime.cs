@@ -1837,6 +1837,11 @@ namespace ValnoVan
         /// </summary>
         public void Reset()
         {
+            Reset(Assembly.GetCallingAssembly());
+        }
+
+        private void Reset(Assembly callingAssembly)
+        {
             // Tracing is stopped in the library before the flag is cleared below. The library
             // stays initialized, and m_bInitialized and m_bDisposed are not touched.
             if (m_bTrace)
@@ -1860,7 +1865,6 @@ namespace ValnoVan
 
             // The thread model is taken again from the calling assembly's attribute, as the
             // constructor does, and the FreeThread bit is restored to match.
-            Assembly callingAssembly = Assembly.GetCallingAssembly();
             ThreadModelAttribute threadAttribute = (ThreadModelAttribute)Attribute.GetCustomAttribute(callingAssembly, typeof(ThreadModelAttribute));
             if(threadAttribute != null)
                 m_threadModel = (ThreadingModel)threadAttribute.ThreadModel;
@@ -2135,7 +2139,7 @@ namespace ValnoVan
 
             // Reset runs even when the library was never initialized, so settings always return to
             // their defaults.
-            Reset();
+            Reset(Assembly.GetCallingAssembly());
         }
 
         /// <summary>

@@ -2447,6 +2447,11 @@ namespace ValnoVan
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Security", "CA2122:DoNotIndirectlyExposeMethodsWithLinkDemands", Justification="Properties are safe but do call library functions with link demands")]
         public void Reset() 
         {
+            Reset(System.Reflection.Assembly.GetCallingAssembly());
+        }
+
+        private void Reset(System.Reflection.Assembly objAssembly)
+        {
             // Abort and close the client connection without sending
             // any additional data
 
@@ -2511,10 +2516,8 @@ namespace ValnoVan
             // Determine if the calling assembly has indicated if it should
             // use the free-threaded threading model
 
-            System.Reflection.Assembly objAssembly;
-            // Reset reapplies the assembly's ThreadModel attribute, so the threading model
+            // Reset and Uninitialize pass their caller's assembly, so the threading model
             // survives a reset the same way it was set at construction.
-            objAssembly = System.Reflection.Assembly.GetCallingAssembly();
 
             ThreadModelAttribute threadModel;
 
@@ -2643,7 +2646,7 @@ namespace ValnoVan
 
             // Reset runs after the library is uninitialized, so properties go back to their
             // defaults even when the class was never initialized.
-            Reset();
+            Reset(System.Reflection.Assembly.GetCallingAssembly());
         }
 
         /// <summary>

@@ -1323,6 +1323,10 @@ public ThreadingModel ThreadModel
             // A failed re-creation leaves no session open and throws.
             if (m_hClient == INVALID_CLIENT)
                 RaiseError();
+
+            // The host file set on the old session is applied to the new one.
+            if (!String.IsNullOrEmpty(m_strHostFile))
+                DnsSetHostFile(m_hClient, m_strHostFile);
             }
         }
     }
@@ -1949,6 +1953,9 @@ public void Uninitialize()
     m_bTrace = false;
     m_strTraceFile = String.Empty;
     m_dwTraceFlags = (uint)0;
+
+    if (m_threadModel == ThreadingModel.FreeThread)
+        m_dwOptions |= (uint)DnsOptions.FreeThread;
     }
 #endregion
 

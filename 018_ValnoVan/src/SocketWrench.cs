@@ -6888,6 +6888,11 @@ public class SocketWrench: IDisposable
 
     public void Reset()
     {
+        Reset(Assembly.GetCallingAssembly());
+    }
+
+    private void Reset(Assembly assembly)
+    {
         // The socket is closed but the message window is left in place.
         if (m_hSocket != (IntPtr)invalidSocket) {
             InetAttachThread(m_hSocket, 0);
@@ -6941,9 +6946,6 @@ public class SocketWrench: IDisposable
         m_eventHandler = null;
         m_securityInfo = new SecurityInfo();
         m_threadModel = ThreadingModel.modelSingleThread;
-
-        // Query the current assembly to check the thread model attribute
-        Assembly assembly = Assembly.GetCallingAssembly();
 
         // Query the assembly for the ThreadModelAttribute to see if one is defined
         ThreadModelAttribute model = (ThreadModelAttribute)
@@ -7126,7 +7128,7 @@ public class SocketWrench: IDisposable
         }
         // Reset runs even when the library was not initialized, so the properties always return to
         // defaults.
-        Reset();
+        Reset(Assembly.GetCallingAssembly());
     }
 
     /// <summary>

@@ -1295,6 +1295,11 @@ namespace ValnoVan
         /// </summary>
         public void Reset()
         {
+            Reset( Assembly.GetCallingAssembly() );
+        }
+
+        private void Reset( Assembly assembly )
+        {
             // Reset closes the session but leaves the library initialized; only the properties
             // return to their defaults.
             if ( m_hClient != InvalidClient )
@@ -1331,9 +1336,6 @@ namespace ValnoVan
             // will specify if the control is free-threaded. Otherwise, the control will use 
             // the default threading model (which is single-threaded)
 
-            Assembly assembly = Assembly.GetCallingAssembly();
-            // This is the assembly of the method that called Reset. When Reset is reached from
-            // Uninitialize, that is this class's own assembly.
             ThreadModelAttribute threadAttr = (ThreadModelAttribute)Attribute.GetCustomAttribute( assembly, typeof( ThreadModelAttribute ) );
             if ( threadAttr != null )
                 m_threadModel = (ThreadingModel)threadAttr.ThreadModel;
@@ -1412,7 +1414,7 @@ namespace ValnoVan
 
             // Reset runs even if the object was never initialized, so Uninitialize always leaves
             // default properties.
-            Reset();
+            Reset( Assembly.GetCallingAssembly() );
         }
 
         /// <summary>

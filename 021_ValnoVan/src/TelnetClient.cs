@@ -2885,6 +2885,11 @@ namespace ValnoVan
         /// </summary>
         public void Reset()
         {
+            Reset(Assembly.GetCallingAssembly());
+        }
+
+        private void Reset(Assembly a)
+        {
             // Disconnect from the remote host if we're connected
             if (m_hClient != (IntPtr)invalidClient)
             {
@@ -2928,7 +2933,6 @@ namespace ValnoVan
             m_threadModel = ThreadingModel.SingleThread;
 
             // Check the threading model used within the application
-            Assembly a = Assembly.GetCallingAssembly();
             ThreadModelAttribute thread = (ThreadModelAttribute)Attribute.GetCustomAttribute(a, typeof(ThreadModelAttribute));
             if (thread != null)
                 m_threadModel = (ThreadingModel)thread.ThreadModel;
@@ -3032,7 +3036,7 @@ namespace ValnoVan
                 m_bInitialized = false;
             }
 
-            Reset();
+            Reset(Assembly.GetCallingAssembly());
         }
 
         public Int32 Write(byte[] buffer, Int32 length)

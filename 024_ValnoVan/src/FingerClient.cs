@@ -1759,6 +1759,11 @@ namespace ValnoVan
 
 		public void Reset()
 		{
+			Reset(Assembly.GetCallingAssembly());
+		}
+
+		private void Reset(Assembly assembly)
+		{
 			// Reset restores field defaults but does not destroy the message window or
 			// uninitialize the library class; Uninitialize and Dispose handle those.
 			if (m_hClient != new IntPtr(invalidClient)) {
@@ -1790,9 +1795,7 @@ namespace ValnoVan
 			m_eventHandler = null;
 
 			// Check what threading model has been specified for this assembly.
-			Assembly assembly = Assembly.GetCallingAssembly();
-
-			// The attribute is read from the assembly that called Reset.
+			// The attribute is read from the assembly that called Reset or Uninitialize.
 			ThreadModelAttribute threadModel = (ThreadModelAttribute)
 				Attribute.GetCustomAttribute(assembly, typeof(ThreadModelAttribute));
 
@@ -1830,7 +1833,7 @@ namespace ValnoVan
 			}
 
 			// Reset runs even when the class was never initialized.
-			Reset();
+			Reset(Assembly.GetCallingAssembly());
 		}
 
 		#endregion // Public Methods

@@ -20,6 +20,14 @@ namespace ValnoVan.Tests
         }
 
         [Fact]
+        public void UninitializeKeepsTheFreeThreadOption()
+        {
+            using var dns = new DnsClient { ThreadModel = DnsClient.ThreadingModel.FreeThread };
+            dns.Uninitialize();
+            Assert.Equal(DnsClient.DnsOptions.FreeThread, dns.Options & DnsClient.DnsOptions.FreeThread);
+        }
+
+        [Fact]
         public void ResolvingThrowsTheRefusalWhenAsked()
         {
             using var dns = new DnsClient { ThrowError = true };

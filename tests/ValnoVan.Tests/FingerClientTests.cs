@@ -86,6 +86,15 @@ namespace ValnoVan.Tests
             Assert.Throws<ObjectDisposedException>(() => client.Initialize());
         }
 
+        [Theory]
+        [InlineData("Reset")]
+        [InlineData("Uninitialize")]
+        public void ApplicationThreadModelOutlivesResetAndUninitialize(string method)
+        {
+            using var c = ThreadModelCaller.Call<FingerClient>(FingerClient.ThreadModelAttribute.Model.FreeThread, method);
+            Assert.Equal(FingerClient.ThreadingModel.modelFreeThread, c.ThreadModel);
+        }
+
         [Fact]
         public void ErrorsAreReportedWithoutThrowingUnlessAsked()
         {

@@ -126,6 +126,15 @@ namespace ValnoVan.Tests
             Assert.False(time.ThrowError);
         }
 
+        [Theory]
+        [InlineData("Reset")]
+        [InlineData("Uninitialize")]
+        public void ApplicationThreadModelOutlivesResetAndUninitialize(string method)
+        {
+            using var c = ThreadModelCaller.Call<NetworkTime>(NetworkTime.ThreadModelAttribute.Model.FreeThread, method);
+            Assert.Equal(NetworkTime.ThreadingModel.FreeThread, c.ThreadModel);
+        }
+
         [Fact]
         public void ErrorsAreReportedAsEventsAndExceptions()
         {

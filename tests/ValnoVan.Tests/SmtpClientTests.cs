@@ -17,6 +17,15 @@ namespace ValnoVan.Tests
             Assert.Equal(SmtpClient.ErrorCode.InvalidLicense, client.LastError);
         }
 
+        [Theory]
+        [InlineData("Reset")]
+        [InlineData("Uninitialize")]
+        public void ApplicationThreadModelOutlivesResetAndUninitialize(string method)
+        {
+            using var c = ThreadModelCaller.Call<SmtpClient>(SmtpClient.ThreadModelAttribute.Model.FreeThread, method);
+            Assert.Equal(SmtpClient.ThreadingModel.FreeThread, c.ThreadModel);
+        }
+
         [Fact]
         public void ConnectingThrowsTheRefusalWhenAsked()
         {

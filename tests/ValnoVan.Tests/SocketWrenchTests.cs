@@ -25,6 +25,15 @@ namespace ValnoVan.Tests
             Assert.False(socket.IsInitialized);
         }
 
+        [Theory]
+        [InlineData("Reset")]
+        [InlineData("Uninitialize")]
+        public void ApplicationThreadModelOutlivesResetAndUninitialize(string method)
+        {
+            using var c = ThreadModelCaller.Call<SocketWrench>(SocketWrench.ThreadModelAttribute.Model.FreeThread, method);
+            Assert.Equal(SocketWrench.ThreadingModel.FreeThread, c.ThreadModel);
+        }
+
         [Fact]
         public void RefusalIsThrownWhenThrowErrorIsSetAndRaisedOtherwise()
         {

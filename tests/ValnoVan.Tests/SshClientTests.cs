@@ -19,6 +19,15 @@ namespace ValnoVan.Tests
             Assert.Equal(Refused, ssh.LastError);
         }
 
+        [Theory]
+        [InlineData("Reset")]
+        [InlineData("Uninitialize")]
+        public void ApplicationThreadModelOutlivesResetAndUninitialize(string method)
+        {
+            using var c = ThreadModelCaller.Call<SshClient>(SshClient.ThreadModelAttribute.Model.FreeThread, method);
+            Assert.Equal(SshClient.ThreadingModel.FreeThread, c.ThreadModel);
+        }
+
         [Fact]
         public void RefusalRaisesOnErrorOrThrowsTheException()
         {

@@ -19,6 +19,15 @@ namespace ValnoVan.Tests
             Assert.Equal(Refused, telnet.LastError);
         }
 
+        [Theory]
+        [InlineData("Reset")]
+        [InlineData("Uninitialize")]
+        public void ApplicationThreadModelOutlivesResetAndUninitialize(string method)
+        {
+            using var c = ThreadModelCaller.Call<TelnetClient>(TelnetClient.ThreadModelAttribute.Model.FreeThread, method);
+            Assert.Equal(TelnetClient.ThreadingModel.FreeThread, c.ThreadModel);
+        }
+
         [Fact]
         public void RefusalRaisesOnErrorOrThrowsTheException()
         {

@@ -19,6 +19,15 @@ namespace ValnoVan.Tests
             Assert.Equal(Refused, whois.LastError);
         }
 
+        [Theory]
+        [InlineData("Reset")]
+        [InlineData("Uninitialize")]
+        public void ApplicationThreadModelOutlivesResetAndUninitialize(string method)
+        {
+            using var c = ThreadModelCaller.Call<WhoisClient>(WhoisClient.ThreadModelAttribute.Model.FreeThread, method);
+            Assert.Equal(WhoisClient.ThreadingModel.FreeThread, c.ThreadModel);
+        }
+
         [Fact]
         public void RefusalRaisesOnErrorOrThrowsTheException()
         {
