@@ -1054,12 +1054,15 @@ namespace ValnoVan
 		}
 
 		/// <summary>
-		/// Stops the server. With no server running there is nothing to stop, and true is returned.
+		/// Stops the server. With no server running, ServerInactive is reported and false is returned.
 		/// </summary>
 		public bool Stop()
 		{
 			if (m_hServer == (IntPtr)(-1))
-				return true;
+			{
+				this.Error(Internal.LibraryError.ServerInactive);
+				return false;
+			}
 
 			// If the library fails to stop the server, the handle is kept so Stop can be tried again.
 			if (HttpServer.HttpServerStop(m_hServer) == 0)

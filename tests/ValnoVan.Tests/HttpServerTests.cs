@@ -189,13 +189,20 @@ namespace ValnoVan.Tests
         }
 
         [Fact]
-        public void StopWithNoServerRunningSucceeds()
+        public void StopWithNoServerRunningIsReportedAsServerInactive()
         {
-            using var server = new HttpServer { ThrowError = true };
+            using var server = new HttpServer();
+            HttpServer.ErrorCode raised = HttpServer.ErrorCode.None;
             bool stopped = false;
+            server.OnError += (s, a) => raised = a.Error;
             server.OnStop += (s, a) => stopped = true;
-            Assert.True(server.Stop());
+            Assert.False(server.Stop());
+            Assert.Equal(HttpServer.ErrorCode.ServerInactive, server.LastError);
+            Assert.Equal(HttpServer.ErrorCode.ServerInactive, raised);
             Assert.False(stopped);
+            server.ThrowError = true;
+            var e = Assert.Throws<HttpServerException>(() => server.Stop());
+            Assert.Equal(12344, e.Number);
         }
     }
 }
