@@ -53,7 +53,7 @@ FAIL(20, InetCancel, -1)                         /* 001 018 */
 FAIL(21, InetClientBroadcast, -1)                /* 001 */
 FAIL(22, InetConnect, -1)                        /* 001 018 */
 FAIL(23, InetConnectEx, -1)                      /* 001 018 */
-FAIL(25, InetCreateSecurityCredentials, -1)      /* 001 018 */
+FAIL(25, InetCreateSecurityCredentials, 0)       /* 001 018 */
 FAIL(26, InetDeleteSecurityCredentials, -1)      /* 001 018 */
 FAIL(27, InetDetachSocket, -1)                   /* 001 018 */
 FAIL(28, InetDisableEvents, -1)                  /* 001 018 */

@@ -2921,9 +2921,13 @@ namespace ValnoVan
                 // Credentials are built only when the secure bit survives the merge of the options
                 // argument and the Secure/SecureProtocol state. The certificate properties must be
                 // set before Start, because they are read only here.
-                InetCreateSecurityCredentials(m_dwSecureProtocol, 0,
+                if (InetCreateSecurityCredentials(m_dwSecureProtocol, 0,
                     m_strCertUser, m_strCertPassword, m_strCertStore, m_strCertName,
-                    IntPtr.Zero, ref lpCredentials);
+                    IntPtr.Zero, ref lpCredentials) == FALSE)
+                {
+                    Error(m_hServer);
+                    return false;
+                }
             }
 
             // Create the server
