@@ -1,7 +1,9 @@
 /*
  * Stand-in for the host system's Kernel32.dll: the few entry points the parts import, doing their plain work.
  * GetLastError/SetLastError keep the calling thread's last error, the one slot the engine stand-ins share.
+ * SetLastError also sets errno, where .NET reads the last error of an import declared SetLastError = true here.
  */
+#include <errno.h>
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
@@ -11,7 +13,7 @@
 static __thread uint32_t lastError;
 
 uint32_t GetLastError(void) { return lastError; }
-void SetLastError(uint32_t dwError) { lastError = dwError; }
+void SetLastError(uint32_t dwError) { lastError = dwError; errno = (int)dwError; }
 
 /* Memory handles are plain pointers here. */
 void *GlobalLock(void *hMem) { return hMem; }

@@ -121,7 +121,7 @@ namespace ValnoVan
 			if (dwError != 0)
 				m_dwLastError = dwError;
 			else
-				m_dwLastError = GetLastError();
+				m_dwLastError = (uint)Marshal.GetLastWin32Error();
 
 			// The event is raised only for a nonzero code and before any exception, so handlers
 			// see the error even when it is then thrown.
@@ -376,13 +376,10 @@ namespace ValnoVan
 		///////////////////////////////////////////////////////////////////////////
 		// FileEncoder Class Import Functions
 
-		[DllImport("Kernel32.dll"), SuppressUnmanagedCodeSecurity]
-		private static extern uint GetLastError();
-
 		/// <summary>
-		/// Lets LastError store a code where Error() can later read it back through GetLastError.
+		/// Lets LastError store a code where Error() can later read it back through GetLastWin32Error.
 		/// </summary>
-		[DllImport("Kernel32.dll"), SuppressUnmanagedCodeSecurity]
+		[DllImport("Kernel32.dll", SetLastError = true), SuppressUnmanagedCodeSecurity]
 		private static extern void SetLastError(uint dwError);
 
 		/// <summary>
@@ -2116,9 +2113,9 @@ namespace ValnoVan
 			string strInput = inputText;
 			outputText = String.Empty;
 
-			// Encrypted text can be about twice as long as the input, so each started 1024
-			// characters get 2048; 1500 characters gives 4096.
-			int nMaxLength = (inputText.Length / 1024 + 1) * 2048;
+			// Encrypted output expands heavily because it is encoded as text, so the buffer is
+			// sized as in the EncryptedText property: four times the input plus 1024.
+			int nMaxLength = (inputText.Length + 1024) * 4;
 			StringBuilder strOutput = new StringBuilder(nMaxLength);
 
 			int nResult = AesEncryptString(password, strInput, strInput.Length, strOutput, nMaxLength);
