@@ -2795,9 +2795,15 @@ namespace ValnoVan
         {
             string buffer = String.Empty;
             int length = 0;
-            // An empty buffer with length 0 reaches the empty-string check and returns false
-            // without writing anything.
-            return WriteLine(buffer, ref length);
+            // An empty buffer with length 0 is passed straight to the native call, which writes
+            // only the end-of-line sequence.
+            if (SshWriteLine(m_hClient, buffer, ref length) == 0)
+            {
+                Error();
+                return false;
+            }
+
+            return true;
         }
 
         /// <summary>

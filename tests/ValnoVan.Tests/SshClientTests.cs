@@ -146,6 +146,9 @@ namespace ValnoVan.Tests
             ssh.LastError = SshClient.ErrorCode.None;
             Assert.False(ssh.WriteLine(""));
             Assert.Equal(SshClient.ErrorCode.None, ssh.LastError);
+            // A bare line break is no empty argument: it goes to the engine, which refuses it.
+            Assert.False(ssh.WriteLine());
+            Assert.Equal(Refused, ssh.LastError);
         }
 
         [Fact]
