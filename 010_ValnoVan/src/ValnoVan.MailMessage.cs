@@ -47,6 +47,8 @@ namespace ValnoVan
 		public MailMessageException(string message) : base(message)
 		{
 			UpdateError();
+			if (m_dwError == 0)
+				m_strError = message;
 		}
 
 		///<summary>
@@ -143,8 +145,8 @@ namespace ValnoVan
 		}
 		
 		/// <summary>
-		/// Used by the parameterless and message constructors, so Message is replaced by the
-		/// library's text for the last native error, not by the string passed in.
+		/// Used by the parameterless and message constructors, so when a native error is pending
+		/// Message is replaced by the library's text for it, not by the string passed in.
 		/// </summary>
 		private void UpdateError()
 		{
