@@ -486,7 +486,13 @@ namespace ValnoVan
 
             while (hCookie != 0)
             {
-                // The name and value arrays hold 33 entries. The loop does not check that limit.
+                // The name and value arrays start with 33 entries and grow when more are needed.
+                if (m_nCookies >= m_strCookieNames.Length || m_nCookies >= m_strCookieValues.Length)
+                {
+                    System.Array.Resize(ref m_strCookieNames, m_nCookies * 2);
+                    System.Array.Resize(ref m_strCookieValues, m_nCookies * 2);
+                }
+
                 m_strCookieNames[m_nCookies] = sbName.ToString();
                 m_strCookieValues[m_nCookies] = sbValue.ToString();
                 m_nCookies++;
