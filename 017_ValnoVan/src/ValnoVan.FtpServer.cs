@@ -2315,7 +2315,8 @@ namespace ValnoVan
         protected void Dispose(bool disposing)
         {
             // The delegate is cleared before the disposed check, so a repeated Dispose(true) still
-            // drops the reference.
+            // drops the reference. A local copy keeps it alive until the server has stopped.
+            FtpServerEventDelegate eventHandler = m_eventHandler;
             if (disposing)
             {
                 m_eventHandler = null;
@@ -2331,6 +2332,7 @@ namespace ValnoVan
                 // The server is stopped first, before the window and the library class are
                 // released, so no callback runs against a torn-down library.
                 FtpServerStop(m_hServer);
+                GC.KeepAlive(eventHandler);
                 m_hServer = new IntPtr(invalidServer);
             }
 
