@@ -1746,9 +1746,7 @@ namespace ValnoVan
 				{
 					ResultEventArgs e = new ResultEventArgs();
 
-					// The client ID is read from the active client here, not from the nClientId
-					// argument.
-					e.m_nClientId = this.GetActiveClient();
+					e.m_nClientId = nClientId;
 					e.m_strCommand = strCommand;
 					e.m_strResource = strResource;
 					e.m_nResultCode = nResultCode;
