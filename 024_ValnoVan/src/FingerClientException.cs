@@ -90,12 +90,11 @@ public class FingerClientException : System.ApplicationException
     /// </summary>
     public override string Message
     {
-        // Replaces the base message, so a message given to a constructor is never returned. Only
-        // the description from the native library is, and it is empty when the code is zero or the
-        // lookup fails.
+        // Returns the description from the native library when one was found. Otherwise it returns
+        // the base message, which holds the constructor's message or the generic one.
         get
         {
-            return m_strError;
+            return String.IsNullOrEmpty(m_strError) ? base.Message : m_strError;
         }
     }
     

@@ -121,6 +121,14 @@ namespace ValnoVan.Tests
             Assert.Equal("Error 12001: The license key is not valid", e.ToString());
         }
 
+        [Fact]
+        public void ACallersMessageIsKeptWhenNoEngineErrorIsPending()
+        {
+            using var client = new FingerClient();
+            client.LastError = FingerClient.ErrorCode.errorNone;
+            Assert.Equal("no such user", new FingerClientException("no such user").Message);
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(5)]
