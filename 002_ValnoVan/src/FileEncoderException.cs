@@ -18,9 +18,6 @@ namespace ValnoVan
         [DllImport("ValnoVan12.Interop.dll", EntryPoint = "#5", CharSet = CharSet.Unicode), SuppressUnmanagedCodeSecurity]
         private static extern int GetErrorString(uint dwError, [MarshalAs(UnmanagedType.LPWStr)] StringBuilder lpszError, int nMaxLength);
 
-        [DllImport("Kernel32.dll"), SuppressUnmanagedCodeSecurity]
-        private static extern uint GetLastError();
-
         private void UpdateError(int code)
         {
             /* Set the last error code based on the value supplied */
@@ -53,7 +50,7 @@ namespace ValnoVan
             uint dwError;
 
             /* Get the last error code from the control */
-            dwError = FileEncoderException.GetLastError();
+            dwError = (uint)Marshal.GetLastWin32Error();
             // Only the low 16 bits of the Win32 error are kept; the overload below rebuilds the
             // full value by adding the 0x80040000 prefix.
             UpdateError((int)(dwError & 0xffff));
