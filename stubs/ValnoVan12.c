@@ -263,7 +263,7 @@ FAIL(248, FtpConnectUrl, -1)                     /* 016 020 */
 FAIL(249, FtpConnect, -1)                        /* 016 020 */
 FAIL(250, FtpCreateDirectory, -1)                /* 016 020 */
 FAIL(251, FtpCreateSecurityCredentials, -1)      /* 016 020 */
-FAIL(252, FtpCreateServerCredentials, -1)        /* 017 */
+FAIL(252, FtpCreateServerCredentials, 0)         /* 017 */
 FAIL(253, FtpCreateUrl, -1)                      /* 016 020 */
 FAIL(254, FtpDeleteFile, -1)                     /* 016 020 */
 FAIL(255, FtpDeleteSecurityCredentials, -1)      /* 016 020 */
@@ -505,7 +505,7 @@ FAIL(506, HttpCreateFile, -1)                    /* 012 020 */
 FAIL(507, HttpCreateFileEx, -1)                  /* 012 020 */
 FAIL(508, HttpCreateForm, -1)                    /* 012 020 */
 FAIL(509, HttpCreateSecurityCredentials, -1)     /* 012 020 */
-FAIL(510, HttpCreateServerCredentials, -1)       /* 022 */
+FAIL(510, HttpCreateServerCredentials, 0)        /* 022 */
 FAIL(511, HttpCreateUrl, -1)                     /* 012 020 */
 FAIL(512, HttpDeleteAllClientHeaders, -1)        /* 022 */
 FAIL(513, HttpDeleteClientHeader, -1)            /* 022 */

@@ -5113,6 +5113,7 @@ namespace ValnoVan
                 options &= ~ServerOptions.External;
 
             IntPtr lpCredentials = IntPtr.Zero;
+            bool bCredentials = true;
             // Secure connections are always requested with Default, which is TLS 1.2 | TLS 1.3
             // (0x30). No setting in this class changes it.
             uint dwProtocol = (uint)SecurityProtocols.Default;
@@ -5125,9 +5126,9 @@ namespace ValnoVan
                 if (m_strCertName.Length == 0 && m_strServerName.Length > 0)
                     m_strCertName = m_strServerName;
 
-                // The return value is not checked. lpCredentials stays IntPtr.Zero unless the
-                // library fills it, and the start then goes ahead with no credentials.
-                FtpCreateServerCredentials(dwProtocol, 0, m_strCertUser, m_strCertPassword, m_strCertStore, m_strCertName, IntPtr.Zero, ref lpCredentials);
+                // When the credentials can't be created, the server is not started and the
+                // library's error is reported below.
+                bCredentials = FtpCreateServerCredentials(dwProtocol, 0, m_strCertUser, m_strCertPassword, m_strCertStore, m_strCertName, IntPtr.Zero, ref lpCredentials) != 0;
             }
 
             // The delegate is kept in a field for as long as the server runs. If only a temporary
@@ -5140,7 +5141,8 @@ namespace ValnoVan
             // The marshalled strings in serverConfig and the credentials are freed right after
             // this call, whether or not it succeeded. Any later use of that memory by the server
             // is therefore out of bounds for this wrapper.
-            m_hServer = FtpServerStart(localAddress, (uint)localPort, (uint)options, ref serverConfig, m_eventHandler, IntPtr.Zero, lpCredentials);
+            if (bCredentials)
+                m_hServer = FtpServerStart(localAddress, (uint)localPort, (uint)options, ref serverConfig, m_eventHandler, IntPtr.Zero, lpCredentials);
 
             // The credentials are released whether or not the start succeeded, so nothing leaks on
             // a failed start.

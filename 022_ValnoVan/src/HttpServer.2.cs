@@ -1004,18 +1004,20 @@ namespace ValnoVan
 			serverConfig.lpszRootPath = Marshal.StringToHGlobalUni(m_strDirectory);
 			serverConfig.lpszLogFile = Marshal.StringToHGlobalUni(m_strLogFile);
 
-			// A secure server gets credentials from the certificate settings. The result is not
-			// checked: if the library fills in none, the start goes ahead without them.
+			// A secure server gets credentials from the certificate settings. When they can't be
+			// created, the server is not started and the library's error is reported below.
 			IntPtr lpCredentials = IntPtr.Zero;
+			bool bCredentials = true;
 			if ((m_dwOptions & httpServerSecure) != 0)
-				HttpServer.HttpCreateServerCredentials((uint)SecurityProtocols.Default, 0, m_strCertUser, m_strCertPassword, m_strCertStore, m_strCertName, IntPtr.Zero, ref lpCredentials);
+				bCredentials = HttpServer.HttpCreateServerCredentials((uint)SecurityProtocols.Default, 0, m_strCertUser, m_strCertPassword, m_strCertStore, m_strCertName, IntPtr.Zero, ref lpCredentials) != 0;
 
 			// The delegate is kept in a field while the server runs, so that it is not collected
 			// while native threads still call it.
 			if (m_eventHandler == null)
 				m_eventHandler = new HttpServerEventDelegate(this.HttpServerEventHandler);
 
-			m_hServer = HttpServer.HttpServerStart(localAddress, (uint)localPort, m_dwOptions, ref serverConfig, m_eventHandler, IntPtr.Zero, lpCredentials);
+			if (bCredentials)
+				m_hServer = HttpServer.HttpServerStart(localAddress, (uint)localPort, m_dwOptions, ref serverConfig, m_eventHandler, IntPtr.Zero, lpCredentials);
 
 			// The credentials and the native strings are released whether or not the server started.
 			if (lpCredentials != IntPtr.Zero)
