@@ -3113,8 +3113,7 @@ namespace ValnoVan
 
         public bool WriteLine(String buffer, ref Int32 length)
         {
-            // An empty string returns false with length 0 and sends nothing, so the parameterless
-            // WriteLine never writes a bare line ending.
+            // An empty string returns false with length 0 and sends nothing.
             if (buffer.Length < 1)
             {
                 length = 0;
@@ -3146,7 +3145,15 @@ namespace ValnoVan
         {
             String buffer = String.Empty;
             Int32 nLength = 0;
-            return WriteLine(buffer, ref nLength);
+            // An empty buffer with length 0 is passed straight to the native call, which writes
+            // only the end-of-line sequence.
+            if (TelnetWriteLine(m_hClient, buffer, ref nLength) == 0)
+            {
+                Error();
+                return false;
+            }
+
+            return true;
         }
         #endregion
     }

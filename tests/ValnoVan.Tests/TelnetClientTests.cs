@@ -148,6 +148,9 @@ namespace ValnoVan.Tests
             telnet.LastError = TelnetClient.ErrorCode.None;
             Assert.False(telnet.WriteLine(""));
             Assert.Equal(TelnetClient.ErrorCode.None, telnet.LastError);
+            // A bare line break is no empty argument: it goes to the engine, which refuses it.
+            Assert.False(telnet.WriteLine());
+            Assert.Equal(Refused, telnet.LastError);
         }
 
         [Fact]
