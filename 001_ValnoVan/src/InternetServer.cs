@@ -1101,7 +1101,9 @@ namespace ValnoVan
         protected void Dispose(Boolean disposing)
         {
             // Only the managed delegate reference is dropped when disposing. The native teardown
-            // below runs for both explicit disposal and finalization.
+            // below runs for both explicit disposal and finalization. A local copy keeps the
+            // delegate alive until the server has stopped.
+            InetEventDelegate eventHandler = m_eventHandler;
             if (disposing)
             {
                 // Remove reference to event handler delegate
@@ -1118,6 +1120,7 @@ namespace ValnoVan
                     // The server is stopped before the library is uninitialized, because stopping
                     // needs the library to still be active.
                     InetServerStop(m_hServer);
+                    GC.KeepAlive(eventHandler);
                     m_hServer = (IntPtr)invalidSocket;
                 }
 

@@ -1261,7 +1261,9 @@ namespace ValnoVan
 		protected void Dispose(bool disposing)
 		{
 			// Release event handlers if disposing is true
-			// since these can contain references to other objects
+			// since these can contain references to other objects. A local copy keeps the
+			// delegate alive until the server has stopped.
+			HttpServerEventDelegate eventHandler = this.m_eventHandler;
 			if (disposing)
 				this.m_eventHandler = null;
 
@@ -1274,6 +1276,7 @@ namespace ValnoVan
 					// The server is stopped before the message window is destroyed, so no further
 					// messages are posted to a window that no longer exists.
 					HttpServer.HttpServerStop(m_hServer);
+					GC.KeepAlive(eventHandler);
 					m_hServer = (IntPtr)(-1);
 				}
 
