@@ -2955,8 +2955,7 @@ namespace ValnoVan
                 if (OnResult != null)
                 {
                     ResultEventArgs e = new ResultEventArgs();
-                    // The id is taken from GetActiveClient, not from the nClientId argument.
-                    e.m_nClientId = GetActiveClient();
+                    e.m_nClientId = nClientId;
                     e.m_strCommand = strCommand;
                     e.m_nResultCode = nResultCode;
                     OnResult(this, e);
