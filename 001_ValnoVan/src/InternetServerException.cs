@@ -59,6 +59,10 @@ namespace ValnoVan
         public InternetServerException(int handle, string message) : base(message)
         {
             UpdateError(handle);
+            if (m_dwError == 0)
+            {
+                m_strError = message;
+            }
         }
  
         /// <summary>
@@ -70,6 +74,10 @@ namespace ValnoVan
         public InternetServerException(int handle, string message, Exception innerException) : base(message, innerException)
         {
             UpdateError(handle);
+            if (m_dwError == 0)
+            {
+                m_strError = message;
+            }
         }
 
         /// <summary>

@@ -64,11 +64,15 @@ namespace ValnoVan
         public FileEncoderException(String message) : base(message)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         public FileEncoderException(String message, Exception inner) : base(message, inner)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         public FileEncoderException(int code)
@@ -83,7 +87,8 @@ namespace ValnoVan
 
         /// <summary>
         /// The message comes from the native library, not from the base class, so any text passed
-        /// to a constructor is hidden here and is empty when the code is 0.
+        /// to a constructor is hidden here while an error is held; with code 0 it is that text,
+        /// or empty when none was passed.
         /// </summary>
         public override String Message
         {

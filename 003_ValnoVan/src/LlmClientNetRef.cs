@@ -46,6 +46,10 @@ namespace ValnoVan
         public LlmClientException(string message) : base(message)
         {
             UpdateError();
+            if (m_dwError == 0)
+            {
+                m_strError = message;
+            }
         }
 
         /// <summary>
@@ -60,6 +64,10 @@ namespace ValnoVan
         public LlmClientException(string message, Exception innerException) : base(message, innerException)
         {
             UpdateError();
+            if (m_dwError == 0)
+            {
+                m_strError = message;
+            }
         }
 
         /// <summary>
@@ -89,8 +97,8 @@ namespace ValnoVan
         /// </summary>
         public override string Message
         {
-            // Message ignores any text passed to the constructors. It always reports the native
-            // description, or an empty string when none was found.
+            // Message reports the native description, or an empty string when none was found. Text
+            // passed to the constructors is reported only when no native error is held.
             get { return m_strError; }
         }
 

@@ -21,12 +21,16 @@ namespace ValnoVan
 			: base(message)
 		{
 			UpdateError();
+			if (m_dwError == 0)
+				m_strError = message;
 		}
 
 		public SmtpClientException(string message, Exception innerException)
 			: base(message, innerException)
 		{
 			UpdateError();
+			if (m_dwError == 0)
+				m_strError = message;
 		}
 
 		public SmtpClientException(int code)

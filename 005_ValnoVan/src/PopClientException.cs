@@ -33,11 +33,15 @@ namespace ValnoVan
         public PopClientException(string message) : base(message)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         public PopClientException(string message, Exception innerException) : base(message, innerException)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         public PopClientException(int code)
@@ -51,8 +55,8 @@ namespace ValnoVan
         }
 
         /// <summary>
-        /// Returns the library's description, not the message passed to the constructor, and is
-        /// empty when the code is zero.
+        /// Returns the library's description; when the code is zero it returns the message passed
+        /// to the constructor, or is empty when no message was passed.
         /// </summary>
         public override string Message
         {

@@ -21,11 +21,19 @@ namespace ValnoVan
         public NetworkTimeException(string message) : base(message)
         {
             UpdateError();
+            if (m_dwError == 0)
+            {
+                m_strError = message;
+            }
         }
 
         public NetworkTimeException(string message, Exception innerException) : base(message, innerException)
         {
             UpdateError();
+            if (m_dwError == 0)
+            {
+                m_strError = message;
+            }
         }
 
         /// <summary>

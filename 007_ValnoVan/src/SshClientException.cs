@@ -49,6 +49,8 @@ namespace ValnoVan
         public SshClientException( string message ) : base( message )
         {
             UpdateError();
+            if ( m_dwError == 0 )
+                m_strError = message;
         }
 
         /// <summary>
@@ -59,6 +61,8 @@ namespace ValnoVan
         public SshClientException( string message, Exception innerException ) : base( message, innerException )
         {
             UpdateError();
+            if ( m_dwError == 0 )
+                m_strError = message;
         }
 
         /// <summary>
@@ -84,8 +88,8 @@ namespace ValnoVan
         /// </summary>
         public override string Message
         {
-            // This replaces the base message, so the text given to a message constructor is not
-            // returned here; it is the library's text for the code, or empty.
+            // This replaces the base message: it is the library's text for the code, or empty; the
+            // text given to a message constructor is returned here only when there is no code.
             get { return m_strError; }
         }
 

@@ -33,12 +33,16 @@ namespace ValnoVan
             base(message)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         public TextMessageException(string message, Exception innerException) :
             base(message, innerException)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         public TextMessageException(int code)

@@ -69,8 +69,8 @@ namespace ValnoVan
 			: base()
 		{
 			// The parameterless and string constructors take their code from the thread's last
-			// Win32 error. Message then returns the native text for that code, not any string
-			// passed to base.
+			// Win32 error. Message then returns the native text for that code; a string passed
+			// to base is returned only when that code is zero.
 			UpdateError();
 		}
 
@@ -81,9 +81,11 @@ namespace ValnoVan
 		/// <param name="message">The message that describes the error.</param>
 		public InternetDialerException(string message) : base(message)
 		{
-			// The message argument goes to the base class only. The overridden Message property
-			// returns m_strError instead.
+			// The message argument goes to the base class, and the overridden Message property
+			// returns m_strError, which holds the message only when no error is pending.
 			UpdateError();
+			if (m_dwError == 0)
+				m_strError = message;
 		}
 
 		/// <summary>
@@ -96,8 +98,10 @@ namespace ValnoVan
 		public InternetDialerException(string message, Exception innerException) : base(message, innerException)
 		{
 			// The inner exception is kept by the base class. The error code and text still come
-			// from GetLastError.
+			// from GetLastError; the text is the message when no error is pending.
 			UpdateError();
+			if (m_dwError == 0)
+				m_strError = message;
 		}
 
 		/// <summary>
@@ -133,8 +137,8 @@ namespace ValnoVan
 		/// </summary>
 		public override string Message
 		{
-			// This returns String.Empty when the code is zero or when the native lookup produced
-			// no text.
+			// This returns String.Empty when the code is zero and no message was given, or when
+			// the native lookup produced no text.
 			get { return m_strError; }
 		}
 

@@ -60,6 +60,8 @@ namespace ValnoVan
 		public MailMessageException(string message, Exception innerException) : base(message, innerException)
 		{
 			UpdateError();
+			if (m_dwError == 0)
+				m_strError = message;
 		}
 
 		///<summary>

@@ -119,9 +119,11 @@ namespace ValnoVan
         DnsClientException ( string message ) :
             base( message )
         {
-            // The message passed to the base class is not what Message returns, because Message is
-            // overridden to return the library text.
+            // Message is overridden to return the library text, so the message passed to the base
+            // class is what Message returns only when no error is recorded.
             UpdateError();
+            if ( m_dwError == 0 )
+                m_strError = message;
         }
 
         public
@@ -129,6 +131,8 @@ namespace ValnoVan
             base( message, inner )
         {
             UpdateError();
+            if ( m_dwError == 0 )
+                m_strError = message;
         }
 
         public
@@ -145,8 +149,9 @@ namespace ValnoVan
 
         /// <value>
         /// The Message property contains the description of the error that has occurred in the DnsClient class,
-        /// as reported by the library for the recorded error code. If no error code is recorded or the library
-        /// has no description for it, an empty string is returned.
+        /// as reported by the library for the recorded error code. If no error code is recorded, the message
+        /// passed to the constructor is returned, or an empty string when there is none; if the library
+        /// has no description for the code, an empty string is returned.
         /// </value>
         public override string Message
             {

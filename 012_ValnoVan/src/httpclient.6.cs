@@ -64,6 +64,8 @@ namespace ValnoVan
         ///
         public HttpClientException(string message) : base(message) {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         ///
@@ -75,6 +77,8 @@ namespace ValnoVan
         ///
         public HttpClientException(string message, Exception innerException) : base(message, innerException) {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         ///
@@ -113,8 +117,9 @@ namespace ValnoVan
         /// </value>
         ///
         public override string Message {
-            // This returns the text from the native library, not the message string given to the
-            // constructor. When the lookup fails or the code is 0, it returns an empty string.
+            // This returns the text from the native library. When the code is 0 it returns the
+            // message string given to the constructor, or an empty string when none was given;
+            // when the lookup fails, it returns an empty string.
             get { return m_strError; }
         }
 

@@ -28,11 +28,15 @@ namespace ValnoVan
 		public NewsFeedException(string message) : base(message) 
 		{
 			UpdateError();
+			if (m_dwError == 0)
+				m_strError = message;
 		}
 
 		public NewsFeedException(string message, Exception innerException) : base(message, innerException) 
 		{
 			UpdateError();
+			if (m_dwError == 0)
+				m_strError = message;
 		}
 
 		public NewsFeedException(int code)
@@ -46,8 +50,8 @@ namespace ValnoVan
 		}
 
 		/// <summary>
-		/// Ignores the message passed to the constructor and returns the library's text for the
-		/// code.
+		/// Returns the library's text for the code, or the message passed to the constructor when
+		/// there is no code.
 		/// </summary>
 		public override string Message
 		{

@@ -30,6 +30,8 @@ namespace ValnoVan
         public WebStorageException(String message) : base(message)
         {
             UpdateError();
+            if (m_dwError == 0)
+              m_strError = message;
         }
 
         /// <summary>
@@ -40,6 +42,8 @@ namespace ValnoVan
         public WebStorageException(String message, Exception innerException) : base(message, innerException)
         {
             UpdateError();
+            if (m_dwError == 0)
+              m_strError = message;
         }
 
         /// <summary>
@@ -96,7 +100,7 @@ namespace ValnoVan
             get
             {
                 // This replaces the base message, so any message text passed to a constructor is
-                // never returned here.
+                // returned here only when no error code is held.
                 return m_strError;
             }
         }

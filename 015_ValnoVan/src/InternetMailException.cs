@@ -39,6 +39,8 @@ namespace ValnoVan
             base (message)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         /// <summary>
@@ -50,6 +52,8 @@ namespace ValnoVan
             base(message, innerException)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         /// <summary>
@@ -76,8 +80,8 @@ namespace ValnoVan
         /// </summary>
         public override String Message
         {
-            // Replaces the base message, so text passed to the constructor is not returned here;
-            // it is empty when the code is zero or no text was found.
+            // Replaces the base message, so text passed to the constructor is returned here only
+            // when the code is zero; it is empty when no text was found or none was passed.
             get { return m_strError; }
         }
 

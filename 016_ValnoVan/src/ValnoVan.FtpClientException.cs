@@ -7,7 +7,7 @@ namespace ValnoVan
 {
    /// <summary>
    /// Carries a library error code and the text the native library returns for it, which replaces
-   /// the base message.
+   /// the base message while a code is held.
    /// </summary>
    public class FtpClientException : System.ApplicationException
    {
@@ -39,11 +39,15 @@ namespace ValnoVan
       public FtpClientException(string message) : base(message) 
       {
          UpdateError();
+         if (m_dwError == 0)
+            m_strError = message;
       }
 
       public FtpClientException(string message, System.Exception inner) : base(message, inner)
       {
          UpdateError();
+         if (m_dwError == 0)
+            m_strError = message;
       }
       
       /// <summary>
@@ -56,8 +60,8 @@ namespace ValnoVan
       }
 
       /// <summary>
-      /// Returns only the library text, ignoring any message given to the constructor; this is
-      /// empty when the code is zero or the lookup fails.
+      /// Returns the library text, or the message given to the constructor when the code is zero;
+      /// this is empty when no message was given or the lookup fails.
       /// </summary>
       public override string Message 
       { 

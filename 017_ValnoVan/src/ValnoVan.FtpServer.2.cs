@@ -44,8 +44,8 @@ namespace ValnoVan
 		private UInt32 m_nClientId;
 		private UInt32 m_dwError;
 		/// <summary>
-		/// Stays empty when the error code is zero, so Message never returns the base class
-		/// message, even when a message was passed to the constructor.
+		/// Stays empty when the error code is zero, unless a message was passed to the
+		/// constructor; Message then returns that message.
 		/// </summary>
 		private string m_strError = string.Empty;
 
@@ -70,6 +70,8 @@ namespace ValnoVan
 			// Update the error information using the last error set for
 			// the current thread
 			UpdateError();
+			if (m_dwError == 0)
+				m_strError = message;
 		}
 
 		/// <summary>
@@ -84,6 +86,8 @@ namespace ValnoVan
 			// Update the error information using the last error set for
 			// the current thread
 			UpdateError();
+			if (m_dwError == 0)
+				m_strError = message;
 		}
 
 		/// <summary>

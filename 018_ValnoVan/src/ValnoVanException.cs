@@ -16,17 +16,21 @@ namespace ValnoVan
         }
  
         /// <summary>
-        /// The message passed in goes to the base class only. Message always returns the library's
-        /// text for the current error, which is empty when the error is zero.
+        /// The message passed in goes to the base class. Message returns the library's text for
+        /// the current error, or this message when the error is zero.
         /// </summary>
         public SocketWrenchException(string message) : base(message)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         public SocketWrenchException(string message, Exception innerException) : base(message, innerException)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         public SocketWrenchException(int code)

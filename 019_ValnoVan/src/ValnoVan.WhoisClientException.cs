@@ -36,14 +36,14 @@ namespace ValnoVan
 
 		/// <summary>
 		/// The message argument goes to the base class, but Message is overridden, so the library
-		/// text is what callers see.
+		/// text is what callers see; the message itself only when no error is pending.
 		/// </summary>
 		public WhoisClientException(string message) : base(message)
-			{ UpdateError(); }
+			{ UpdateError(); if (m_dwError == 0) m_strError = message; }
 
 		public WhoisClientException(string message, Exception innerException) : 
             base(message, innerException)
-				{ UpdateError(); }
+				{ UpdateError(); if (m_dwError == 0) m_strError = message; }
 
 		public WhoisClientException(int code)
 			{ UpdateError(code); }

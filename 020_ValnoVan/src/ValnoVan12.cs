@@ -39,6 +39,8 @@ namespace ValnoVan
 		public FileTransferException(string message) : base(message)
 		{
 			UpdateError();
+			if (m_dwError == 0)
+				m_strError = message;
 		}
 
 		/// <summary>
@@ -49,6 +51,8 @@ namespace ValnoVan
 		public FileTransferException(string message, Exception inner) : base(message, inner)
 		{
 			UpdateError();
+			if (m_dwError == 0)
+				m_strError = message;
 		}
 
 		/// <summary>
@@ -66,8 +70,8 @@ namespace ValnoVan
 		/// <value>A string that identifies the source of the error.</value>
 		public override string Message
 		{
-			// Message always returns the library's text, so any message given to a constructor is
-			// ignored here and may be empty.
+			// Message returns the library's text, or the message given to a constructor when there
+			// is no error code, and may be empty.
 			get { return m_strError; }
 		}
 

@@ -22,12 +22,20 @@ namespace ValnoVan
             base(message)
         {
             UpdateError();
+            if (m_dwError == 0)
+            {
+                m_strError = message;
+            }
         }
 
         public TelnetClientException(string message, Exception innerException) :
             base(message, innerException)
         {
             UpdateError();
+            if (m_dwError == 0)
+            {
+                m_strError = message;
+            }
         }
 
         public TelnetClientException(int code)
@@ -70,7 +78,8 @@ namespace ValnoVan
         /// </summary>
         public override string Message
         {
-            // Replaces the base message, so text passed to the constructors is not returned here.
+            // Replaces the base message, so text passed to the constructors is returned here only
+            // when there is no error code.
             get { return m_strError; }
         }
 

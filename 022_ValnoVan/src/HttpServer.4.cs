@@ -17,8 +17,8 @@ namespace ValnoVan
 {
     /// <summary>
     /// Exception raised when a call into the native server library fails. Every constructor fills
-    /// the error code, message and active client id from the native library, so constructing one
-    /// makes native calls.
+    /// the error code and active client id from the native library, and the message too unless no
+    /// error is held, so constructing one makes native calls.
     /// </summary>
     public class HttpServerException : ApplicationException
     {
@@ -32,23 +32,29 @@ namespace ValnoVan
         }
 
         /// <summary>
-        /// The message passed to the base is not what Message returns. Message comes from the
-        /// native error text for the last error and is empty when there is no error or no text.
+        /// The message passed to the base is what Message returns only when there is no error.
+        /// Otherwise Message comes from the native error text for the last error and is empty when
+        /// there is no text.
         /// </summary>
         public HttpServerException(string message) :
             base(message)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         /// <summary>
         /// As with the message-only constructor, the code and text come from the library's last
-        /// error. The inner exception is only kept for the caller.
+        /// error, and the text is the message when there is no error. The inner exception is only
+        /// kept for the caller.
         /// </summary>
         public HttpServerException(string message, Exception innerException) :
             base(message, innerException)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         /// <summary>
@@ -81,7 +87,7 @@ namespace ValnoVan
 
         /// <summary>
         /// Overrides the base message with the native error text, so a message given to a
-        /// constructor is not returned here.
+        /// constructor is returned here only when there is no error.
         /// </summary>
         public override string Message
         {

@@ -51,6 +51,8 @@ namespace ValnoVan
         public TerminalEmulationException(string message) : base(message)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         /// <summary>
@@ -61,6 +63,8 @@ namespace ValnoVan
         public TerminalEmulationException(string message, Exception innerException) : base(message, innerException)
         {
             UpdateError();
+            if (m_dwError == 0)
+                m_strError = message;
         }
 
         /// <summary>
@@ -94,7 +98,8 @@ namespace ValnoVan
         public override string Message
         {
             // This returns the native library text, not the message given to the constructor, so a
-            // caller's message is hidden from Message while still passed to the base class.
+            // caller's message is hidden from Message while an error is held; with none it is
+            // returned.
             get { return m_strError; }
         }
 

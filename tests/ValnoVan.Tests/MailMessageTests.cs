@@ -192,6 +192,15 @@ namespace ValnoVan.Tests
         }
 
         [Fact]
+        public void ACallersMessageIsKeptWhenNoEngineErrorIsPending()
+        {
+            using var message = new MailMessage();
+            message.LastError = MailMessage.ErrorCode.None;
+            Assert.Equal("no recipient", new MailMessageException("no recipient").Message);
+            Assert.Equal("no sender", new MailMessageException("no sender", new Exception()).Message);
+        }
+
+        [Fact]
         public void Latin4IsIso8859_4()
         {
             Assert.Equal(13, (int)MailMessage.MimeCharacterSet.Latin4);
