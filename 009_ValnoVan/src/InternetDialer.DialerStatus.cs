@@ -1,4 +1,4 @@
-/* socktls.cs
+/* InternetDialer.DialerStatus.cs
 
    CS Wrapper class for ValnoVan
 */
