@@ -10,7 +10,7 @@ using Microsoft.Win32;
 
 namespace ValnoVan
 {
-    // This copy of MailMessageException is left out; the one built is in ValnoVan.MailMessage.cs.
+    // This copy of MailMessageException is left out; the one built is in MailMessageException.cs.
 #if false
     /// <summary>
     /// The <c>MailMessageException</c> class is used when an error occurs setting or retrieving
