@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace ValnoVan
 {
-#if false // HttpServerException is built from the ApplicationException copy in HttpServer.4.cs.
+#if false // HttpServerException is built from the ApplicationException copy in HttpServer.Types.cs.
 	/// <summary>
 	/// The exception that is thrown when a component error occurs.
 	/// </summary>
