@@ -1085,7 +1085,7 @@ namespace ValnoVan
             {
                 // The handle is narrowed to int for callers, and -1 means no server.
                 if (m_hServer == (IntPtr)invalidSocket)
-                    return (int)invalidSocket;
+                    return invalidSocket;
                 else
                     return (int)m_hServer;
             }
@@ -1173,7 +1173,7 @@ namespace ValnoVan
             if (dwError != 0)
                 m_dwLastError = dwError;
             else
-                m_dwLastError = (uint)InetGetLastError();
+                m_dwLastError = InetGetLastError();
 
             // The native layer reports an invalid handle when any call is made before Start. When
             // no server exists, that code is turned into the more specific "server not started" so
@@ -1205,7 +1205,7 @@ namespace ValnoVan
                         // The message buffer is sized to INET_ERRORSTRING_MAX (256 characters),
                         // which is larger than the maxErrorString buffer used by LastErrorString.
                         StringBuilder lpszError = new StringBuilder(INET_ERRORSTRING_MAX);
-                        InetGetErrorString((uint)m_dwLastError, lpszError, INET_ERRORSTRING_MAX);
+                        InetGetErrorString(m_dwLastError, lpszError, INET_ERRORSTRING_MAX);
                         Fire_OnError(hSocket, m_dwLastError, lpszError.ToString());
                         break;
                 }
@@ -1758,7 +1758,7 @@ namespace ValnoVan
                 // The value is written to the native layer and then read back, so m_dwLastError
                 // holds whatever form the library stores rather than the raw enum value.
                 InetSetLastError((uint)value);
-                m_dwLastError = (uint)InetGetLastError();
+                m_dwLastError = InetGetLastError();
             }
         }
 
@@ -1774,7 +1774,7 @@ namespace ValnoVan
                 else
                 {
                     StringBuilder sb = new StringBuilder(maxErrorString);
-                    if (InetGetErrorString((uint)m_dwLastError, sb, maxErrorString) > 0)
+                    if (InetGetErrorString(m_dwLastError, sb, maxErrorString) > 0)
                         m_strLastError = sb.ToString();
                     else
                         m_strLastError = String.Format("Unknown error {0}", (int)(m_dwLastError & 0x0000ffff));
@@ -2797,7 +2797,7 @@ namespace ValnoVan
             {
                 // The last error is read immediately, before any other native call can overwrite
                 // it. A failure with no error code returns false without raising anything.
-                uint dwError = (uint)InetGetLastError();
+                uint dwError = InetGetLastError();
                 buffer = String.Empty;
                 if (dwError != 0)
                     Error((IntPtr)handle, dwError);
