@@ -24,7 +24,7 @@ namespace ValnoVan
             if (code == 0)
                 m_dwError = 0;
             else
-                m_dwError = (uint)0x80040000 | (uint)(code & 0xffff);
+                m_dwError = 0x80040000 | (uint)(code & 0xffff);
 
             /* Get the error description from the control */
             if (m_dwError == 0)
@@ -121,55 +121,55 @@ namespace ValnoVan
     class LibraryError
     {
         // FILEENCODER_ERROR_FILE_NOT_FOUND
-        public const uint FileNotFound = (uint)0x80042712;
+        public const uint FileNotFound = 0x80042712;
 
         // FILEENCODER_ERROR_FILE_NOT_CREATED
-        public const uint FileNotCreated = (uint)0x80042713;
+        public const uint FileNotCreated = 0x80042713;
 
         // FILEENCODER_ERROR_OPERATION_CANCELED
-        public const uint OperationCanceled = (uint)0x80042714;
+        public const uint OperationCanceled = 0x80042714;
 
         // FILEENCODER_ERROR_INVALID_FILE_NAME
-        public const uint InvalidFileName = (uint)0x80042718;
+        public const uint InvalidFileName = 0x80042718;
 
         // FILEENCODER_ERROR_INVALID_HANDLE
-        public const uint InvalidHandle = (uint)0x80042736;
+        public const uint InvalidHandle = 0x80042736;
 
         // FILEENCODER_ERROR_OPERATION_TIMEOUT
-        public const uint OperationTimeout = (uint)0x8004274C;
+        public const uint OperationTimeout = 0x8004274C;
 
         // FILEENCODER_ERROR_NOT_INITIALIZED
-        public const uint NetworkNotInitialized = (uint)0x8004276D;
+        public const uint NetworkNotInitialized = 0x8004276D;
 
         // FILEENCODER_ERROR_INVALID_LICENSE
-        public const uint InvalidLicense = (uint)0x80042EE1;
+        public const uint InvalidLicense = 0x80042EE1;
 
         // FILEENCODER_ERROR_PRODUCT_NOT_LICENSED
-        public const uint ProductNotLicensed = (uint)0x80042EE2;
+        public const uint ProductNotLicensed = 0x80042EE2;
 
         // FILEENCODER_ERROR_NOT_IMPLEMENTED
-        public const uint NotImplemented = (uint)0x80042EE3;
+        public const uint NotImplemented = 0x80042EE3;
 
         // FILEENCODER_ERROR_INVALID_DIGEST_TYPE
-        public const uint InvalidDigestType = (uint)0x800430CF;
+        public const uint InvalidDigestType = 0x800430CF;
 
         // FILEENCODER_ERROR_INVALID_DIGEST_VALUE
-        public const uint InvalidDigestValue = (uint)0x800430D0;
+        public const uint InvalidDigestValue = 0x800430D0;
 
         // FILEENCODER_ERROR_FILE_DIGEST_MISMATCH
-        public const uint FileDigestMismatch = (uint)0x800430D1;
+        public const uint FileDigestMismatch = 0x800430D1;
 
         // FILEENCODER_ERROR_FILE_CONTENT_MISMATCH
-        public const uint FileContentMismatch = (uint)0x800430D2;
+        public const uint FileContentMismatch = 0x800430D2;
 
         // FILEENCODER_ERROR_FILE_TIME_MISMATCH
-        public const uint FileTimeMismatch = (uint)0x800430D3;
+        public const uint FileTimeMismatch = 0x800430D3;
 
         // FILEENCODER_ERROR_INVALID_TIMESTAMP
-        public const uint InvalidTimestamp = (uint)0x800430D4;
+        public const uint InvalidTimestamp = 0x800430D4;
 
         // FILEENCODER_ERROR_INVALID_UNICODE
-        public const uint InvalidUnicode = (uint)0x800430D5;
+        public const uint InvalidUnicode = 0x800430D5;
 
     }
 }
