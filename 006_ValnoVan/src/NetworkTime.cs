@@ -1531,7 +1531,7 @@ namespace ValnoVan
             if (hostName.Length == 0)
                 hostName = NetworkTime.ntpHostName;
 
-            t = GetNetworkTime64((string)hostName, (uint)hostPort, (uint)timeout);
+            t = GetNetworkTime64(hostName, (uint)hostPort, (uint)timeout);
             // Zero is the failure result. Failure returns before any state is saved, so a failed
             // call leaves HostName, RemotePort and Timeout unchanged. On success, the HostName
             // assignment below goes through the HostName setter, not the field. If AutoResolve is
@@ -1595,7 +1595,7 @@ namespace ValnoVan
             if (hostName.Length == 0)
                 hostName = NetworkTime.ntpHostName;
 
-            t = GetNetworkTime64((string)hostName, (uint)hostPort, (uint)timeout);
+            t = GetNetworkTime64(hostName, (uint)hostPort, (uint)timeout);
             if (t == 0)
             {
                 Error();
