@@ -117,7 +117,7 @@ namespace ValnoVan
 
     internal class LibraryError
     {
-        public const uint InvalidLicense    = (uint)0x80042EE1;
-        public const uint ProductNotLicensed = (uint)0x80042EE2;
+        public const uint InvalidLicense    = 0x80042EE1;
+        public const uint ProductNotLicensed = 0x80042EE2;
     }
 }
