@@ -961,7 +961,7 @@ public class TextMessage : IDisposable
     private int m_nServerPort = 25;
     private UInt32 m_dwServiceType = 1;
     private bool m_bThrowError = false;
-    private int m_nTimeout = 20;
+    private int m_nTimeout = defTimeout;
     private bool m_bTrace = false;
     private String m_strTraceFile = String.Empty;
     private UInt32 m_dwTraceFlags = 0;
@@ -1225,8 +1225,7 @@ public class TextMessage : IDisposable
 
             // This is a read-only view over the live list, not a copy. A later Reset or reload
             // changes what earlier callers see.
-            ArrayList list = ArrayList.ReadOnly(m_listProviders);     
-            return list;
+            return ArrayList.ReadOnly(m_listProviders);
         }
         set { throw new NotSupportedException("Providers collection is read-only."); }
     }
