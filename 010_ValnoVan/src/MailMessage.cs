@@ -1902,7 +1902,7 @@ namespace ValnoVan
         private int EnumRecipients()
         {
             IntPtr lpBuffer = IntPtr.Zero;
-            string strToMatch = String.Empty;
+            string strBccAddresses = String.Empty;
             uint cchBuffer = 0;
             int nRecipients = 0;
 
@@ -1913,10 +1913,10 @@ namespace ValnoVan
 
             // The Bcc header is handed to the library as extra addresses, so blind copy recipients
             // are counted along with To and Cc.
-            strToMatch = GetHeader(mimePartDefault, "Bcc");
+            strBccAddresses = GetHeader(mimePartDefault, "Bcc");
 
             // Enumerate the recipients in the current message
-            nRecipients = MimeEnumMessageRecipients(m_hMessage, strToMatch, IntPtr.Zero, ref cchBuffer);
+            nRecipients = MimeEnumMessageRecipients(m_hMessage, strBccAddresses, IntPtr.Zero, ref cchBuffer);
             if (nRecipients > 0)
             {
                 // The size query reports the buffer size in characters, but LocalAlloc takes
@@ -1925,7 +1925,7 @@ namespace ValnoVan
                 if ((lpBuffer = LocalAlloc(LPTR, cchBuffer * 2)) == IntPtr.Zero)
                     throw new OutOfMemoryException();
 
-                nRecipients = MimeEnumMessageRecipients(m_hMessage, strToMatch, lpBuffer, ref cchBuffer);
+                nRecipients = MimeEnumMessageRecipients(m_hMessage, strBccAddresses, lpBuffer, ref cchBuffer);
                 if (nRecipients == mimeError)
                 {
                     LocalFree(lpBuffer);
@@ -2089,7 +2089,7 @@ namespace ValnoVan
             get
             {
                 // Get the list of BCC recipients
-                string strToMatch = GetHeader(mimePartDefault, "Bcc");
+                string strBccAddresses = GetHeader(mimePartDefault, "Bcc");
 
                 string strRecipients = String.Empty;
 
@@ -2098,12 +2098,12 @@ namespace ValnoVan
                 {
                     // The Bcc list is passed as extra addresses so blind recipients are included,
                     // just as in EnumRecipients.
-                    int cbBuffer = MimeGetAllRecipients(m_hMessage, strToMatch, IntPtr.Zero, 0);
+                    int cbBuffer = MimeGetAllRecipients(m_hMessage, strBccAddresses, IntPtr.Zero, 0);
                     if (cbBuffer == mimeError)
                         Error();
 
                     StringBuilder sbRecipients = new StringBuilder(cbBuffer + 1);
-                    MimeGetAllRecipients(m_hMessage, strToMatch, sbRecipients, cbBuffer);
+                    MimeGetAllRecipients(m_hMessage, strBccAddresses, sbRecipients, cbBuffer);
                     strRecipients = sbRecipients.ToString();
                 }
 
