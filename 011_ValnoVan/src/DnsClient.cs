@@ -1487,8 +1487,8 @@ public string Version
         // next read.
         if (m_strVersion.Length == 0)
             {
-            StringBuilder strVersion = new StringBuilder(64);
-            if (DnsGetVersionString(strVersion, 64) > 0)
+            StringBuilder strVersion = new StringBuilder(dnsMaxVerInfoLen);
+            if (DnsGetVersionString(strVersion, dnsMaxVerInfoLen) > 0)
                 m_strVersion = strVersion.ToString();
             }
         return m_strVersion;
