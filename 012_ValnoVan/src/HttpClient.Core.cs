@@ -6,9 +6,9 @@ namespace ValnoVan
     /// </summary>
     public partial class HttpClient : System.IDisposable
     {
-        private System.IntPtr m_hClient = (System.IntPtr)(-1);
-        private System.IntPtr m_hForm = (System.IntPtr)(-1);
-        private System.IntPtr m_hWnd = (System.IntPtr)0;
+        private System.IntPtr m_hClient = (System.IntPtr)invalidClient;
+        private System.IntPtr m_hForm = (System.IntPtr)invalidForm;
+        private System.IntPtr m_hWnd = (System.IntPtr)invalidWindow;
         private bool m_bBlocking = true;
         private string m_strCertName = string.Empty;
         private string m_strCertPassword = string.Empty;
@@ -192,10 +192,10 @@ namespace ValnoVan
         public HttpClient()
         {
             // Initialize the instance variables to their default values...
-            m_hClient = (System.IntPtr)(-1);
-            m_hForm = (System.IntPtr)(-1);
+            m_hClient = (System.IntPtr)invalidClient;
+            m_hForm = (System.IntPtr)invalidForm;
 
-            m_hWnd = (System.IntPtr)0;
+            m_hWnd = (System.IntPtr)invalidWindow;
             m_bInitialized = false;
 
             // Get the local timezone when the instance is created
@@ -294,25 +294,25 @@ namespace ValnoVan
             {
                 // Release unmanaged objects here...
 
-                if (m_hClient != (System.IntPtr)(-1))
+                if (m_hClient != (System.IntPtr)invalidClient)
                 {
                     // The client handle is first attached to the current thread. Disposal may run
                     // on a finalizer or another thread, not the one that created the connection.
                     HttpAttachThread(m_hClient, 0);
                     HttpDisconnect(m_hClient);
-                    m_hClient = (System.IntPtr)(-1);
+                    m_hClient = (System.IntPtr)invalidClient;
                 }
 
-                if (m_hForm != (System.IntPtr)(-1))
+                if (m_hForm != (System.IntPtr)invalidForm)
                 {
                     HttpDestroyForm(m_hForm);
-                    m_hForm = (System.IntPtr)(-1);
+                    m_hForm = (System.IntPtr)invalidForm;
                 }
 
-                if (m_hWnd != (System.IntPtr)0)
+                if (m_hWnd != (System.IntPtr)invalidWindow)
                 {
                     DestroyMessageWindow(m_hWnd);
-                    m_hWnd = (System.IntPtr)0;
+                    m_hWnd = (System.IntPtr)invalidWindow;
                 }
 
                 if (m_bTrace)
@@ -359,7 +359,7 @@ namespace ValnoVan
             // With no client handle there is no connection to act on, so this one code is remapped
             // to a different code before any event is raised or exception thrown. Callers checking
             // LastError after such a call see the remapped value.
-            if (m_dwLastError == 0x80042736 && m_hClient == (System.IntPtr)(-1))
+            if (m_dwLastError == 0x80042736 && m_hClient == (System.IntPtr)invalidClient)
                 m_dwLastError = 0x80042749;
 
             // Cancellation and timeout get their own events instead of OnError. Nothing is raised
@@ -512,7 +512,7 @@ namespace ValnoVan
         /// </summary>
         private void UpdateResultCode()
         {
-            if (m_hClient == (System.IntPtr)(-1))
+            if (m_hClient == (System.IntPtr)invalidClient)
                 return;
 
             m_nResult = HttpGetResultCode(m_hClient);
@@ -528,7 +528,7 @@ namespace ValnoVan
         /// </summary>
         private void UpdateHeaders(uint nHeaderType)
         {
-            if (m_hClient == (System.IntPtr)(-1))
+            if (m_hClient == (System.IntPtr)invalidClient)
                 return;
 
             switch (nHeaderType)
@@ -935,9 +935,9 @@ namespace ValnoVan
             {
                 // With no client handle only the flag is stored. It is not pushed to an existing
                 // connection until something applies it.
-                if (m_hClient != (System.IntPtr)(-1))
+                if (m_hClient != (System.IntPtr)invalidClient)
                 {
-                    System.IntPtr hEventWnd = (System.IntPtr)0;
+                    System.IntPtr hEventWnd = (System.IntPtr)invalidWindow;
                     uint nMessage = 0;
 
                     // If the Blocking property is false, enable asynchronous
@@ -950,21 +950,21 @@ namespace ValnoVan
                         // Create the message window used for receiving
                         // event message callbacks if it doesn't already exist.
 
-                        if (m_hWnd == (System.IntPtr)0)
+                        if (m_hWnd == (System.IntPtr)invalidWindow)
                         {
                             m_hWnd = CreateMessageWindow();
 
                             // If the message window could not be created, then
                             // just return to the caller now.
 
-                            if (m_hWnd == (System.IntPtr)0) return;
+                            if (m_hWnd == (System.IntPtr)invalidWindow) return;
                         }
 
                         hEventWnd = m_hWnd;
                         nMessage = eventMessage;
                     }
 
-                    if (hEventWnd != (System.IntPtr)0)
+                    if (hEventWnd != (System.IntPtr)invalidWindow)
                     {
                         // If enabling or disabling events fails, RaiseError throws and m_bBlocking
                         // is left unchanged.
@@ -1001,7 +1001,7 @@ namespace ValnoVan
             {
                 string strValue = string.Empty;
 
-                if (m_hClient != (System.IntPtr)(-1))
+                if (m_hClient != (System.IntPtr)invalidClient)
                 {
                     ConvertSystemTime(ref m_securityInfo.stCertExpires, ref strValue);
                 }
@@ -1019,7 +1019,7 @@ namespace ValnoVan
             {
                 string strValue = string.Empty;
 
-                if (m_hClient != (System.IntPtr)(-1))
+                if (m_hClient != (System.IntPtr)invalidClient)
                 {
                     ConvertSystemTime(ref m_securityInfo.stCertIssued, ref strValue);
                 }
@@ -1039,7 +1039,7 @@ namespace ValnoVan
 
                 // The certificate strings point to library-owned memory, so they are copied out
                 // into managed strings.
-                if (m_hClient != (System.IntPtr)(-1) && m_securityInfo.lpszCertIssuer != System.IntPtr.Zero)
+                if (m_hClient != (System.IntPtr)invalidClient && m_securityInfo.lpszCertIssuer != System.IntPtr.Zero)
                 {
                     int nLength = StringLength(m_securityInfo.lpszCertIssuer);
 
@@ -1082,7 +1082,7 @@ namespace ValnoVan
             {
                 int nValue = 0;
 
-                if (m_hClient != (System.IntPtr)(-1))
+                if (m_hClient != (System.IntPtr)invalidClient)
                 {
                     nValue = (int)m_securityInfo.dwCertStatus;
                 }
@@ -1109,7 +1109,7 @@ namespace ValnoVan
             {
                 string strValue = string.Empty;
 
-                if (m_hClient != (System.IntPtr)(-1) && m_securityInfo.lpszCertSubject != System.IntPtr.Zero)
+                if (m_hClient != (System.IntPtr)invalidClient && m_securityInfo.lpszCertSubject != System.IntPtr.Zero)
                 {
                     int nLength = StringLength(m_securityInfo.lpszCertSubject);
 
@@ -1170,7 +1170,7 @@ namespace ValnoVan
             {
                 // Check to see if the client handle is valid before
                 // actually setting the property value
-                if (m_hClient != (System.IntPtr)(-1))
+                if (m_hClient != (System.IntPtr)invalidClient)
                 {
                     HttpEnableCompression(m_hClient, value ? 1 : 0);
                 }
@@ -1193,7 +1193,7 @@ namespace ValnoVan
 
                 // A live handle's reported length wins. The stored field is used only when there
                 // is no handle or the query fails.
-                if (m_hClient != (System.IntPtr)(-1))
+                if (m_hClient != (System.IntPtr)invalidClient)
                 {
                     ulong nLength = 0;
 
@@ -1251,7 +1251,7 @@ namespace ValnoVan
             {
                 int nValue = 0;
 
-                if (m_hClient != (System.IntPtr)(-1))
+                if (m_hClient != (System.IntPtr)invalidClient)
                 {
                     nValue = (int)m_securityInfo.dwCipherStrength;
                 }
@@ -1273,7 +1273,7 @@ namespace ValnoVan
 
                 // Check to see if the client handle is valid before
                 // actually setting the property value
-                if (m_hClient != (System.IntPtr)(-1))
+                if (m_hClient != (System.IntPtr)invalidClient)
                 {
                     HttpSetEncodingType(m_hClient, m_nEncodingType);
                 }
@@ -1338,7 +1338,7 @@ namespace ValnoVan
             {
                 int nValue = 0;
 
-                if (m_hClient != (System.IntPtr)(-1))
+                if (m_hClient != (System.IntPtr)invalidClient)
                 {
                     nValue = (int)m_securityInfo.dwHashStrength;
                 }
@@ -1383,7 +1383,7 @@ namespace ValnoVan
                 // exists. An empty result is not cached, so later reads retry.
                 if (m_strHostAddress.Length == 0)
                 {
-                    if (m_hClient != (System.IntPtr)(-1))
+                    if (m_hClient != (System.IntPtr)invalidClient)
                     {
                         InternetAddress inAddress = new InternetAddress();
 
@@ -1548,7 +1548,7 @@ namespace ValnoVan
         /// </summary>
         public bool IsBlocked
         {
-            get { return (m_hClient != (System.IntPtr)(-1) && HttpIsBlocking(m_hClient) != 0); }
+            get { return (m_hClient != (System.IntPtr)invalidClient && HttpIsBlocking(m_hClient) != 0); }
         }
 
         /// <summary>
@@ -1559,7 +1559,7 @@ namespace ValnoVan
             get
             {
                 // Both must hold: the connect event succeeded and the handle is still valid.
-                return (m_bConnected && m_hClient != (System.IntPtr)(-1));
+                return (m_bConnected && m_hClient != (System.IntPtr)invalidClient);
             }
         }
 
@@ -1578,7 +1578,7 @@ namespace ValnoVan
         {
             get
             {
-                if (m_hClient != (System.IntPtr)(-1))
+                if (m_hClient != (System.IntPtr)invalidClient)
                 {
                     uint dwAvail = 0;
                     // Any non-zero result counts as readable. The available byte count is not
@@ -1596,7 +1596,7 @@ namespace ValnoVan
         /// </summary>
         public bool IsWritable
         {
-            get { return (m_hClient != (System.IntPtr)(-1) && HttpIsWritable(m_hClient, 0) != 0); }
+            get { return (m_hClient != (System.IntPtr)invalidClient && HttpIsWritable(m_hClient, 0) != 0); }
         }
 
         /// <summary>
@@ -1627,7 +1627,7 @@ namespace ValnoVan
                 // Check to see if the client handle is valid before
                 // actually setting the property value
 
-                if (m_hClient != (System.IntPtr)(-1))
+                if (m_hClient != (System.IntPtr)invalidClient)
                 {
                     HttpSetOption(m_hClient, 2, nKeepAlive);
                 }

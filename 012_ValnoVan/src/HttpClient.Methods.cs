@@ -155,9 +155,9 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(resourceName);
 
-            // (IntPtr)(-1) marks "no connection" and Disconnect puts it back, so any call reaching
+            // (IntPtr)invalidClient marks "no connection" and Disconnect puts it back, so any call reaching
             // this test after a Disconnect connects again from the stored settings.
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -204,7 +204,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(resourceName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -256,14 +256,14 @@ namespace ValnoVan
                 formAction = m_strFormAction = m_strResource;
 
             // If a form was previously created, destroy it first
-            if (m_hForm != (IntPtr)(-1))
+            if (m_hForm != (IntPtr)invalidForm)
                 HttpDestroyForm(m_hForm);
 
             // Any previous form was destroyed just above, so m_hForm holds at most one live form.
             // On failure it is left at -1, the same value that means no form exists.
             m_hForm = HttpCreateForm(formAction, (uint)formMethod, (uint)formType, 0);
 
-            if (m_hForm == (IntPtr)(-1))
+            if (m_hForm == (IntPtr)invalidForm)
             {
                 Error();
                 return false;
@@ -338,7 +338,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(fileName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -386,11 +386,11 @@ namespace ValnoVan
             if (m_bUpdateHeaders)
                 UpdateHeaders(1);
 
-            if (m_hClient != (IntPtr)(-1))
+            if (m_hClient != (IntPtr)invalidClient)
             {
                 HttpAttachThread(m_hClient, 0);
 
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                 {
                     // Content length and transfer statistics are copied into fields before
                     // HttpDisconnect, so they can still be read after the connection is gone. If
@@ -423,7 +423,7 @@ namespace ValnoVan
                 DestroyMessageWindow(m_hWnd);
 
             // Clear internal object variables
-            m_hClient = (IntPtr)(-1);
+            m_hClient = (IntPtr)invalidClient;
             // Handles and flags are reset even when no connection existed, so calling Disconnect
             // twice only repeats this reset.
             m_hWnd = IntPtr.Zero;
@@ -567,7 +567,7 @@ namespace ValnoVan
 
             // The URL-to-m_strResource substitution happens only when a new connection is about to
             // be opened. On a connection that is already open, the name is passed on as given.
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -656,7 +656,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(resourceName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -766,7 +766,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(resourceName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -866,7 +866,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(remoteFile);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -971,7 +971,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(fileName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -1042,7 +1042,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(fileName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -1106,7 +1106,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(fileName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -1361,7 +1361,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(resourceName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -1582,7 +1582,7 @@ namespace ValnoVan
 
             // Unlike the one-shot download methods, a connection opened here is left open, because
             // later GetData and CloseFile calls read through the same handle.
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -1643,7 +1643,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(resourceName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -1745,7 +1745,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(resourceName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -1849,7 +1849,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(resourceName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -1966,7 +1966,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(resourceName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {
@@ -2063,7 +2063,7 @@ namespace ValnoVan
             // the host and resource name contained within it
             UpdateResource(resourceName);
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 if (!m_bInitialized)
                 {

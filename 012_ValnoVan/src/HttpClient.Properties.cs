@@ -72,7 +72,7 @@ namespace ValnoVan
                 Int32 localPort = 0;
 
                 // This returns 0 when no session is open.
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                 {
                     // Hostnames will be resolved to IPv6 addresses if
                     // the httpOptionPreferIPv6 flag has been specified
@@ -148,7 +148,7 @@ namespace ValnoVan
             get 
             {
                 // While connected the stored value is refreshed from the session.
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                     m_nPriority = HttpGetPriority(m_hClient);
                 return (HttpPriority)m_nPriority; 
             }
@@ -157,7 +157,7 @@ namespace ValnoVan
                 // The value is stored even when no session is open; Connect applies it to each new
                 // session.
                 m_nPriority = (int)value;
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                 {
                     if (HttpSetPriority(m_hClient, m_nPriority) == -1)
                         RaiseError();
@@ -215,7 +215,7 @@ namespace ValnoVan
             {
                 // The port cannot change while connected. Zero is accepted and means "unset",
                 // which the Options and Secure setters replace with a default port.
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                     RaiseError(0x80042748); // client already connected
                 else if (value < 0 || value > 65535)
                     RaiseError(0x80042EE6); // value out of range
@@ -272,7 +272,7 @@ namespace ValnoVan
         {
             get
             {
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                     m_nResult = HttpGetResultCode(m_hClient);
                 return m_nResult;
             }
@@ -283,7 +283,7 @@ namespace ValnoVan
         {
             get
             {
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                 {
                     StringBuilder sbResult = new StringBuilder(1024);
                     // The cached string is cleared first, so a failed lookup returns empty text
@@ -309,7 +309,7 @@ namespace ValnoVan
             {
                 // Security can only change before connecting. The port follows the same
                 // default-swapping rule as in Options.
-                if (m_hClient == (IntPtr)(-1))
+                if (m_hClient == (IntPtr)invalidClient)
                 {
                     m_bSecure = value;
 
@@ -344,7 +344,7 @@ namespace ValnoVan
                 int nCipher = 0;
                 // m_securityInfo is filled by a blocking Connect. This and the SecureHash and
                 // SecureKeyExchange properties report zero while no session is open.
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                     nCipher = (int)m_securityInfo.dwCipher;
                 return (SecureCipherAlgorithm)nCipher;
             }
@@ -356,7 +356,7 @@ namespace ValnoVan
             get
             {
                 int nHash = 0;
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                     nHash = (int)m_securityInfo.dwHash;
                 return (SecureHashAlgorithm)nHash;
             }
@@ -368,7 +368,7 @@ namespace ValnoVan
             get
             {
                 int nKeyExch = 0;
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                     nKeyExch = (int)m_securityInfo.dwKeyExchange;
                 return (SecureKeyAlgorithm)nKeyExch;
             }
@@ -384,7 +384,7 @@ namespace ValnoVan
                 // While connected this reports the negotiated protocol. Before connecting it
                 // reports the configured protocol, but only when the secure option bit is set;
                 // otherwise it reports zero.
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                     dwProtocol = m_securityInfo.dwProtocol;
                 else if ((m_dwOptions & 4096u) != 0)
                     dwProtocol = m_dwSecureProtocol;
@@ -394,7 +394,7 @@ namespace ValnoVan
 
             set
             {
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                 {
                     RaiseError(0x80042748); // client already connected
                     return;
@@ -427,7 +427,7 @@ namespace ValnoVan
             {
                 int nStatus = 0;
 
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                     nStatus = HttpGetStatus(m_hClient);
 
                 return (HttpStatus)nStatus;
@@ -494,7 +494,7 @@ namespace ValnoVan
             {
                 // When the library rejects the timeout, the stored value is left unchanged. When
                 // no session is open, the value is only stored and Connect uses it.
-                if ((m_hClient != (IntPtr)(-1)) && (HttpSetTimeout(m_hClient, value) == -1))
+                if ((m_hClient != (IntPtr)invalidClient) && (HttpSetTimeout(m_hClient, value) == -1))
                     RaiseError();
                 else
                     m_nTimeout = value;
@@ -575,7 +575,7 @@ namespace ValnoVan
             {
                 // While connected the cached value is refreshed from the library. Otherwise the
                 // last cached value is returned, and Connect resets it to zero.
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                 {
                     HttpTransferStatusEx httpStatusEx = new HttpTransferStatusEx();
                     if (HttpGetTransferStatusEx(m_hClient, ref httpStatusEx) == -1)
@@ -597,7 +597,7 @@ namespace ValnoVan
         {
             get
             {
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                 {
                     HttpTransferStatusEx httpStatusEx = new HttpTransferStatusEx();
                     if (HttpGetTransferStatusEx(m_hClient, ref httpStatusEx) == -1)
@@ -619,7 +619,7 @@ namespace ValnoVan
         {
             get
             {
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                 {
                     HttpTransferStatusEx httpStatusEx = new HttpTransferStatusEx();
                     if (HttpGetTransferStatusEx(m_hClient, ref httpStatusEx) == -1)
@@ -882,7 +882,7 @@ namespace ValnoVan
         {
             get
             {
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                 {
                     uint nZoneId = 0;
                     // When the zone query fails, the last value stored through the setter is
@@ -897,7 +897,7 @@ namespace ValnoVan
             {
                 // The library's result is not checked. The stored value always changes, so the
                 // getter falls back to it.
-                if (m_hClient != (IntPtr)(-1))
+                if (m_hClient != (IntPtr)invalidClient)
                     HttpSetDefaultZoneId(m_hClient, (uint)value);
 
                 m_nZoneId = (int)value;
@@ -977,7 +977,7 @@ namespace ValnoVan
 
             // The form is created on first use, so fields can be added without calling ClearForm
             // first.
-            if (m_hForm == (IntPtr)(-1) && !CreateForm())
+            if (m_hForm == (IntPtr)invalidForm && !CreateForm())
                 return false;
 
             // The length must be between 1 and the array size, so an empty field is rejected.
@@ -1003,7 +1003,7 @@ namespace ValnoVan
         {
             int nResult = 0;
 
-            if (m_hForm == (IntPtr)(-1) && !CreateForm())
+            if (m_hForm == (IntPtr)invalidForm && !CreateForm())
                 return false;
 
             if (fieldData == null || fieldData.Length == 0)
@@ -1030,7 +1030,7 @@ namespace ValnoVan
         /// <returns>True if the file was added to the pending form data, false on failure</returns>
         public bool AddFile(string fieldName, string fileName)
         {
-            if (m_hForm == (IntPtr)(-1) && !CreateForm())
+            if (m_hForm == (IntPtr)invalidForm && !CreateForm())
                 return false;
 
             if (HttpAddFormFile(m_hForm, fieldName, fileName, 0u) == -1)
@@ -1055,7 +1055,7 @@ namespace ValnoVan
 
             // The error depends on why there is no session. Before initialization it reports one
             // code, and after initialization it reports "not connected".
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 // client not connected, or not initialized
                 Error(m_bInitialized ? 0x80042749 : 0x80042EE2);
@@ -1132,7 +1132,7 @@ namespace ValnoVan
             uint nOptions = (uint)options;
             ulong nOffset = (ulong)offset;
 
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 // client not connected, or not initialized
                 Error(m_bInitialized ? 0x80042749 : 0x80042EE2);
@@ -1228,7 +1228,7 @@ namespace ValnoVan
 
             // When no session is open, the credentials are only stored and true is returned.
             // m_bAuthenticated becomes true only after the library accepts them.
-            if (m_hClient != (IntPtr)(-1))
+            if (m_hClient != (IntPtr)invalidClient)
             {
                 if (HttpAuthenticate(m_hClient, m_nAuthType, m_strUserName, m_strPassword) == -1)
                 {
@@ -1258,7 +1258,7 @@ namespace ValnoVan
             else if (m_nAuthType == 0u)
                 m_nAuthType = 1u; // basic authentication
 
-            if (m_hClient != (IntPtr)(-1))
+            if (m_hClient != (IntPtr)invalidClient)
             {
                 if (HttpAuthenticate(m_hClient, m_nAuthType, m_strUserName, m_strPassword) == -1)
                 {
@@ -1284,7 +1284,7 @@ namespace ValnoVan
         {
             // When no form exists yet, clearing creates an empty one, so later AddField calls find
             // a valid form.
-            if (m_hForm != (IntPtr)(-1))
+            if (m_hForm != (IntPtr)invalidForm)
                 HttpClearForm(m_hForm);
             else
                 CreateForm();
@@ -1297,7 +1297,7 @@ namespace ValnoVan
             // afterwards. Reading it may first fill in the library default.
             string strUserAgent = UserAgent;
 
-            if (m_hClient != (IntPtr)(-1))
+            if (m_hClient != (IntPtr)invalidClient)
             {
                 HttpDeleteHeaders(m_hClient, 0u); // request headers
                 HttpDeleteHeaders(m_hClient, 1u); // cookies
@@ -1409,7 +1409,7 @@ namespace ValnoVan
         public bool Connect(string hostName, int hostPort, string userName, string userPassword,
                             int timeout, HttpOptions options, HttpVersion version)
         {
-            IntPtr hEventWnd = (IntPtr)0;
+            IntPtr hEventWnd = (IntPtr)invalidWindow;
             IntPtr hCredentials = IntPtr.Zero;
             uint nOptions = (uint)options;
             uint nVersion = (uint)version;
@@ -1470,14 +1470,14 @@ namespace ValnoVan
             m_dwTransferTime = 0;
 
             // If this instance already has a client session opened, disconnect before continuing
-            if (m_hClient != (IntPtr)(-1))
+            if (m_hClient != (IntPtr)invalidClient)
             {
                 // The old session is attached to the calling thread before it is disconnected. All
                 // session flags are then reset so that no state carries over to the new
                 // connection.
                 HttpAttachThread(m_hClient, 0u);
                 HttpDisconnect(m_hClient);
-                m_hClient = (IntPtr)(-1);
+                m_hClient = (IntPtr)invalidClient;
                 m_bConnected = false;
                 m_bAuthenticated = false;
                 m_bUpdateHeaders = false;
@@ -1526,7 +1526,7 @@ namespace ValnoVan
 
             // Check the return value to see if the client handle is invalid, which
             // indicates a problem establishing the connection
-            if (m_hClient == (IntPtr)(-1))
+            if (m_hClient == (IntPtr)invalidClient)
             {
                 // Nothing has been saved yet, so the previous host, port, timeout, options and
                 // protocol version survive a failed attempt. The old session is already closed and
