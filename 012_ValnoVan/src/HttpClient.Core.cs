@@ -96,7 +96,7 @@ namespace ValnoVan
 
                         // If the status cannot be read, no progress event is raised at all, rather
                         // than one with zero values.
-                        if (HttpGetTransferStatusEx(m_hClient, ref transferStatus) == -1)
+                        if (HttpGetTransferStatusEx(m_hClient, ref transferStatus) == httpError)
                             return;
 
                         Fire_OnProgress(m_strTransferUrl, transferStatus.uiBytesTotal, transferStatus.uiBytesCopied);
@@ -968,7 +968,7 @@ namespace ValnoVan
                     {
                         // If enabling or disabling events fails, RaiseError throws and m_bBlocking
                         // is left unchanged.
-                        if (HttpEnableEvents(m_hClient, hEventWnd, nMessage) == -1)
+                        if (HttpEnableEvents(m_hClient, hEventWnd, nMessage) == httpError)
                         {
                             RaiseError();
                             return;
@@ -979,7 +979,7 @@ namespace ValnoVan
                         // The control should be forced into blocking mode; this
                         // will disable event notification for this socket.
 
-                        if (HttpDisableEvents(m_hClient) == -1)
+                        if (HttpDisableEvents(m_hClient) == httpError)
                         {
                             RaiseError();
                             return;
@@ -1394,7 +1394,7 @@ namespace ValnoVan
                         if ((m_dwOptions & httpOptionPreferIPv6) != 0)
                             dwAddressType = addressIpv6;
 
-                        if (HttpGetHostAddress(m_strHostName, dwAddressType, ref inAddress) != -1)
+                        if (HttpGetHostAddress(m_strHostName, dwAddressType, ref inAddress) != httpError)
                         {
                             System.Text.StringBuilder sb = new System.Text.StringBuilder(64);
                             HttpFormatAddress(ref inAddress, sb, 64);
@@ -1435,7 +1435,7 @@ namespace ValnoVan
 
                 // Text that does not parse as an IP address throws, even when errors are not set
                 // to throw.
-                if (HttpGetAddress(strAddress, dwAddressType, ref inAddress) == -1)
+                if (HttpGetAddress(strAddress, dwAddressType, ref inAddress) == httpError)
                 {
                     RaiseError();
                     return;
@@ -1496,7 +1496,7 @@ namespace ValnoVan
                 // A failed parse means the text is a host name, not an error. The address is
                 // cleared and, with AutoResolve on, refilled by a forward lookup; if that lookup
                 // fails, the address stays empty.
-                if (HttpGetAddress(strHostName, dwAddressType, ref inAddress) == -1)
+                if (HttpGetAddress(strHostName, dwAddressType, ref inAddress) == httpError)
                 {
                     // The callee isn't an IP address, so assume it's an
                     // actual host name
@@ -1509,7 +1509,7 @@ namespace ValnoVan
 
                     if (m_bAutoResolve)
                     {
-                        if (HttpGetHostAddress(m_strHostName, dwAddressType, ref inAddress) != -1)
+                        if (HttpGetHostAddress(m_strHostName, dwAddressType, ref inAddress) != httpError)
                         {
                             System.Text.StringBuilder strFormat = new System.Text.StringBuilder(64);
                             HttpFormatAddress(ref inAddress, strFormat, 64);

@@ -184,7 +184,7 @@ namespace ValnoVan
             // OpenFile, a connection opened by this method is left open.
             int nResult = HttpCreateFile(m_hClient, resourceName, (uint)fileSize, 0);
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -229,7 +229,7 @@ namespace ValnoVan
 
             int nResult = HttpCreateFile(m_hClient, resourceName, 0, 0);
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -315,7 +315,7 @@ namespace ValnoVan
             // This works on the form handle from the last CreateForm call.
             int nResult = HttpDeleteFormField(m_hForm, fieldName);
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -363,7 +363,7 @@ namespace ValnoVan
 
             int nResult = HttpDeleteFile(m_hClient, fileName);
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -406,7 +406,7 @@ namespace ValnoVan
                         m_ulContentLength = 0;
 
                     // Save the final size, transfer rate and elapsed time
-                    if (HttpGetTransferStatusEx(m_hClient, ref status) != -1)
+                    if (HttpGetTransferStatusEx(m_hClient, ref status) != httpError)
                     {
                         m_ulTransferBytes = status.uiBytesCopied;
                         m_dwTransferRate = status.dwBytesPerSecond;
@@ -602,7 +602,7 @@ namespace ValnoVan
                 Disconnect();
             }
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -686,7 +686,7 @@ namespace ValnoVan
             if (bConnect)
                 Disconnect();
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -797,7 +797,7 @@ namespace ValnoVan
                 Disconnect();
             }
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -897,7 +897,7 @@ namespace ValnoVan
                 Disconnect();
             }
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -995,7 +995,7 @@ namespace ValnoVan
 
             int nResult = HttpGetFileSizeEx(m_hClient, fileName, ref uiFileSize);
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -1066,7 +1066,7 @@ namespace ValnoVan
 
             int nResult = HttpGetFileSizeEx(m_hClient, fileName, ref uiFileSize);
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -1134,7 +1134,7 @@ namespace ValnoVan
 
             int nResult = HttpGetFileTime(m_hClient, fileName, ref st, localTime);
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -1398,7 +1398,7 @@ namespace ValnoVan
                 Disconnect();
             }
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -1607,7 +1607,7 @@ namespace ValnoVan
 
             int nResult = HttpOpenFile(m_hClient, fileName, 0);
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;
@@ -1677,7 +1677,7 @@ namespace ValnoVan
                 Disconnect();
             }
 
-            if (nResponseCode == -1)
+            if (nResponseCode == httpError)
             {
                 Error();
                 return false;
@@ -1777,7 +1777,7 @@ namespace ValnoVan
                 Disconnect();
             }
 
-            if (nResponseCode == -1)
+            if (nResponseCode == httpError)
             {
                 Error();
                 return false;
@@ -1892,7 +1892,7 @@ namespace ValnoVan
                 Disconnect();
             }
 
-            if (nResponseCode == -1)
+            if (nResponseCode == httpError)
             {
                 Error();
                 return false;
@@ -2002,7 +2002,7 @@ namespace ValnoVan
                 Disconnect();
             }
 
-            if (nResponseCode == -1)
+            if (nResponseCode == httpError)
             {
                 Error();
                 return false;
@@ -2094,7 +2094,7 @@ namespace ValnoVan
                 Disconnect();
             }
 
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 Error();
                 return false;

@@ -29,7 +29,7 @@ namespace ValnoVan
                     addressFamily = addressIpv6;
 
                 // Get the local network address
-                if (HttpGetLocalAddress(m_hClient, addressFamily, ref inetAddress, ref nLength) == -1)
+                if (HttpGetLocalAddress(m_hClient, addressFamily, ref inetAddress, ref nLength) == httpError)
                     RaiseError();
 
                 // Convert the network address to a printable format
@@ -55,7 +55,7 @@ namespace ValnoVan
                 StringBuilder sbLocalName = new StringBuilder(128);
 
                 int nResult = HttpGetLocalName(sbLocalName, 128);
-                if (nResult == -1)
+                if (nResult == httpError)
                     RaiseError();
 
                 return sbLocalName.ToString();
@@ -80,7 +80,7 @@ namespace ValnoVan
                         addressFamily = addressIpv6;
 
                     // Get the local network address and port number
-                    if (HttpGetLocalAddress(m_hClient, addressFamily, ref inetAddress, ref localPort) == -1)
+                    if (HttpGetLocalAddress(m_hClient, addressFamily, ref inetAddress, ref localPort) == httpError)
                         RaiseError();
                 }
 
@@ -159,7 +159,7 @@ namespace ValnoVan
                 m_nPriority = (int)value;
                 if (m_hClient != (IntPtr)invalidClient)
                 {
-                    if (HttpSetPriority(m_hClient, m_nPriority) == -1)
+                    if (HttpSetPriority(m_hClient, m_nPriority) == httpError)
                         RaiseError();
                 }
             }
@@ -244,7 +244,7 @@ namespace ValnoVan
             {
                 // If the name cannot be resolved, the port is left unchanged.
                 int nPort = HttpGetServicePort(value);
-                if (nPort == -1)
+                if (nPort == httpError)
                 {
                     RaiseError();
                     return;
@@ -494,7 +494,7 @@ namespace ValnoVan
             {
                 // When the library rejects the timeout, the stored value is left unchanged. When
                 // no session is open, the value is only stored and Connect uses it.
-                if ((m_hClient != (IntPtr)invalidClient) && (HttpSetTimeout(m_hClient, value) == -1))
+                if ((m_hClient != (IntPtr)invalidClient) && (HttpSetTimeout(m_hClient, value) == httpError))
                     RaiseError();
                 else
                     m_nTimeout = value;
@@ -578,7 +578,7 @@ namespace ValnoVan
                 if (m_hClient != (IntPtr)invalidClient)
                 {
                     HttpTransferStatusEx httpStatusEx = new HttpTransferStatusEx();
-                    if (HttpGetTransferStatusEx(m_hClient, ref httpStatusEx) == -1)
+                    if (HttpGetTransferStatusEx(m_hClient, ref httpStatusEx) == httpError)
                     {
                         // If RaiseError returns without throwing, zero is reported and the cache
                         // keeps its old value.
@@ -600,7 +600,7 @@ namespace ValnoVan
                 if (m_hClient != (IntPtr)invalidClient)
                 {
                     HttpTransferStatusEx httpStatusEx = new HttpTransferStatusEx();
-                    if (HttpGetTransferStatusEx(m_hClient, ref httpStatusEx) == -1)
+                    if (HttpGetTransferStatusEx(m_hClient, ref httpStatusEx) == httpError)
                     {
                         RaiseError();
                         return 0;
@@ -622,7 +622,7 @@ namespace ValnoVan
                 if (m_hClient != (IntPtr)invalidClient)
                 {
                     HttpTransferStatusEx httpStatusEx = new HttpTransferStatusEx();
-                    if (HttpGetTransferStatusEx(m_hClient, ref httpStatusEx) == -1)
+                    if (HttpGetTransferStatusEx(m_hClient, ref httpStatusEx) == httpError)
                     {
                         RaiseError();
                         return 0;
@@ -989,7 +989,7 @@ namespace ValnoVan
 
             // Add the field data to the current HTML form
             nResult = HttpAddFormField(m_hForm, fieldName, fieldData, fieldLength, 0u);
-            if (nResult == -1)
+            if (nResult == httpError)
                 return false;
 
             return true;
@@ -1018,7 +1018,7 @@ namespace ValnoVan
 
             // Add the field data to the current HTML form
             nResult = HttpAddFormField(m_hForm, fieldName, bytes, bytes.Length, 0u);
-            if (nResult == -1)
+            if (nResult == httpError)
                 return false;
 
             return true;
@@ -1033,7 +1033,7 @@ namespace ValnoVan
             if (m_hForm == (IntPtr)invalidForm && !CreateForm())
                 return false;
 
-            if (HttpAddFormFile(m_hForm, fieldName, fileName, 0u) == -1)
+            if (HttpAddFormFile(m_hForm, fieldName, fileName, 0u) == httpError)
             {
                 Error();
                 return false;
@@ -1230,7 +1230,7 @@ namespace ValnoVan
             // m_bAuthenticated becomes true only after the library accepts them.
             if (m_hClient != (IntPtr)invalidClient)
             {
-                if (HttpAuthenticate(m_hClient, m_nAuthType, m_strUserName, m_strPassword) == -1)
+                if (HttpAuthenticate(m_hClient, m_nAuthType, m_strUserName, m_strPassword) == httpError)
                 {
                     Error();
                     return false;
@@ -1260,7 +1260,7 @@ namespace ValnoVan
 
             if (m_hClient != (IntPtr)invalidClient)
             {
-                if (HttpAuthenticate(m_hClient, m_nAuthType, m_strUserName, m_strPassword) == -1)
+                if (HttpAuthenticate(m_hClient, m_nAuthType, m_strUserName, m_strPassword) == httpError)
                 {
                     Error();
                     return false;
@@ -1275,7 +1275,7 @@ namespace ValnoVan
         /// <summary>Cancels any asynchronous operation in progress</summary>
         public void Cancel()
         {
-            if (HttpCancel(m_hClient) == -1)
+            if (HttpCancel(m_hClient) == httpError)
                 Error();
         }
 
@@ -1319,7 +1319,7 @@ namespace ValnoVan
         /// <returns>True if the file was closed without error, false if an error has occurred</returns>
         public bool CloseFile()
         {
-            if (HttpCloseFile(m_hClient) == -1)
+            if (HttpCloseFile(m_hClient) == httpError)
             {
                 Error();
                 return false;
@@ -1346,7 +1346,7 @@ namespace ValnoVan
             // Pending header changes are pushed to the session before the command is sent.
             UpdateHeaders(0u);
 
-            if (HttpCommand(m_hClient, command, resource, parameter, length, 0u) == -1)
+            if (HttpCommand(m_hClient, command, resource, parameter, length, 0u) == httpError)
             {
                 Error();
                 return false;
@@ -1369,7 +1369,7 @@ namespace ValnoVan
             // String parameters are sent as UTF-8 bytes. For example, "é" becomes 2 bytes.
             byte[] bytesRequest = System.Text.Encoding.UTF8.GetBytes(parameter);
 
-            if (HttpCommand(m_hClient, command, resource, bytesRequest, bytesRequest.Length, 0u) == -1)
+            if (HttpCommand(m_hClient, command, resource, bytesRequest, bytesRequest.Length, 0u) == httpError)
             {
                 Error();
                 return false;
@@ -1387,7 +1387,7 @@ namespace ValnoVan
         {
             UpdateHeaders(0u);
 
-            if (HttpCommand(m_hClient, command, resource, IntPtr.Zero, 0, 0u) == -1)
+            if (HttpCommand(m_hClient, command, resource, IntPtr.Zero, 0, 0u) == httpError)
             {
                 Error();
                 return false;
@@ -1567,7 +1567,7 @@ namespace ValnoVan
 
             // Register the event notification callback
             int nResult = HttpRegisterEvent(m_hClient, nEventMask, m_eventHandler, IntPtr.Zero);
-            if (nResult == -1)
+            if (nResult == httpError)
             {
                 // The error code is read before Disconnect runs, because Disconnect makes further
                 // library calls that could replace the last error with an unrelated one.
