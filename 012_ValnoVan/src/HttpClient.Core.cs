@@ -14,24 +14,24 @@ namespace ValnoVan
         private string m_strCertPassword = string.Empty;
         private string m_strCertStore = string.Empty;
         private string m_strCertUser = string.Empty;
-        private int m_nCodePage = 65001;
+        private int m_nCodePage = cpUTF8;
         private string[] m_strCookieNames = new string[33];
         private string[] m_strCookieValues = new string[33];
-        private int m_nEncodingType = 1;
+        private int m_nEncodingType = httpEncodingDefault;
         private string m_strFormAction = string.Empty;
         private string m_strHeaderField = string.Empty;
         private string m_strHostAddress = string.Empty;
         private string m_strHostName = string.Empty;
         private string m_strLastError = string.Empty;
         private string m_strPassword = string.Empty;
-        private int m_nPriority = 2;
-        private uint m_dwProtocolVersion = 65537;
+        private int m_nPriority = httpPriorityDefault;
+        private uint m_dwProtocolVersion = httpVersion11;
         private string m_strProxyHost = string.Empty;
         private string m_strProxyPassword = string.Empty;
         private string m_strProxyUser = string.Empty;
         private string m_strResource = string.Empty;
         private string m_strResult = string.Empty;
-        private int m_nTimeout = 20;
+        private int m_nTimeout = defTimeout;
         private string m_strTraceFile = string.Empty;
         private string m_strTransferUrl = string.Empty;
         private string m_strUserName = string.Empty;
@@ -52,7 +52,7 @@ namespace ValnoVan
                 // On a successful connect the security details are captured once and cached. The
                 // certificate and cipher properties read this cache instead of querying the
                 // library again.
-                case 1:
+                case httpEventConnect:
                     // The connection has completed
                     if (dwError == 0)
                     {
@@ -73,24 +73,24 @@ namespace ValnoVan
                     Error(dwError, false, true);
                     break;
 
-                case 2:
+                case httpEventDisconnect:
                     Fire_OnDisconnect();
                     break;
 
-                case 4:
+                case httpEventRead:
                     Fire_OnRead();
                     break;
 
-                case 8:
+                case httpEventWrite:
                     Fire_OnWrite();
                     break;
 
-                case 64:
+                case httpEventCommand:
                     UpdateResultCode();
                     Fire_OnCommand(m_nResult, m_strResult);
                     break;
 
-                case 128:
+                case httpEventProgress:
                     {
                         HttpTransferStatusEx transferStatus = default(HttpTransferStatusEx);
 
@@ -103,7 +103,7 @@ namespace ValnoVan
                     }
                     break;
 
-                case 256:
+                case httpEventRedirect:
                     Fire_OnRedirect();
                     break;
             }
@@ -472,10 +472,10 @@ namespace ValnoVan
         /// </summary>
         private int EnumCookies()
         {
-            System.Text.StringBuilder sbName = new System.Text.StringBuilder(256);
-            System.Text.StringBuilder sbValue = new System.Text.StringBuilder(1024);
-            int nNameLength = 256;
-            int nValueLength = 1024;
+            System.Text.StringBuilder sbName = new System.Text.StringBuilder(maxCookieName);
+            System.Text.StringBuilder sbValue = new System.Text.StringBuilder(maxCookieValue);
+            int nNameLength = maxCookieName;
+            int nValueLength = maxCookieValue;
             uint hCookie = 0;
 
             m_nCookies = 0;
@@ -499,8 +499,8 @@ namespace ValnoVan
 
                 // Each call overwrites the lengths, so they are reset to the buffer capacities
                 // before the next cookie.
-                nNameLength = 256;
-                nValueLength = 1024;
+                nNameLength = maxCookieName;
+                nValueLength = maxCookieValue;
                 hCookie = HttpGetNextCookie(m_hClient, hCookie, sbName, ref nNameLength, sbValue, ref nValueLength);
             }
 
@@ -518,8 +518,8 @@ namespace ValnoVan
             m_nResult = HttpGetResultCode(m_hClient);
             m_strResult = string.Empty;
 
-            System.Text.StringBuilder sb = new System.Text.StringBuilder(1024);
-            if (HttpGetResultString(m_hClient, sb, 1024) > 0)
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(maxResultString);
+            if (HttpGetResultString(m_hClient, sb, maxResultString) > 0)
                 m_strResult = sb.ToString();
         }
 
@@ -576,14 +576,14 @@ namespace ValnoVan
                     break;
 
                 case 1:
-                    System.Text.StringBuilder sbField = new System.Text.StringBuilder(256);
+                    System.Text.StringBuilder sbField = new System.Text.StringBuilder(maxHeaderName);
                     System.Text.StringBuilder sbValue = new System.Text.StringBuilder(maxHeaderValue);
-                    int nFieldLength = 256;
+                    int nFieldLength = maxHeaderName;
                     int nValueLength = maxHeaderValue;
 
                     m_dictResponse.Clear();
 
-                    int nResult = HttpGetFirstHeader(m_hClient, 1, sbField, ref nFieldLength, sbValue, ref nValueLength);
+                    int nResult = HttpGetFirstHeader(m_hClient, httpHeadersResponse, sbField, ref nFieldLength, sbValue, ref nValueLength);
                     while (nResult != 0)
                     {
                         // A repeated field name overwrites the earlier one, so only the last value
@@ -591,9 +591,9 @@ namespace ValnoVan
                         m_dictResponse[sbField.ToString()] = sbValue.ToString();
                         // The lengths are in-out values, so they are reset to the buffer
                         // capacities before each next header.
-                        nFieldLength = 256;
+                        nFieldLength = maxHeaderName;
                         nValueLength = maxHeaderValue;
-                        nResult = HttpGetNextHeader(m_hClient, 1, sbField, ref nFieldLength, sbValue, ref nValueLength);
+                        nResult = HttpGetNextHeader(m_hClient, httpHeadersResponse, sbField, ref nFieldLength, sbValue, ref nValueLength);
                     }
 
                     m_bAuthenticated = false;
@@ -873,7 +873,7 @@ namespace ValnoVan
                 // back; Connect adds it from this flag.
                 if (!m_bAutoRedirect)
                 {
-                    m_dwOptions &= ~4u;
+                    m_dwOptions &= ~httpOptionRedirect;
                 }
             }
         }
@@ -1396,8 +1396,8 @@ namespace ValnoVan
 
                         if (HttpGetHostAddress(m_strHostName, dwAddressType, ref inAddress) != httpError)
                         {
-                            System.Text.StringBuilder sb = new System.Text.StringBuilder(64);
-                            HttpFormatAddress(ref inAddress, sb, 64);
+                            System.Text.StringBuilder sb = new System.Text.StringBuilder(maxHostAddress);
+                            HttpFormatAddress(ref inAddress, sb, maxHostAddress);
                             m_strHostAddress = sb.ToString();
                         }
                     }
@@ -1441,8 +1441,8 @@ namespace ValnoVan
                     return;
                 }
 
-                System.Text.StringBuilder strFormat = new System.Text.StringBuilder(64);
-                HttpFormatAddress(ref inAddress, strFormat, 64);
+                System.Text.StringBuilder strFormat = new System.Text.StringBuilder(maxHostAddress);
+                HttpFormatAddress(ref inAddress, strFormat, maxHostAddress);
                 m_strHostAddress = strFormat.ToString();
 
                 // By default, clear the host name, since the caller is setting
@@ -1454,8 +1454,8 @@ namespace ValnoVan
 
                 if (m_bAutoResolve)
                 {
-                    System.Text.StringBuilder strHost = new System.Text.StringBuilder(128);
-                    HttpGetHostName(ref inAddress, strHost, 128);
+                    System.Text.StringBuilder strHost = new System.Text.StringBuilder(maxHostName);
+                    HttpGetHostName(ref inAddress, strHost, maxHostName);
                     m_strHostName = strHost.ToString();
                 }
             }
@@ -1511,8 +1511,8 @@ namespace ValnoVan
                     {
                         if (HttpGetHostAddress(m_strHostName, dwAddressType, ref inAddress) != httpError)
                         {
-                            System.Text.StringBuilder strFormat = new System.Text.StringBuilder(64);
-                            HttpFormatAddress(ref inAddress, strFormat, 64);
+                            System.Text.StringBuilder strFormat = new System.Text.StringBuilder(maxHostAddress);
+                            HttpFormatAddress(ref inAddress, strFormat, maxHostAddress);
                             m_strHostAddress = strFormat.ToString();
                         }
                     }
@@ -1522,8 +1522,8 @@ namespace ValnoVan
                     // The callee is an IP address; format it so that it is
                     // consistent with the rest of the control
 
-                    System.Text.StringBuilder sb = new System.Text.StringBuilder(64);
-                    HttpFormatAddress(ref inAddress, sb, 64);
+                    System.Text.StringBuilder sb = new System.Text.StringBuilder(maxHostAddress);
+                    HttpFormatAddress(ref inAddress, sb, maxHostAddress);
                     m_strHostAddress = sb.ToString();
 
                     // By default, clear the host name, since the caller is setting
@@ -1535,8 +1535,8 @@ namespace ValnoVan
 
                     if (m_bAutoResolve)
                     {
-                        System.Text.StringBuilder strHost = new System.Text.StringBuilder(128);
-                        HttpGetHostName(ref inAddress, strHost, 128);
+                        System.Text.StringBuilder strHost = new System.Text.StringBuilder(maxHostName);
+                        HttpGetHostName(ref inAddress, strHost, maxHostName);
                         m_strHostName = strHost.ToString();
                     }
                 }
@@ -1665,8 +1665,8 @@ namespace ValnoVan
                 }
                 else
                 {
-                    System.Text.StringBuilder sb = new System.Text.StringBuilder(128);
-                    if (HttpGetErrorString(m_dwLastError, sb, 128) > 0)
+                    System.Text.StringBuilder sb = new System.Text.StringBuilder(maxErrorString);
+                    if (HttpGetErrorString(m_dwLastError, sb, maxErrorString) > 0)
                     {
                         m_strLastError = sb.ToString();
                     }

@@ -178,7 +178,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             // A negative fileSize wraps in the uint cast, e.g. -1 becomes 4294967295. As with
             // OpenFile, a connection opened by this method is left open.
@@ -225,7 +225,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             int nResult = HttpCreateFile(m_hClient, resourceName, 0, 0);
 
@@ -359,7 +359,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             int nResult = HttpDeleteFile(m_hClient, fileName);
 
@@ -384,7 +384,7 @@ namespace ValnoVan
             // Pending header changes are applied while the client handle still exists, because
             // m_hClient is reset to -1 at the end of this method.
             if (m_bUpdateHeaders)
-                UpdateHeaders(1);
+                UpdateHeaders(httpHeadersResponse);
 
             if (m_hClient != (IntPtr)invalidClient)
             {
@@ -441,21 +441,21 @@ namespace ValnoVan
         /// <returns>Returns true if the cookie has been set for current URL</returns>
         public bool GetCookie(string cookieName, ref HttpCookie cookieInfo)
         {
-            // The sizes passed to HttpGetCookie below repeat these capacities (1024,
-            // maxCookiePath, 128), so change each pair together.
-            StringBuilder lpszCookieData = new StringBuilder(1024);
+            // The sizes passed to HttpGetCookie below repeat these capacities (maxCookieValue,
+            // maxCookiePath, maxCookieDomain), so change each pair together.
+            StringBuilder lpszCookieData = new StringBuilder(maxCookieValue);
             StringBuilder lpszCookiePath = new StringBuilder(maxCookiePath);
-            StringBuilder lpszCookieDomain = new StringBuilder(128);
+            StringBuilder lpszCookieDomain = new StringBuilder(maxCookieDomain);
             SystemTime stCookieExpires = new SystemTime();
             uint dwCookieFlags = 0;
 
             if (m_bUpdateHeaders)
-                UpdateHeaders(1);
+                UpdateHeaders(httpHeadersResponse);
 
             int nResult = HttpGetCookie(m_hClient, cookieName,
-                lpszCookieData, 1024,
+                lpszCookieData, maxCookieValue,
                 lpszCookiePath, maxCookiePath,
-                lpszCookieDomain, 128,
+                lpszCookieDomain, maxCookieDomain,
                 ref stCookieExpires, ref dwCookieFlags);
 
             // A nonzero result means the native lookup found the cookie. Manually set cookies are
@@ -503,7 +503,7 @@ namespace ValnoVan
         public bool GetCookie(string cookieName, ref String cookieValue)
         {
             if (m_bUpdateHeaders)
-                UpdateHeaders(1);
+                UpdateHeaders(httpHeadersResponse);
 
             // First get the value of the cookie we manually set; this allows us to retrieve
             // the value of cookies that we set but are not associated with a valid URL
@@ -513,14 +513,14 @@ namespace ValnoVan
             // manual value shadows a server cookie with the same name.
             if (cookieValue == null)
             {
-                StringBuilder lpszValue = new StringBuilder(1024);
+                StringBuilder lpszValue = new StringBuilder(maxCookieValue);
 
                 if (m_bUpdateHeaders)
-                    UpdateHeaders(1);
+                    UpdateHeaders(httpHeadersResponse);
 
                 // Only the value is wanted, so path, domain, expiry and flags are passed as null
-                // pointers with zero sizes. The 1024 must match the StringBuilder capacity above.
-                int nResult = HttpGetCookie(m_hClient, cookieName, lpszValue, 1024,
+                // pointers with zero sizes. The length must match the StringBuilder capacity above.
+                int nResult = HttpGetCookie(m_hClient, cookieName, lpszValue, maxCookieValue,
                     IntPtr.Zero, 0, IntPtr.Zero, 0, IntPtr.Zero, IntPtr.Zero);
 
                 if (nResult == 0)
@@ -587,7 +587,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             // dwLength goes in as the capacity and comes back as the number of bytes actually
             // read.
@@ -676,7 +676,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             // The whole response comes back as one global memory handle with its size in dwLength;
             // no size limit is applied here.
@@ -786,7 +786,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             int nResult = HttpGetData(m_hClient, resourceName, ref hgblBuffer, ref dwLength, dwOptions);
 
@@ -886,7 +886,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             int nResult = HttpGetFileEx(m_hClient, localFile, remoteFile, dwOptions, uiOffset);
 
@@ -991,7 +991,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             int nResult = HttpGetFileSizeEx(m_hClient, fileName, ref uiFileSize);
 
@@ -1062,7 +1062,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             int nResult = HttpGetFileSizeEx(m_hClient, fileName, ref uiFileSize);
 
@@ -1126,7 +1126,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             // localDate is passed to the native call as 1 or 0.
             if (localDate)
@@ -1253,7 +1253,7 @@ namespace ValnoVan
         {
             // Pending header changes are applied before the collection is read.
             if (m_bUpdateHeaders)
-                UpdateHeaders(1);
+                UpdateHeaders(httpHeadersResponse);
 
             // This relies on the indexer returning null for an absent name rather than throwing. A
             // missing header yields an empty string and false.
@@ -1277,7 +1277,7 @@ namespace ValnoVan
         public bool GetNextHeader(ref String headerField, ref String headerValue)
         {
             if (m_bUpdateHeaders)
-                UpdateHeaders(1);
+                UpdateHeaders(httpHeadersResponse);
 
             // If we haven't started enumerating through the headers, get an enumerator;
             // otherwise, try and move to the next entry in the collection
@@ -1384,7 +1384,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             // The Accept header set above takes part in this request only because it comes before
             // UpdateHeaders(0). The response is decoded with textEncoder, chosen by codePage,
@@ -1603,7 +1603,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             int nResult = HttpOpenFile(m_hClient, fileName, 0);
 
@@ -1663,7 +1663,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             // Only -1 counts as failure. Any other return value, including an error status from
             // the server, makes this method return true.
@@ -1765,7 +1765,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             // requestLength, not requestData.Length, decides how many bytes are sent.
             nResponseCode = HttpPostData(m_hClient, resourceName, requestData, (uint)requestLength, responseData, ref dwLength, (uint)options);
@@ -1869,7 +1869,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             IntPtr hgblBuffer = IntPtr.Zero;
             uint dwLength = 0;
@@ -1986,7 +1986,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             nResponseCode = HttpPostData(m_hClient, resourceName, 
                                          requestData, 
@@ -2083,7 +2083,7 @@ namespace ValnoVan
 
             // If user settings were changed since the last method call, update
             // the headers to reflect the the changes
-            UpdateHeaders(0);
+            UpdateHeaders(httpHeadersRequest);
 
             int nResult = HttpPostFile(m_hClient, fileName, resourceName, fieldName, 0, 0);
 

@@ -33,8 +33,8 @@ namespace ValnoVan
                     RaiseError();
 
                 // Convert the network address to a printable format
-                StringBuilder sbLocalAddress = new StringBuilder(64);
-                HttpFormatAddress(ref inetAddress, sbLocalAddress, 64);
+                StringBuilder sbLocalAddress = new StringBuilder(maxHostAddress);
+                HttpFormatAddress(ref inetAddress, sbLocalAddress, maxHostAddress);
 
                 return sbLocalAddress.ToString();
             }
@@ -52,9 +52,9 @@ namespace ValnoVan
         {
             get
             {
-                StringBuilder sbLocalName = new StringBuilder(128);
+                StringBuilder sbLocalName = new StringBuilder(maxHostName);
 
-                int nResult = HttpGetLocalName(sbLocalName, 128);
+                int nResult = HttpGetLocalName(sbLocalName, maxHostName);
                 if (nResult == httpError)
                     RaiseError();
 
@@ -99,9 +99,9 @@ namespace ValnoVan
                 // The 4, 2 and 4096 bits drive the auto-redirect, keep-alive and secure flags.
                 // Every setting of Options recomputes all three, so bits left out of value turn
                 // those features off.
-                m_bAutoRedirect = ((m_dwOptions & 4u) != 0) ? true : false;
+                m_bAutoRedirect = ((m_dwOptions & httpOptionRedirect) != 0) ? true : false;
                 m_bKeepAlive = ((m_dwOptions & 2u) != 0) ? true : false;
-                m_bSecure = ((m_dwOptions & 4096u) != 0) ? true : false;
+                m_bSecure = ((m_dwOptions & httpOptionSecure) != 0) ? true : false;
 
                 if (m_bSecure)
                 {
@@ -233,8 +233,8 @@ namespace ValnoVan
                 // Only ports 1 to 65535 are looked up, so an unset port gives an empty name.
                 if (m_nRemotePort > 0 && m_nRemotePort < 65536)
                 {
-                    StringBuilder sbService = new StringBuilder(128);
-                    HttpGetServiceName(m_nRemotePort, sbService, 128);
+                    StringBuilder sbService = new StringBuilder(maxServiceName);
+                    HttpGetServiceName(m_nRemotePort, sbService, maxServiceName);
                     strService = sbService.ToString();
                 }
                 return strService;
@@ -285,12 +285,12 @@ namespace ValnoVan
             {
                 if (m_hClient != (IntPtr)invalidClient)
                 {
-                    StringBuilder sbResult = new StringBuilder(1024);
+                    StringBuilder sbResult = new StringBuilder(maxResultString);
                     // The cached string is cleared first, so a failed lookup returns empty text
                     // rather than the previous result.
                     m_strResult = String.Empty;
 
-                    if (HttpGetResultString(m_hClient, sbResult, 1024) > 0)
+                    if (HttpGetResultString(m_hClient, sbResult, maxResultString) > 0)
                         m_strResult = sbResult.ToString();
                 }
                 return m_strResult;
@@ -386,7 +386,7 @@ namespace ValnoVan
                 // otherwise it reports zero.
                 if (m_hClient != (IntPtr)invalidClient)
                     dwProtocol = m_securityInfo.dwProtocol;
-                else if ((m_dwOptions & 4096u) != 0)
+                else if ((m_dwOptions & httpOptionSecure) != 0)
                     dwProtocol = m_dwSecureProtocol;
 
                 return (SecurityProtocols)dwProtocol;
@@ -409,12 +409,12 @@ namespace ValnoVan
                 // secure option flag; if a secure protocol is being set, add it
                 if (nProto == 0)
                 {
-                    m_dwOptions &= ~4096u;
+                    m_dwOptions &= ~httpOptionSecure;
                     m_bSecure = false;
                 }
                 else
                 {
-                    m_dwOptions |= 4096u;
+                    m_dwOptions |= httpOptionSecure;
                     m_bSecure = true;
                 }
             }
@@ -449,7 +449,7 @@ namespace ValnoVan
                 switch (m_threadModel)
                 {
                     case ThreadingModel.SingleThread:
-                        m_dwOptions &= ~0x80000u;
+                        m_dwOptions &= ~httpOptionFreeThread;
                         break;
                     case ThreadingModel.FreeThread:
                         m_dwOptions |= httpOptionFreeThread;
@@ -729,12 +729,12 @@ namespace ValnoVan
                 if (urlInfo.nServiceType == 2u)
                 {
                     m_bSecure = true;
-                    m_dwOptions |= 4096u;
+                    m_dwOptions |= httpOptionSecure;
                 }
                 else
                 {
                     m_bSecure = false;
-                    m_dwOptions &= ~4096u;
+                    m_dwOptions &= ~httpOptionSecure;
                 }
 
                 if (urlInfo.lpszHostName != IntPtr.Zero)
@@ -820,10 +820,10 @@ namespace ValnoVan
                 string strUserAgent = m_dictRequest["User-Agent"];
                 if (strUserAgent == null || strUserAgent.Length == 0)
                 {
-                    StringBuilder sbUserAgent = new StringBuilder(1024);
+                    StringBuilder sbUserAgent = new StringBuilder(maxUserAgent);
                     // If the library cannot supply a default, an empty string is returned and
                     // nothing is cached.
-                    if (HttpGetDefaultUserAgent(sbUserAgent, 1024) == 0)
+                    if (HttpGetDefaultUserAgent(sbUserAgent, maxUserAgent) == 0)
                         return String.Empty;
                     strUserAgent = sbUserAgent.ToString();
                     m_dictRequest.Add("User-Agent", strUserAgent);
@@ -869,8 +869,8 @@ namespace ValnoVan
                 // leaves it empty so the next read tries again.
                 if (m_strVersion.Length == 0)
                 {
-                    StringBuilder sbVersion = new StringBuilder(64);
-                    if (HttpGetVersionString(sbVersion, 64) > 0)
+                    StringBuilder sbVersion = new StringBuilder(maxVersionString);
+                    if (HttpGetVersionString(sbVersion, maxVersionString) > 0)
                         m_strVersion = sbVersion.ToString();
                 }
                 return m_strVersion;
@@ -918,10 +918,10 @@ namespace ValnoVan
             // An error code of zero returns an empty string without calling the library.
             if (error != 0)
             {
-                StringBuilder sbError = new StringBuilder(128);
+                StringBuilder sbError = new StringBuilder(maxErrorString);
                 int nLength;
 
-                nLength = HttpGetErrorString((uint)error, sbError, 128);
+                nLength = HttpGetErrorString((uint)error, sbError, maxErrorString);
                 if (nLength > 0)
                     strError = sbError.ToString();
             }
@@ -1065,7 +1065,7 @@ namespace ValnoVan
             // The resource and headers are updated before the transfer starts, so the request
             // carries the current headers.
             UpdateResource(remoteFile);
-            UpdateHeaders(0u);
+            UpdateHeaders(httpHeadersRequest);
 
             // If an asynchronous event handler has not been allocated, allocate one now
             if (m_asyncHandler == null)
@@ -1344,7 +1344,7 @@ namespace ValnoVan
             }
 
             // Pending header changes are pushed to the session before the command is sent.
-            UpdateHeaders(0u);
+            UpdateHeaders(httpHeadersRequest);
 
             if (HttpCommand(m_hClient, command, resource, parameter, length, 0u) == httpError)
             {
@@ -1364,7 +1364,7 @@ namespace ValnoVan
         /// <returns>True if the command is successful and the resource was located, false if there was a problem</returns>
         public bool Command(string command, string resource, string parameter)
         {
-            UpdateHeaders(0u);
+            UpdateHeaders(httpHeadersRequest);
 
             // String parameters are sent as UTF-8 bytes. For example, "é" becomes 2 bytes.
             byte[] bytesRequest = System.Text.Encoding.UTF8.GetBytes(parameter);
@@ -1385,7 +1385,7 @@ namespace ValnoVan
         /// <returns>True if the command is successful and the resource was located, false if there was a problem</returns>
         public bool Command(string command, string resource)
         {
-            UpdateHeaders(0u);
+            UpdateHeaders(httpHeadersRequest);
 
             if (HttpCommand(m_hClient, command, resource, IntPtr.Zero, 0, 0u) == httpError)
             {
@@ -1456,8 +1456,8 @@ namespace ValnoVan
                 // their flags, in case those flags were set after m_dwOptions.
                 nOptions = m_dwOptions;
                 if (m_bKeepAlive) nOptions |= 2u;
-                if (m_bAutoRedirect) nOptions |= 4u;
-                if (m_bSecure) nOptions |= 4096u;
+                if (m_bAutoRedirect) nOptions |= httpOptionRedirect;
+                if (m_bSecure) nOptions |= httpOptionSecure;
             }
 
             // If the protocol version is the invalid value, use the default protocol version
