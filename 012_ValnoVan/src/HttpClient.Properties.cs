@@ -403,7 +403,7 @@ namespace ValnoVan
                 // The chosen protocol is stored first. A value of zero then clears the secure
                 // option bit and the flag, and any other value sets both. Unlike Secure, this does
                 // not adjust the port.
-                uint nProto = (uint)(m_dwSecureProtocol = (uint)value);
+                uint nProto = m_dwSecureProtocol = (uint)value;
 
                 // If the secure protocol is being set to none, then remove the
                 // secure option flag; if a secure protocol is being set, add it

@@ -236,7 +236,7 @@ namespace ValnoVan
     ///
     internal class HttpDictionary : DictionaryBase
     {
-        #region HttPictionary Accessors
+        #region HttpDictionary Accessors
         
         public string this[string key]  {
             get  {
