@@ -98,7 +98,7 @@ namespace ValnoVan
                     {
                         // Either of these two message codes ends the wait at once. The message is
                         // removed and not dispatched.
-                        if (msgInternet.message == 0x0012 || msgInternet.message == 0x0002)
+                        if (msgInternet.message == WM_QUIT || msgInternet.message == WM_DESTROY)
                         {
                             dwWaitTimer = GetTickCount();
                             break;
@@ -114,7 +114,7 @@ namespace ValnoVan
 
                     // A result of 6 from the status query is taken to mean the connection handle
                     // is gone, so the wait ends early.
-                    if (RasGetConnectStatus(hConnection, ref rasStatus) == 6)
+                    if (RasGetConnectStatus(hConnection, ref rasStatus) == ERROR_INVALID_HANDLE)
                     {
                         break;
                     }
@@ -370,7 +370,7 @@ namespace ValnoVan
             // Only result 123 from name validation is treated as an error here. Any other result,
             // including the one for a name that already exists, is allowed to go on, because
             // loading needs an existing entry.
-            if (dwError == 123)
+            if (dwError == ERROR_INVALID_NAME)
             {
                 Error((uint)ErrorCode.CannotFindPhonebookEntry);
                 return false;
@@ -418,12 +418,12 @@ namespace ValnoVan
             // set, because the API checks dwSize to pick the structure version.
             dwError = RasGetEntryProperties(strPhoneBook, strEntry, IntPtr.Zero, ref dwData, IntPtr.Zero, IntPtr.Zero);
 
-            if (dwError == 603 && dwData > 0)
+            if (dwError == ERROR_BUFFER_TOO_SMALL && dwData > 0)
             {
-                lpData = LocalAlloc(/* LMEM_FIXED | LMEM_ZEROINIT */ 0x0040, dwData);
+                lpData = LocalAlloc(LPTR, dwData);
                 if (lpData == IntPtr.Zero)
                 {
-                    Error((uint)603);
+                    Error((uint)ERROR_BUFFER_TOO_SMALL);
                     return false;
                 }
                 rasEntry.dwSize = (uint)Marshal.SizeOf(rasEntry);
@@ -448,25 +448,25 @@ namespace ValnoVan
                 return false;
             }
 
-            m_bDefaultGateway = ((rasEntry.dwfOptions & 0x00000010) != 0);
+            m_bDefaultGateway = ((rasEntry.dwfOptions & RASEO_RemoteDefaultGateway) != 0);
             // Some flags are stored inverted. A set bit means LCP extensions are off, and that
             // static addresses or name servers are used. So a clear bit maps to true for these
             // properties.
-            m_bLcpExtensions = ((rasEntry.dwfOptions & 0x00000020) == 0);
-            m_bDynamicAddress = ((rasEntry.dwfOptions & 0x00000002) == 0);
-            m_bDynamicNameServers = ((rasEntry.dwfOptions & 0x00000004) == 0);
-            m_bIpHeaderCompression = ((rasEntry.dwfOptions & 0x00000008) != 0);
-            m_bModemLights = ((rasEntry.dwfOptions & 0x00000100) != 0);
-            m_bNetworkLogon = ((rasEntry.dwfOptions & 0x00002000) != 0);
-            m_bRequireEncryption = ((rasEntry.dwfOptions & 0x00000400) != 0);
-            m_bSoftwareCompression = ((rasEntry.dwfOptions & 0x00000200) != 0);
+            m_bLcpExtensions = ((rasEntry.dwfOptions & RASEO_DisableLcpExtensions) == 0);
+            m_bDynamicAddress = ((rasEntry.dwfOptions & RASEO_SpecificIpAddr) == 0);
+            m_bDynamicNameServers = ((rasEntry.dwfOptions & RASEO_SpecificNameServers) == 0);
+            m_bIpHeaderCompression = ((rasEntry.dwfOptions & RASEO_IpHeaderCompression) != 0);
+            m_bModemLights = ((rasEntry.dwfOptions & RASEO_ModemLights) != 0);
+            m_bNetworkLogon = ((rasEntry.dwfOptions & RASEO_NetworkLogon) != 0);
+            m_bRequireEncryption = ((rasEntry.dwfOptions & RASEO_RequireEncryptedPw) != 0);
+            m_bSoftwareCompression = ((rasEntry.dwfOptions & RASEO_SwCompression) != 0);
 
             // The terminal setting packs two option bits: 0x40 adds 1 and 0x80 adds 2. For
             // example, both set gives 3. SaveEntry unpacks it the same way.
             m_nTerminal = 0;
-            if ((rasEntry.dwfOptions & 0x00000040) != 0)
+            if ((rasEntry.dwfOptions & RASEO_TerminalBeforeDial) != 0)
                 m_nTerminal++;
-            if ((rasEntry.dwfOptions & 0x00000080) != 0)
+            if ((rasEntry.dwfOptions & RASEO_TerminalAfterDial) != 0)
                 m_nTerminal += 2;
 
             if (m_bDynamicAddress)
@@ -634,7 +634,7 @@ namespace ValnoVan
             m_strTempEntry = string.Empty;
             m_nTerminal = 0;
             m_bThrowError = false;
-            m_nTimeout = 20;
+            m_nTimeout = defTimeout;
             m_nTimerId = 0;
             m_strUserDomain = string.Empty;
             m_strUserName = string.Empty;
@@ -678,7 +678,7 @@ namespace ValnoVan
             }
 
             dwError = RasValidateEntryName(strPhoneBook, strEntry);
-            if (dwError == 123)
+            if (dwError == ERROR_INVALID_NAME)
             {
                 Error((uint)ErrorCode.CannotFindPhonebookEntry);
                 return false;
@@ -696,9 +696,9 @@ namespace ValnoVan
             // Result 603 from the size probe is taken to mean the entry exists. Any other result
             // is treated as a new entry: the error is discarded and a buffer the size of RASENTRY
             // is used.
-            if (dwError == 603)
+            if (dwError == ERROR_BUFFER_TOO_SMALL)
             {
-                lpData = LocalAlloc(/* LMEM_FIXED | LMEM_ZEROINIT */ 0x0040, cbData);
+                lpData = LocalAlloc(LPTR, cbData);
                 if (lpData == IntPtr.Zero)
                 {
                     return false;
@@ -723,7 +723,7 @@ namespace ValnoVan
                 cbData = (uint)Marshal.SizeOf(rasEntry);
                 rasEntry.dwSize = cbData;
 
-                lpData = LocalAlloc(/* LMEM_FIXED | LMEM_ZEROINIT */ 0x0040, cbData);
+                lpData = LocalAlloc(LPTR, cbData);
                 if (lpData == IntPtr.Zero)
                 {
                     return false;
@@ -752,94 +752,94 @@ namespace ValnoVan
 
             if (m_bDefaultGateway == true)
             {
-                rasEntry.dwfOptions |= 0x00000010u;
+                rasEntry.dwfOptions |= RASEO_RemoteDefaultGateway;
             }
             else
             {
-                rasEntry.dwfOptions &= ~0x00000010u;
+                rasEntry.dwfOptions &= ~RASEO_RemoteDefaultGateway;
             }
 
             if (m_bDynamicAddress == true)
             {
-                rasEntry.dwfOptions &= ~0x00000002u;
+                rasEntry.dwfOptions &= ~RASEO_SpecificIpAddr;
             }
             else
             {
-                rasEntry.dwfOptions |= 0x00000002u;
+                rasEntry.dwfOptions |= RASEO_SpecificIpAddr;
             }
 
             if (m_bLcpExtensions == false)
             {
-                rasEntry.dwfOptions |= 0x00000020u;
+                rasEntry.dwfOptions |= RASEO_DisableLcpExtensions;
             }
             else
             {
-                rasEntry.dwfOptions &= ~0x00000020u;
+                rasEntry.dwfOptions &= ~RASEO_DisableLcpExtensions;
             }
 
             if (m_bDynamicNameServers == true)
             {
-                rasEntry.dwfOptions &= ~0x00000004u;
+                rasEntry.dwfOptions &= ~RASEO_SpecificNameServers;
             }
             else
             {
-                rasEntry.dwfOptions |= 0x00000004u;
+                rasEntry.dwfOptions |= RASEO_SpecificNameServers;
             }
 
             if (m_bIpHeaderCompression == true)
             {
-                rasEntry.dwfOptions |= 0x00000008u;
+                rasEntry.dwfOptions |= RASEO_IpHeaderCompression;
             }
             else
             {
-                rasEntry.dwfOptions &= ~0x00000008u;
+                rasEntry.dwfOptions &= ~RASEO_IpHeaderCompression;
             }
 
             if (m_bModemLights == true)
             {
-                rasEntry.dwfOptions |= 0x00000100u;
+                rasEntry.dwfOptions |= RASEO_ModemLights;
             }
             else
             {
-                rasEntry.dwfOptions &= ~0x00000100u;
+                rasEntry.dwfOptions &= ~RASEO_ModemLights;
             }
 
             if (m_bNetworkLogon == true)
             {
-                rasEntry.dwfOptions |= 0x00002000u;
+                rasEntry.dwfOptions |= RASEO_NetworkLogon;
             }
             else
             {
-                rasEntry.dwfOptions &= ~0x00002000u;
+                rasEntry.dwfOptions &= ~RASEO_NetworkLogon;
             }
 
             if (m_bRequireEncryption == true)
             {
-                rasEntry.dwfOptions |= 0x00000400u;
+                rasEntry.dwfOptions |= RASEO_RequireEncryptedPw;
             }
             else
             {
-                rasEntry.dwfOptions &= ~0x00000400u;
+                rasEntry.dwfOptions &= ~RASEO_RequireEncryptedPw;
             }
 
             if (m_bSoftwareCompression == true)
             {
-                rasEntry.dwfOptions |= 0x00000200u;
+                rasEntry.dwfOptions |= RASEO_SwCompression;
             }
             else
             {
-                rasEntry.dwfOptions &= ~0x00000200u;
+                rasEntry.dwfOptions &= ~RASEO_SwCompression;
             }
 
             // Both terminal bits are cleared before they are set again from m_nTerminal, so old
             // bits can't survive. For example, m_nTerminal 2 sets only 0x80.
-            rasEntry.dwfOptions &= ~0x000000C0u;
+            rasEntry.dwfOptions &= ~(RASEO_TerminalBeforeDial | RASEO_TerminalAfterDial);
 
             if ((m_nTerminal & 1) != 0)
-                rasEntry.dwfOptions |= 0x00000040u;
+                rasEntry.dwfOptions |= RASEO_TerminalBeforeDial;
 
             if ((m_nTerminal & 2) != 0)
-                rasEntry.dwfOptions |= 0x00000080u;
+                rasEntry.dwfOptions |= RASEO_TerminalAfterDial;
 
             if (m_bDynamicAddress == false)
             {
@@ -1131,7 +1131,7 @@ namespace ValnoVan
             {
                 get
                 {
-                    if (index < 0 || index >= 4)
+                    if (index < 0 || index >= maxNameServers)
                     {
                         throw new System.IndexOutOfRangeException();
                     }
@@ -1151,7 +1151,7 @@ namespace ValnoVan
                         pAddress = value.Trim();
                     }
 
-                    if (index < 0 || index >= 4)
+                    if (index < 0 || index >= maxNameServers)
                     {
                         throw new System.IndexOutOfRangeException();
                     }
@@ -1175,7 +1175,7 @@ namespace ValnoVan
 
             public int Count
             {
-                get { return 4; }
+                get { return maxNameServers; }
             }
 
             internal NameServerArray(InternetDialer o)

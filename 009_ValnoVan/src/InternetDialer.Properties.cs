@@ -222,7 +222,7 @@ namespace ValnoVan
 				int nResult;
 								
 				nResult = RegOpenKeyEx((UIntPtr)HKEY_CURRENT_USER, "Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings",
-					0, 0x20019, ref hKey);
+					0, KEY_READ, ref hKey);
 
 				if (nResult != ERROR_SUCCESS)
 					return false;
@@ -979,10 +979,10 @@ namespace ValnoVan
 				}
 				else
 				{
-					StringBuilder strError = new StringBuilder(128);
+					StringBuilder strError = new StringBuilder(maxErrorString);
 					// If no text can be found for the error, the message falls back to "Unknown
 					// error" followed by the low 16 bits of the code.
-					if (GetErrorString(m_dwLastError, strError, 128) > 0)
+					if (GetErrorString(m_dwLastError, strError, maxErrorString) > 0)
 						m_strLastError = strError.ToString();
 					else
 						m_strLastError = String.Format("Unknown error {0}", (m_dwLastError & 0xFFFF));
@@ -1485,8 +1485,8 @@ namespace ValnoVan
 				// returns empty and is retried on the next read.
 				if (m_strVersion.Length == 0)
 				{
-					StringBuilder strVersion = new StringBuilder(128);
-					if (GetVersionString(strVersion, 128) > 0) 
+					StringBuilder strVersion = new StringBuilder(maxVersionString);
+					if (GetVersionString(strVersion, maxVersionString) > 0) 
 					{
 						m_strVersion = strVersion.ToString();
 					}
@@ -1692,7 +1692,7 @@ namespace ValnoVan
 			if (!m_bModemSpeaker)
 			{
 				rdExtensions.dwSize = (uint)Marshal.SizeOf(rdExtensions);
-				rdExtensions.dwfOptions = 4;
+				rdExtensions.dwfOptions = RDEOPT_IgnoreModemSpeaker;
 				lpExtensions = LocalAlloc(LMEM_FIXED|LMEM_ZEROINIT, rdExtensions.dwSize);
 
 				if (lpExtensions == IntPtr.Zero)
@@ -1753,7 +1753,7 @@ namespace ValnoVan
 					{
 						// If a quit or destroy message is posted to the message queue,
 						// then we need to stop looping
-						if (winMessage.message == WM_QUIT || winMessage.message == 2)
+						if (winMessage.message == WM_QUIT || winMessage.message == WM_DESTROY)
 						{
 							m_bKeepLooping = false;
 							break;
@@ -1827,10 +1827,10 @@ namespace ValnoVan
 
 			if (m_bMonitor)
 			{
-				StringBuilder szSystemDir = new StringBuilder(261);
+				StringBuilder szSystemDir = new StringBuilder(MAX_PATH + 1);
 				String strRasMonPath = String.Empty;
 
-				GetSystemDirectory(szSystemDir, 260);
+				GetSystemDirectory(szSystemDir, MAX_PATH);
 				strRasMonPath = szSystemDir.ToString() + "\\RASMON.EXE";
 
 				// The monitor program is launched only when GetFileAttributes returns something
@@ -1866,7 +1866,7 @@ namespace ValnoVan
 
 			rdEntry.dwSize = (uint)Marshal.SizeOf(rdEntry);
 			rdEntry.hwndOwner = IntPtr.Zero;
-			rdEntry.dwFlags = 16;
+			rdEntry.dwFlags = RASEDFLAG_NewPhoneEntry;
 
 			nResult = RasEntryDlg(strPhoneBook, IntPtr.Zero, ref rdEntry);
 
