@@ -601,7 +601,7 @@ namespace ValnoVan
             m_strDeviceType = rasDeviceModem;
             m_bDynamicAddress = true;
             m_bDynamicNameServers = true;
-            m_nFramingProtocol = (int)rasFramingProtocolPPP;
+            m_nFramingProtocol = rasFramingProtocolPPP;
             m_nEntries = 0;
             m_lpEntries = IntPtr.Zero;
             m_strEntryName = string.Empty;

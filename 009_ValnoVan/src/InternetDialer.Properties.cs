@@ -1249,14 +1249,12 @@ namespace ValnoVan
 							{
 								if (locEntry.dwLocalAccessCodeOffset > 0) 
 								{
-									IntPtr lp_str = new IntPtr(((IntPtr)lpTranslateCaps).ToInt64() + (long)locEntry.dwLocalAccessCodeOffset);
-									strLocalAccessCode = ConvertString(lp_str);
+									strLocalAccessCode = ConvertString(new IntPtr(lpTranslateCaps.ToInt64() + (long)locEntry.dwLocalAccessCodeOffset));
 								}
 									
 								if (locEntry.dwLongDistanceAccessCodeOffset > 0)
 								{
-									IntPtr lp_str = new IntPtr(((IntPtr)lpTranslateCaps).ToInt64() + (long)locEntry.dwLongDistanceAccessCodeOffset);
-									strLDAccessCode = ConvertString(lp_str);
+									strLDAccessCode = ConvertString(new IntPtr(lpTranslateCaps.ToInt64() + (long)locEntry.dwLongDistanceAccessCodeOffset));
 								}
 								break;
 							}
