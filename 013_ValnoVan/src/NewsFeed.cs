@@ -1282,19 +1282,19 @@ namespace ValnoVan {
 
         public string ImageTitle {
             get {
-                string strImageLink = string.Empty;
+                string strImageTitle = string.Empty;
                 if (m_hChannel != invalidChannel)
-                    strImageLink = GetStringValue(m_rssChannel.lpszImageTitle);
-                return strImageLink;
+                    strImageTitle = GetStringValue(m_rssChannel.lpszImageTitle);
+                return strImageTitle;
             }
         }
 
         public string ImageUrl {
             get {
-                string strImageLink = string.Empty;
+                string strImageUrl = string.Empty;
                 if (m_hChannel != invalidChannel)
-                    strImageLink = GetStringValue(m_rssChannel.lpszImageUrl);
-                return strImageLink;
+                    strImageUrl = GetStringValue(m_rssChannel.lpszImageUrl);
+                return strImageUrl;
             }
         }
 

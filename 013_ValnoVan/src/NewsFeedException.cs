@@ -86,15 +86,15 @@ namespace ValnoVan
 				m_strError = String.Empty;
 			else
 			{
-				StringBuilder lpCode = new StringBuilder(maxErrorString);
+				StringBuilder lpszError = new StringBuilder(maxErrorString);
 				this.HResult = (int)m_dwError;
 				// A zero return leaves the message empty; the library is told the buffer holds at
 				// most 128 characters.
-				int nResult = RssGetErrorString(m_dwError, lpCode, maxErrorString);
+				int nResult = RssGetErrorString(m_dwError, lpszError, maxErrorString);
 				if (nResult == 0)
 					m_strError = String.Empty;
 				else
-					m_strError = lpCode.ToString();
+					m_strError = lpszError.ToString();
 			}
 		}
 
