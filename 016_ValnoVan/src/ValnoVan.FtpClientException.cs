@@ -101,17 +101,17 @@ namespace ValnoVan
             return;
          }
 
-         StringBuilder strPtr = new StringBuilder(maxErrorString);
+         StringBuilder strBuffer = new StringBuilder(maxErrorString);
          this.HResult = (int)m_dwError;
 
-         int nResult = FtpGetErrorString(m_dwError, strPtr, maxErrorString);
+         int nResult = FtpGetErrorString(m_dwError, strBuffer, maxErrorString);
          
          // A zero return is treated as failure, and the message falls back to empty rather than
          // holding partial buffer contents.
          if (nResult == 0)
             m_strError = String.Empty;
          else
-            m_strError = strPtr.ToString();
+            m_strError = strBuffer.ToString();
       }
 
       /// <summary>
