@@ -2539,14 +2539,14 @@ namespace ValnoVan
                     return 0;
 
                 // Call the API to enumerate the network adapters assigned to the local system
-                m_nAdapterCount = InetEnumNetworkAddresses(m_nAddressFamily, lpAdapterList, 64);
+                m_nAdapterCount = InetEnumNetworkAddresses(m_nAddressFamily, lpAdapterList, maxAdapters);
 
                 // Copy each address out of the adapter list into the array which will be
                 // returned to the caller, converting each into an IP address string
                 for (int i = 0; i < m_nAdapterCount; i++)
                 {
-                    StringBuilder lpszAddress = new StringBuilder(64);
-                    InetFormatAddress(lpszAdapter, lpszAddress, 64);
+                    StringBuilder lpszAddress = new StringBuilder(maxHostAddress);
+                    InetFormatAddress(lpszAdapter, lpszAddress, maxHostAddress);
                     m_strAdapterList[i] = lpszAddress.ToString();
                     // Moves to the next 20-byte InternetAddress record. It must stay equal to
                     // inetAddressSize and to the marshalled size of InternetAddress: a 4-byte
@@ -3093,8 +3093,8 @@ namespace ValnoVan
             {
                 case ftpClientConnect:
                     {
-                        StringBuilder lpszClientAddress = new StringBuilder(64);
-                        FtpGetClientAddress(hServer, nClientId, lpszClientAddress, 64);
+                        StringBuilder lpszClientAddress = new StringBuilder(maxHostAddress);
+                        FtpGetClientAddress(hServer, nClientId, lpszClientAddress, maxHostAddress);
                         Fire_OnConnect(nClientId, lpszClientAddress.ToString());
                         break;
                     }
@@ -3150,8 +3150,8 @@ namespace ValnoVan
                 case ftpClientResult:
                     {
                         // Command names longer than 31 characters are cut to fit this buffer.
-                        StringBuilder lpszCommand = new StringBuilder(32);
-                        FtpGetCommandName(hServer, nClientId, lpszCommand, 32);
+                        StringBuilder lpszCommand = new StringBuilder(maxCommandName);
+                        FtpGetCommandName(hServer, nClientId, lpszCommand, maxCommandName);
                         // Called with no buffer, this returns the numeric result code rather than
                         // a text length.
                         int result = FtpGetCommandResult(hServer, nClientId, IntPtr.Zero, 0);
@@ -3175,8 +3175,8 @@ namespace ValnoVan
                 case ftpClientLogin:
                     {
                         // A user name longer than 63 characters is cut to fit this buffer.
-                        StringBuilder sbUserName = new StringBuilder(64);
-                        FtpGetClientUserName(hServer, nClientId, sbUserName, 64);
+                        StringBuilder sbUserName = new StringBuilder(maxUserName);
+                        FtpGetClientUserName(hServer, nClientId, sbUserName, maxUserName);
 
                         StringBuilder sbDirectory = new StringBuilder(maxFilePath);
                         FtpGetClientDirectory(hServer, nClientId, sbDirectory, maxFilePath);
@@ -3187,8 +3187,8 @@ namespace ValnoVan
 
                 case ftpClientLogout:
                     {
-                        StringBuilder sbUserName = new StringBuilder(64);
-                        FtpGetClientUserName(hServer, nClientId, sbUserName, 64);
+                        StringBuilder sbUserName = new StringBuilder(maxUserName);
+                        FtpGetClientUserName(hServer, nClientId, sbUserName, maxUserName);
                         Fire_OnLogout(nClientId, sbUserName.ToString());
                     }
                     break;
@@ -3656,8 +3656,8 @@ namespace ValnoVan
                     InternetAddress ipAddress = new InternetAddress();
                     if (InetGetExternalAddress(m_nAddressFamily, ref ipAddress) != inetError)
                     {
-                        StringBuilder sbAddress = new StringBuilder(64);
-                        InetFormatAddress(ref ipAddress, sbAddress, 64);
+                        StringBuilder sbAddress = new StringBuilder(maxHostAddress);
+                        InetFormatAddress(ref ipAddress, sbAddress, maxHostAddress);
                         return sbAddress.ToString();
                     }
                 }
@@ -4301,8 +4301,8 @@ namespace ValnoVan
                 if (InetGetAddress(strAddress, inetAddressUnknown, ref ipAddress) == inetError)
                     RaiseError();
 
-                StringBuilder sbAddress = new StringBuilder(64);
-                InetFormatAddress(ref ipAddress, sbAddress, 64);
+                StringBuilder sbAddress = new StringBuilder(maxHostAddress);
+                InetFormatAddress(ref ipAddress, sbAddress, maxHostAddress);
                 m_strServerAddress = sbAddress.ToString();
             }
         }
