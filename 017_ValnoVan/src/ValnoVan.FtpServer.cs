@@ -5497,7 +5497,7 @@ namespace ValnoVan
         /// 12344 with 0xFFFF.
         /// </summary>
         private const uint errorFacility = 0x80040000;
-        private const int ftpError = (int)inetError;
+        private const int ftpError = inetError;
         private const uint eventMessage = (uint)(32769 + 256);
         /// <summary>
         /// Defaults restored by Reset and used by the first Start.
