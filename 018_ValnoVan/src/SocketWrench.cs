@@ -3901,12 +3901,12 @@ public class SocketWrench: IDisposable
 
     public string CertificateExpires {
         get {
-            string strIssued = String.Empty;
+            string strExpires = String.Empty;
             // Expiration and issue dates come from the security info captured at connect or accept
             // time. No native call is made here.
             if (m_hSocket != (IntPtr)invalidSocket)
-                ConvertSystemTime(ref m_securityInfo.stCertExpires, ref strIssued);
-            return strIssued;
+                ConvertSystemTime(ref m_securityInfo.stCertExpires, ref strExpires);
+            return strExpires;
         }
     }
 
