@@ -5031,7 +5031,7 @@ public class SocketWrench: IDisposable
             if (m_hSocket != (IntPtr)invalidSocket)
                 dwProtocol = m_securityInfo.dwProtocol;
             else if ((m_dwOptions & inetOptionSecure) != 0)
-                dwProtocol = (uint)m_dwSecureProtocol;
+                dwProtocol = m_dwSecureProtocol;
             return (SecurityProtocols)dwProtocol;
         }
         set {
