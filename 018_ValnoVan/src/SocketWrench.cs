@@ -3818,8 +3818,8 @@ public class SocketWrench: IDisposable
                     // Reuses an existing message window and creates one only when none exists. If
                     // creation fails, the call returns silently and the blocking flag is left
                     // unchanged.
-                    if (m_hWnd == (IntPtr)0)
-                        if ((m_hWnd = CreateMessageWindow()) == (IntPtr)0)
+                    if (m_hWnd == (IntPtr)invalidWindow)
+                        if ((m_hWnd = CreateMessageWindow()) == (IntPtr)invalidWindow)
                             return;
                     hWindow = m_hWnd;
                     uMessage = eventMessage;
@@ -5313,7 +5313,7 @@ public class SocketWrench: IDisposable
             // Any earlier message window is destroyed, so only one window serves this instance.
             if (m_hWnd != (IntPtr)invalidWindow)
                 DestroyMessageWindow(m_hWnd);
-            if ((m_hWnd = CreateMessageWindow()) == (IntPtr)0) {
+            if ((m_hWnd = CreateMessageWindow()) == (IntPtr)invalidWindow) {
                 m_hSocket = hListener;
                 Error(2147755805);
                 return false;
@@ -5575,7 +5575,7 @@ public class SocketWrench: IDisposable
             if (m_hWnd != (IntPtr)invalidWindow)
                 DestroyMessageWindow(m_hWnd);
 
-            if ((m_hWnd = CreateMessageWindow()) == (IntPtr)0) {
+            if ((m_hWnd = CreateMessageWindow()) == (IntPtr)invalidWindow) {
                 Error(2147755805);
                 return false;
             }
@@ -5761,7 +5761,7 @@ public class SocketWrench: IDisposable
             if (m_hWnd != (IntPtr)invalidWindow)
                 DestroyMessageWindow(m_hWnd);
 
-            if ((m_hWnd = CreateMessageWindow()) == (IntPtr)0) {
+            if ((m_hWnd = CreateMessageWindow()) == (IntPtr)invalidWindow) {
                 Error(2147755805);
                 return false;
             }
@@ -6000,7 +6000,7 @@ public class SocketWrench: IDisposable
             if (m_hWnd != (IntPtr)invalidWindow)
                 DestroyMessageWindow(m_hWnd);
 
-            if ((m_hWnd = CreateMessageWindow()) == (IntPtr)0) {
+            if ((m_hWnd = CreateMessageWindow()) == (IntPtr)invalidWindow) {
                 Error(2147755805);
                 return false;
             }
@@ -6265,7 +6265,7 @@ public class SocketWrench: IDisposable
         if (!m_bBlocking) {
             if (m_hWnd != (IntPtr)invalidWindow)
                 DestroyMessageWindow(m_hWnd);
-            if ((m_hWnd = CreateMessageWindow()) == (IntPtr)0) {
+            if ((m_hWnd = CreateMessageWindow()) == (IntPtr)invalidWindow) {
                 Error(2147755805);
                 return false;
             }
