@@ -476,8 +476,8 @@ namespace ValnoVan
                 if ( WhoisGetLocalAddress( m_hClient, nAddressFamily, ref ipAddress, ref nLocalPort ) == ErrorStatus )
                     RaiseError();
 
-                StringBuilder lpszAddress = new StringBuilder( 64 );
-                WhoisFormatAddress( ref ipAddress, lpszAddress, 64 );
+                StringBuilder lpszAddress = new StringBuilder( MaxHostAddress );
+                WhoisFormatAddress( ref ipAddress, lpszAddress, MaxHostAddress );
                 return lpszAddress.ToString();
             }
         }
@@ -496,7 +496,7 @@ namespace ValnoVan
             get 
             { 
                 StringBuilder lpszHostName = new StringBuilder( MaxHostName );
-                if ( WhoisGetLocalName( lpszHostName, MaxHostName ) == -1 )
+                if ( WhoisGetLocalName( lpszHostName, MaxHostName ) == ErrorStatus )
                     RaiseError();
                 return lpszHostName.ToString();
             }
