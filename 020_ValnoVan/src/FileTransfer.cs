@@ -52,7 +52,7 @@ namespace ValnoVan
       uint dwVersion = 0;
       uint dwError = 0;
 
-      bool bDisconnect = false;
+      bool bLogin = false;
 
       // Use the default host name if not specified
       if (hostName == null)
@@ -292,12 +292,12 @@ namespace ValnoVan
           else
             m_hClient = FtpProxyConnect((uint)m_nProxyType, m_strProxyHost, (uint)m_nProxyPort, m_strProxyUser, m_strProxyPassword, hostName, (uint)timeout, dwOptions, phCredentials);
 
-          // For any proxy type other than 255, bDisconnect is set, which later makes the code log
+          // For any proxy type other than 255, bLogin is set, which later makes the code log
           // in with Login after connecting. FtpConnect and FtpProxyConnect were given no user name
           // or password on this path, so the session must be authenticated afterwards. With proxy
           // type 255 that step is skipped and the session is treated as already authenticated.
           if (m_nProxyType != 255)
-            bDisconnect = true;
+            bLogin = true;
         }
 
         // Release the security credentials
@@ -320,7 +320,7 @@ namespace ValnoVan
 
         // If set, the user still needs to be authenticated
         // after the connection has been established
-        if (bDisconnect)
+        if (bLogin)
         {
           // Login may throw. Any exception is treated as a failed login, so the code below can
           // disconnect and report FtpGetLastError instead of letting the exception escape with a
