@@ -398,8 +398,7 @@ namespace ValnoVan
           m_ftpEventHandler = new FtpEventDelegate(FtpEventHandler);
         // The delegate is kept in a field so the garbage collector cannot collect it while native
         // code still holds the callback. It is created once and reused across connections.
-        int iFtpEventRegistered = FtpRegisterEvent(m_hClient, dwEvents, m_ftpEventHandler, IntPtr.Zero);
-        if (iFtpEventRegistered == -1)
+        if (FtpRegisterEvent(m_hClient, dwEvents, m_ftpEventHandler, IntPtr.Zero) == -1)
         {
           // Get the last error, disconnect from the host and return
           // an error to the caller
@@ -526,8 +525,7 @@ namespace ValnoVan
           m_httpEventHandler = new HttpEventDelegate(HttpEventHandler);
         // The delegate is kept in a field for the same reason as on the FTP side: native code
         // holds a pointer to it for the life of the client.
-        int iHttpEventRegistered = HttpRegisterEvent(m_hClient, dwEvents, m_httpEventHandler, IntPtr.Zero);
-        if (iHttpEventRegistered == -1)
+        if (HttpRegisterEvent(m_hClient, dwEvents, m_httpEventHandler, IntPtr.Zero) == -1)
         {
           // Get the last error, disconnect from the host and return
           // an error to the caller

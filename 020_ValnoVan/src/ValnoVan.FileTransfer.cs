@@ -604,7 +604,7 @@ namespace ValnoVan
 		/// <summary>
 		/// Defaults to no options.
 		/// </summary>
-		private const uint httpOptionDefault				= (uint)httpOptionNone;
+		private const uint httpOptionDefault				= httpOptionNone;
 
 		// HTTP proxy server types
 		private const int httpProxyNone					= 0;		// Proxy isn't being used
