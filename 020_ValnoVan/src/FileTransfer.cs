@@ -87,7 +87,7 @@ namespace ValnoVan
       m_dwTransferTime = 0;
 
       // Disconnect if already connected
-      if (m_hClient != (IntPtr)(-1))
+      if (m_hClient != (IntPtr)invalidClient)
       {
         // FtpAttachThread and HttpAttachThread with 0 are called before disconnecting, so the
         // handle can be closed from the thread now calling Connect.
@@ -103,7 +103,7 @@ namespace ValnoVan
             HttpDisconnect(m_hClient);
             break;
         }
-        m_hClient = (IntPtr)(-1);
+        m_hClient = (IntPtr)invalidClient;
         m_bConnected = false;
       }
 
@@ -305,7 +305,7 @@ namespace ValnoVan
           FtpDeleteSecurityCredentials(ref phCredentials);
 
         // Check to see if the connection was successful
-        if (m_hClient == (IntPtr)(-1))
+        if (m_hClient == (IntPtr)invalidClient)
         {
           Error();
           return false;
@@ -368,7 +368,7 @@ namespace ValnoVan
           // If the server advertises Unicode support but refuses the switch, the feature bit is
           // cleared and the encoding falls back to 1. This keeps m_dwFeatures consistent with what
           // the session actually uses.
-          if (FtpSetFileNameEncoding(m_hClient, m_nEncoding) == -1)
+          if (FtpSetFileNameEncoding(m_hClient, m_nEncoding) == ftpError)
           {
             m_dwFeatures &= ~0x20000u;
             m_nEncoding = 1;
@@ -381,7 +381,7 @@ namespace ValnoVan
         {
           // The error is read before Disconnect so that the code reported is the one from enabling
           // events, not from tearing down.
-          if (FtpEnableEventsEx(m_hClient, lpvEvent, dwMessage, dwEvents) == -1)
+          if (FtpEnableEventsEx(m_hClient, lpvEvent, dwMessage, dwEvents) == ftpError)
           {
             // Get the last error, disconnect from the host and return
             // an error to the caller
@@ -398,7 +398,7 @@ namespace ValnoVan
           m_ftpEventHandler = new FtpEventDelegate(FtpEventHandler);
         // The delegate is kept in a field so the garbage collector cannot collect it while native
         // code still holds the callback. It is created once and reused across connections.
-        if (FtpRegisterEvent(m_hClient, dwEvents, m_ftpEventHandler, IntPtr.Zero) == -1)
+        if (FtpRegisterEvent(m_hClient, dwEvents, m_ftpEventHandler, IntPtr.Zero) == ftpError)
         {
           // Get the last error, disconnect from the host and return
           // an error to the caller
@@ -498,7 +498,7 @@ namespace ValnoVan
           HttpDeleteSecurityCredentials(ref phCredentials);
 
         // Check to see if the connection was successful
-        if (m_hClient == (IntPtr)(-1))
+        if (m_hClient == (IntPtr)invalidClient)
         {
           Error();
           return false;
@@ -525,7 +525,7 @@ namespace ValnoVan
           m_httpEventHandler = new HttpEventDelegate(HttpEventHandler);
         // The delegate is kept in a field for the same reason as on the FTP side: native code
         // holds a pointer to it for the life of the client.
-        if (HttpRegisterEvent(m_hClient, dwEvents, m_httpEventHandler, IntPtr.Zero) == -1)
+        if (HttpRegisterEvent(m_hClient, dwEvents, m_httpEventHandler, IntPtr.Zero) == httpError)
         {
           // Get the last error, disconnect from the host and return
           // an error to the caller
@@ -754,7 +754,7 @@ namespace ValnoVan
     public bool DeleteFile(String remoteFile)
     {
       // Check for valid client connection
-      if (m_hClient == (IntPtr)(-1))
+      if (m_hClient == (IntPtr)invalidClient)
       {
         Error(0x80042749);
         return false;
@@ -763,7 +763,7 @@ namespace ValnoVan
       switch (m_fileServerType)
       {
         case FileServerType.Ftp:
-          if (FtpDeleteFile(m_hClient, remoteFile) == -1)
+          if (FtpDeleteFile(m_hClient, remoteFile) == ftpError)
           {
             Error();
             return false;
@@ -771,7 +771,7 @@ namespace ValnoVan
           break;
 
         case FileServerType.Http:
-          if (HttpDeleteFile(m_hClient, remoteFile) == -1)
+          if (HttpDeleteFile(m_hClient, remoteFile) == httpError)
           {
             Error();
             return false;
@@ -790,7 +790,7 @@ namespace ValnoVan
     /// </summary>
     public void Disconnect()
     {
-      if (m_hClient != (IntPtr)(-1))
+      if (m_hClient != (IntPtr)invalidClient)
       {
         switch (m_fileServerType)
         {
@@ -801,7 +801,7 @@ namespace ValnoVan
             FtpTransferStatusEx status = new FtpTransferStatusEx();
             // The statistics are read before the handle is closed, because they cannot be queried
             // afterwards. If the query fails, the previous values are kept.
-            if (FtpGetTransferStatusEx(m_hClient, ref status) != -1)
+            if (FtpGetTransferStatusEx(m_hClient, ref status) != ftpError)
             {
               m_ulTransferBytes = status.uiBytesCopied;
               m_dwTransferRate = status.dwBytesPerSecond;
@@ -817,7 +817,7 @@ namespace ValnoVan
             // Notify callers for transfer statistics
             HttpTransferStatusEx httpStatus = new HttpTransferStatusEx();
             // The transfer statistics are collected before HttpDisconnect releases the handle.
-            if (HttpGetTransferStatusEx(m_hClient, ref httpStatus) != -1)
+            if (HttpGetTransferStatusEx(m_hClient, ref httpStatus) != httpError)
             {
               m_ulTransferBytes = httpStatus.uiBytesCopied;
               m_dwTransferRate = httpStatus.dwBytesPerSecond;
@@ -836,7 +836,7 @@ namespace ValnoVan
         }
         // The sentinel is restored so every method sees the client as disconnected. Calling
         // Disconnect again does nothing.
-        m_hClient = (IntPtr)(-1);
+        m_hClient = (IntPtr)invalidClient;
         m_bConnected = false;
       }
     }
@@ -867,7 +867,7 @@ namespace ValnoVan
         dwLength = (uint)buffer.Length;
 
       // Check to see if we have a valid client connection
-      if (m_hClient == (IntPtr)(-1))
+      if (m_hClient == (IntPtr)invalidClient)
       {
         // Make sure the control object has been initialized
         if (!m_bInitialized)
@@ -896,7 +896,7 @@ namespace ValnoVan
             UpdateResultCode();
             Disconnect();
           }
-          if (nResult == -1)
+          if (nResult == ftpError)
           {
             Error();
             return false;
@@ -918,7 +918,7 @@ namespace ValnoVan
             UpdateResultCode();
             Disconnect();
           }
-          if (nResult == -1)
+          if (nResult == httpError)
           {
             Error();
             return false;
@@ -966,7 +966,7 @@ namespace ValnoVan
       buffer = String.Empty;
 
       // Check to see if we have a valid client connection
-      if (m_hClient == (IntPtr)(-1))
+      if (m_hClient == (IntPtr)invalidClient)
       {
         // Make sure the control object has been initialized
         if (!m_bInitialized)
@@ -995,7 +995,7 @@ namespace ValnoVan
             UpdateResultCode();
             Disconnect();
           }
-          if (nResult == -1)
+          if (nResult == ftpError)
           {
             Error();
             return false;
@@ -1015,7 +1015,7 @@ namespace ValnoVan
             UpdateResultCode();
             Disconnect();
           }
-          if (nResult == -1)
+          if (nResult == httpError)
           {
             Error();
             return false;
@@ -1064,7 +1064,7 @@ namespace ValnoVan
     public bool GetDirectory(ref String pathName)
     {
       // Check to see if we have a valid client connection
-      if (m_hClient == (IntPtr)(-1))
+      if (m_hClient == (IntPtr)invalidClient)
       {
         Error(0x80042749);
         return false;
@@ -1079,9 +1079,9 @@ namespace ValnoVan
 
       // The directory buffer holds 512 characters, and the same size is passed to the native call
       // so it cannot overrun.
-      StringBuilder strBuffer = new StringBuilder(512);
+      StringBuilder strBuffer = new StringBuilder(maxServerPath);
 
-      if (FtpGetDirectory(m_hClient, strBuffer, 512) == -1)
+      if (FtpGetDirectory(m_hClient, strBuffer, maxServerPath) == ftpError)
       {
         Error();
         return false;
@@ -1120,7 +1120,7 @@ namespace ValnoVan
       int nResult = 0;
 
       // Check to see if we have a valid client connection
-      if (m_hClient == (IntPtr)(-1))
+      if (m_hClient == (IntPtr)invalidClient)
       {
         // Make sure the control object has been initialized
         if (!m_bInitialized)
@@ -1161,7 +1161,7 @@ namespace ValnoVan
             UpdateResultCode();
             Disconnect();
           }
-          if (nResult == -1)
+          if (nResult == ftpError)
           {
             Error();
             return false;
@@ -1185,7 +1185,7 @@ namespace ValnoVan
             UpdateResultCode();
             Disconnect();
           }
-          if (nResult == -1)
+          if (nResult == httpError)
           {
             Error();
             return false;
@@ -1321,7 +1321,7 @@ namespace ValnoVan
         dwOptions = 0x0001;
 
       // Verify that the client handle is valid
-      if (m_hClient != (IntPtr)(-1))
+      if (m_hClient != (IntPtr)invalidClient)
       {
         // The listing is limited to defFileListSize characters, and the same size is passed to the
         // native call.
@@ -1332,7 +1332,7 @@ namespace ValnoVan
         // string builder object that was allocated.  If this
         // fails then return to the caller.
         nResult = FtpGetFileList(m_hClient, remotePath, dwOptions, strBuffer, defFileListSize);
-        if (nResult == -1)
+        if (nResult == ftpError)
         {
           Error();
           return false;
@@ -1397,7 +1397,7 @@ namespace ValnoVan
       filePerms = 0;
 
       // Check for valid FTP client handle
-      if (m_hClient == (IntPtr)(-1))
+      if (m_hClient == (IntPtr)invalidClient)
       {
         Error(0x80042749);
         return false;
@@ -1409,7 +1409,7 @@ namespace ValnoVan
         return false;
       }
 
-      if (FtpGetFilePermissions(m_hClient, remoteFile, ref dwPermissions) == -1)
+      if (FtpGetFilePermissions(m_hClient, remoteFile, ref dwPermissions) == ftpError)
       {
         Error();
         return false;
@@ -1451,7 +1451,7 @@ namespace ValnoVan
       fileSize = 0;
 
       // Check for valid client handle
-      if (m_hClient == (IntPtr)(-1))
+      if (m_hClient == (IntPtr)invalidClient)
       {
         Error(0x80042749);
         return false;
@@ -1468,7 +1468,7 @@ namespace ValnoVan
       switch (m_fileServerType)
       {
         case FileServerType.Ftp:
-          if (FtpGetFileSizeEx(m_hClient, remoteFile, ref fileLength) == -1)
+          if (FtpGetFileSizeEx(m_hClient, remoteFile, ref fileLength) == ftpError)
           {
             Error();
             return false;
@@ -1476,7 +1476,7 @@ namespace ValnoVan
           break;
 
         case FileServerType.Http:
-          if (HttpGetFileSizeEx(m_hClient, remoteFile, ref fileLength) == -1)
+          if (HttpGetFileSizeEx(m_hClient, remoteFile, ref fileLength) == httpError)
           {
             Error();
             return false;
@@ -1557,7 +1557,7 @@ namespace ValnoVan
       FtpFileStatusEx status = new FtpFileStatusEx();
 
       // Check for valid FTP client handle
-      if (m_hClient == (IntPtr)(-1))
+      if (m_hClient == (IntPtr)invalidClient)
       {
         Error(0x80042749);
         return false;
@@ -1616,7 +1616,7 @@ namespace ValnoVan
         nLocalize = 1;
 
       // Check for valid client handle
-      if (m_hClient == (IntPtr)(-1))
+      if (m_hClient == (IntPtr)invalidClient)
       {
         Error(0x80042749);
         return false;
@@ -1632,12 +1632,12 @@ namespace ValnoVan
       switch (m_fileServerType)
       {
         case FileServerType.Ftp:
-          if (FtpGetFileTime(m_hClient, remoteFile, ref stFileTime, nLocalize) == -1)
+          if (FtpGetFileTime(m_hClient, remoteFile, ref stFileTime, nLocalize) == ftpError)
             bError = true;
           break;
 
         case FileServerType.Http:
-          if (HttpGetFileTime(m_hClient, remoteFile, ref stFileTime, nLocalize) == -1)
+          if (HttpGetFileTime(m_hClient, remoteFile, ref stFileTime, nLocalize) == httpError)
             bError = true;
           break;
       }
@@ -1694,7 +1694,7 @@ namespace ValnoVan
       // -1 is passed as the client handle, so this overload needs no connection. scanFile asks the
       // native call to examine the file itself.
       int nResult = FtpGetAutoFileType((IntPtr)(-1), fileName, scanFile ? 1 : 0);
-      if (nResult == -1)
+      if (nResult == ftpError)
       {
         Error();
         return false;
@@ -1727,7 +1727,7 @@ namespace ValnoVan
 
       // This overload uses the current client handle and never scans the file.
       int nResult = FtpGetAutoFileType(m_hClient, fileName, 0);
-      if (nResult == -1)
+      if (nResult == ftpError)
       {
         Error();
         return false;
@@ -1749,7 +1749,7 @@ namespace ValnoVan
       FtpFileStatusEx status = new FtpFileStatusEx();
 
       // Check for valid FTP client handle
-      if (m_hClient == (IntPtr)(-1))
+      if (m_hClient == (IntPtr)invalidClient)
       {
         Error(0x80042749);
         return false;
