@@ -2888,7 +2888,7 @@ namespace ValnoVan
             Reset(Assembly.GetCallingAssembly());
         }
 
-        private void Reset(Assembly a)
+        private void Reset(Assembly assembly)
         {
             // Disconnect from the remote host if we're connected
             if (m_hClient != (IntPtr)invalidClient)
@@ -2933,7 +2933,7 @@ namespace ValnoVan
             m_threadModel = ThreadingModel.SingleThread;
 
             // Check the threading model used within the application
-            ThreadModelAttribute thread = (ThreadModelAttribute)Attribute.GetCustomAttribute(a, typeof(ThreadModelAttribute));
+            ThreadModelAttribute thread = (ThreadModelAttribute)Attribute.GetCustomAttribute(assembly, typeof(ThreadModelAttribute));
             if (thread != null)
                 m_threadModel = (ThreadingModel)thread.ThreadModel;
 
