@@ -114,7 +114,7 @@ namespace ValnoVan
             {
                 // Keeps only the low 16 bits of the code and puts 0x8004 in the high word, so code
                 // 10036 (0x2734) becomes 0x80042734, the form used by LibraryError.
-                m_dwError = (uint)(0x80040000 | (uint)(code & 0xffff));
+                m_dwError = 0x80040000 | (uint)(code & 0xffff);
             }
 
             // A zero code means no error: the message stays empty and HResult is left at its
