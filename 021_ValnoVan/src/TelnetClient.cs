@@ -1623,14 +1623,14 @@ namespace ValnoVan
                 // With no connection only the flag is stored, and Connect picks the mode from it.
                 if (m_hClient != (IntPtr)invalidClient)
                 {
-                    IntPtr hWnd = (IntPtr)0;
+                    IntPtr hWnd = (IntPtr)invalidWindow;
                     uint uMsgEvent = 0;
 
                     if (value == false)
                     {
                         if (m_hWnd == (IntPtr)invalidWindow)
                         {
-                            if ((m_hWnd = CreateMessageWindow()) == (IntPtr)0)
+                            if ((m_hWnd = CreateMessageWindow()) == (IntPtr)invalidWindow)
                                 return;
                         }
 
@@ -1638,7 +1638,7 @@ namespace ValnoVan
                         uMsgEvent = eventMessage;
                     }
 
-                    if (hWnd != (IntPtr)0)
+                    if (hWnd != (IntPtr)invalidWindow)
                     {
                         if (TelnetEnableEvents(m_hClient, hWnd, uMsgEvent) == telnetError)
                         {
@@ -2479,7 +2479,7 @@ namespace ValnoVan
         /// </summary>
         public bool Connect(String hostName, Int32 hostPort, Int32 timeout, TelnetOptions options)
         {
-            IntPtr hWnd = (IntPtr)0;
+            IntPtr hWnd = (IntPtr)invalidWindow;
             IntPtr lpCredentials = IntPtr.Zero;
             uint dwOptions = (uint)options;
             uint uMessage = 0, uEvents;
@@ -2531,7 +2531,7 @@ namespace ValnoVan
                 if (m_hWnd != (IntPtr)invalidWindow)
                     DestroyMessageWindow(m_hWnd);
 
-                if ((m_hWnd = CreateMessageWindow()) == (IntPtr)0)
+                if ((m_hWnd = CreateMessageWindow()) == (IntPtr)invalidWindow)
                 {
                     Error(0x80040000 | (uint)ErrorCode.AccessDenied);
                     return false;
