@@ -179,8 +179,8 @@ namespace ValnoVan
 				if (nClientId != 0)
 				{
 					// Get the client IP address for the current client
-					StringBuilder strAddress = new StringBuilder(64);
-					if (HttpServer.HttpGetClientAddress(m_hServer, nClientId, strAddress, 64) == 0)
+					StringBuilder strAddress = new StringBuilder(maxHostAddress);
+					if (HttpServer.HttpGetClientAddress(m_hServer, nClientId, strAddress, maxHostAddress) == 0)
 						this.RaiseError();
 					strClientAddress = strAddress.ToString();
 				}
@@ -340,8 +340,8 @@ namespace ValnoVan
 
 				if (nClientId != 0)
 				{
-					StringBuilder strUserName = new StringBuilder(64);
-					if (HttpServer.HttpGetClientUserName(m_hServer, nClientId, strUserName, 64) == 0)
+					StringBuilder strUserName = new StringBuilder(maxUserName);
+					if (HttpServer.HttpGetClientUserName(m_hServer, nClientId, strUserName, maxUserName) == 0)
 						this.RaiseError();
 					strClientUser = strUserName.ToString();
 				}
@@ -391,7 +391,7 @@ namespace ValnoVan
 			{
 				// While the server runs, the library's directory is returned. Otherwise the value
 				// stored for the next start is returned.
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 				{
 					StringBuilder strDirectory = new StringBuilder(maxFilePath);
 					HttpServer.HttpGetServerDirectory(m_hServer, strDirectory, HttpServer.maxFilePath);
@@ -410,7 +410,7 @@ namespace ValnoVan
 
 				// The null check runs before the active check, so null always raises
 				// ArgumentNullException.
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 					this.RaiseError(errorServerActive);
 
 				m_strDirectory = value;
@@ -429,7 +429,7 @@ namespace ValnoVan
 			{
 				// The active-server check runs before clamping. Out-of-range values are clamped,
 				// not rejected: 0 becomes 1, and values above maxExecTime become maxExecTime.
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 					this.RaiseError(errorServerActive);
 
 				// If the specified timeout value is out of range, cap it.
@@ -457,11 +457,11 @@ namespace ValnoVan
 
 				// A return of -1 signals failure, and in that case an empty string is returned
 				// instead of raising an error.
-				if (HttpServer.InetGetExternalAddress(m_nAddressFamily, ref iaExternal) != -1)
+				if (HttpServer.InetGetExternalAddress(m_nAddressFamily, ref iaExternal) != inetError)
 				{
 					// Convert the IP address structure to a string
-					StringBuilder strAddress = new StringBuilder(64);
-					HttpServer.InetFormatAddress(ref iaExternal, strAddress, 64);
+					StringBuilder strAddress = new StringBuilder(maxHostAddress);
+					HttpServer.InetFormatAddress(ref iaExternal, strAddress, maxHostAddress);
 					strExternalAddress = strAddress.ToString();
 				}
 
@@ -478,7 +478,7 @@ namespace ValnoVan
 
 			set
 			{
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 					this.RaiseError(errorServerActive);
 
 				if (value == true)
@@ -501,7 +501,7 @@ namespace ValnoVan
 				if (value == null)
 					throw new ArgumentNullException("value");
 
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 					this.RaiseError(errorServerActive);
 
 				m_strIdentity = value;
@@ -519,7 +519,7 @@ namespace ValnoVan
 			set
 			{
 				// This value cannot be changed while the server is active
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 					this.RaiseError(errorServerActive);
 
 				// If the value set is out of range, cap it; this is not a fatal error.
@@ -537,7 +537,7 @@ namespace ValnoVan
 		/// </summary>
 		public bool IsActive
 		{
-			get { return (m_hServer != (IntPtr)(-1)) ? true : false; }
+			get { return (m_hServer != (IntPtr)invalidServer) ? true : false; }
 		}
 
 		/// <summary>
@@ -565,7 +565,7 @@ namespace ValnoVan
 		/// </summary>
 		public bool IsListening
 		{
-			get { return (m_hServer != (IntPtr)(-1) && HttpServer.HttpIsServerListening(m_hServer) != 0) ? true : false; }
+			get { return (m_hServer != (IntPtr)invalidServer && HttpServer.HttpIsServerListening(m_hServer) != 0) ? true : false; }
 		}
 
 		/// <summary>
@@ -599,9 +599,9 @@ namespace ValnoVan
 				{
 					// Obtain the complete text of the error message
 					// from the component's resource file.
-					StringBuilder strError = new StringBuilder(128);
+					StringBuilder strError = new StringBuilder(maxErrorString);
 
-					if (HttpServer.GetErrorString(m_dwLastError, strError, 128) > 0)
+					if (HttpServer.GetErrorString(m_dwLastError, strError, maxErrorString) > 0)
 						m_strLastError = strError.ToString();
 					else
 						m_strLastError = String.Format("Unknown error {0}", (m_dwLastError & httpAccessAll));
@@ -657,7 +657,7 @@ namespace ValnoVan
 
 			set
 			{
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 					this.RaiseError(errorServerActive);
 
 				if (value == true)
@@ -677,7 +677,7 @@ namespace ValnoVan
 			get { return ((m_dwOptions & httpServerLockFiles) == 0) ? false : true; }
 			set
 			{
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 					this.RaiseError(errorServerActive);
 
 				if (value == true)
@@ -696,7 +696,7 @@ namespace ValnoVan
 		{
 			get
 			{
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 				{
 					// Get the current settings for the log file that is being used
 					StringBuilder strLogFile = new StringBuilder(maxFilePath);
@@ -713,7 +713,7 @@ namespace ValnoVan
 			{
 				if (value == null)
 					throw new ArgumentNullException("value");
-				else if (m_hServer != (IntPtr)(-1))
+				else if (m_hServer != (IntPtr)invalidServer)
 				{
 					// Set the log file using the setting currently in use
 					if (HttpServer.HttpSetServerLogFile(m_hServer, (uint)m_nLogFormat, (uint)m_nLogLevel, value) == 0)
@@ -731,7 +731,7 @@ namespace ValnoVan
 		{
 			get
 			{
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 				{
 					// Get the current settings for the log file that is being used
 					uint uiFormat = 0;
@@ -777,7 +777,7 @@ namespace ValnoVan
 						throw new ArgumentException("value");
 				}
 
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 				{
 					// Set the log file using the current specified log file
 					if (HttpServer.HttpSetServerLogFile(m_hServer, (uint)m_nLogFormat, (uint)m_nLogLevel, IntPtr.Zero) == 0)
@@ -793,7 +793,7 @@ namespace ValnoVan
 		{
 			get
 			{
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 				{
 					// Get the current settings for the log file that is being used
 					uint uiLevel = 0;
@@ -822,7 +822,7 @@ namespace ValnoVan
 				else if (m_nLogFormat == 0)
 					m_nLogFormat = 3;
 
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 				{
 					// Set the log file using the current specified log file
 					if (HttpServer.HttpSetServerLogFile(m_hServer, (uint)m_nLogFormat, (uint)m_nLogLevel, IntPtr.Zero) == 0)
@@ -879,7 +879,7 @@ namespace ValnoVan
 
 			set
 			{
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 					this.RaiseError(errorServerActive);
 
 				if (value == true)
@@ -899,7 +899,7 @@ namespace ValnoVan
 
 			set
 			{
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 					this.RaiseError(errorServerActive);
 
 				if (value == true)
@@ -937,7 +937,7 @@ namespace ValnoVan
 		{
 			get
 			{
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 					m_nPriority = HttpServer.HttpGetServerPriority(m_hServer);
 
 				return (ServerPriority)m_nPriority;
@@ -952,7 +952,7 @@ namespace ValnoVan
 					throw new ArgumentException("value");
 
 				// The server priority can be changed while the server is active
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 					HttpServer.HttpSetServerPriority(m_hServer, nPriority);
 
 				m_nPriority = nPriority;
@@ -979,7 +979,7 @@ namespace ValnoVan
 		{
 			// A second start while the server is active is refused, and the running server is
 			// left as it is.
-			if (m_hServer != (IntPtr)(-1))
+			if (m_hServer != (IntPtr)invalidServer)
 			{
 				this.Error(errorServerActive);
 				return false;
@@ -1029,7 +1029,7 @@ namespace ValnoVan
 			Marshal.FreeHGlobal(serverConfig.lpszRootPath);
 			Marshal.FreeHGlobal(serverConfig.lpszLogFile);
 
-			if (m_hServer == (IntPtr)(-1))
+			if (m_hServer == (IntPtr)invalidServer)
 			{
 				this.Error();
 				return false;
@@ -1060,7 +1060,7 @@ namespace ValnoVan
 		/// </summary>
 		public bool Stop()
 		{
-			if (m_hServer == (IntPtr)(-1))
+			if (m_hServer == (IntPtr)invalidServer)
 			{
 				this.Error(Internal.LibraryError.ServerInactive);
 				return false;
@@ -1073,7 +1073,7 @@ namespace ValnoVan
 				return false;
 			}
 
-			m_hServer = (IntPtr)(-1);
+			m_hServer = (IntPtr)invalidServer;
 
 			this.Fire_OnStop();
 			return true;
@@ -1094,8 +1094,8 @@ namespace ValnoVan
 			switch (nEventId)
 			{
 				case eventConnect:
-					StringBuilder strAddress = new StringBuilder(64);
-					HttpServer.HttpGetClientAddress(hServer, nClientId, strAddress, 64);
+					StringBuilder strAddress = new StringBuilder(maxHostAddress);
+					HttpServer.HttpGetClientAddress(hServer, nClientId, strAddress, maxHostAddress);
 					this.Fire_OnConnect(nClientId, strAddress.ToString());
 					break;
 
@@ -1126,8 +1126,8 @@ namespace ValnoVan
 					string strParameters = String.Empty;
 					int nBufferSize;
 
-					StringBuilder strCmd = new StringBuilder(32);
-					HttpServer.HttpGetCommandName(hServer, nClientId, strCmd, 32);
+					StringBuilder strCmd = new StringBuilder(maxCommandName);
+					HttpServer.HttpGetCommandName(hServer, nClientId, strCmd, maxCommandName);
 					strCommand = strCmd.ToString();
 
 					// String values are read in two steps. A call with a null buffer returns the
@@ -1157,8 +1157,8 @@ namespace ValnoVan
 					string strResultCmd = String.Empty;
 					string strResultRes = String.Empty;
 
-					StringBuilder strCmdRes = new StringBuilder(32);
-					HttpServer.HttpGetCommandName(hServer, nClientId, strCmdRes, 32);
+					StringBuilder strCmdRes = new StringBuilder(maxCommandName);
+					HttpServer.HttpGetCommandName(hServer, nClientId, strCmdRes, maxCommandName);
 					strResultCmd = strCmdRes.ToString();
 
 					int nResultBufferSize = HttpServer.HttpGetCommandResource(hServer, nClientId, IntPtr.Zero, 0);
@@ -1271,20 +1271,20 @@ namespace ValnoVan
 			if (!m_bDisposed)
 			{
 				// Stop listening for client connections on this port
-				if (m_hServer != (IntPtr)(-1))
+				if (m_hServer != (IntPtr)invalidServer)
 				{
 					// The server is stopped before the message window is destroyed, so no further
 					// messages are posted to a window that no longer exists.
 					HttpServer.HttpServerStop(m_hServer);
 					GC.KeepAlive(eventHandler);
-					m_hServer = (IntPtr)(-1);
+					m_hServer = (IntPtr)invalidServer;
 				}
 
 				// Destroy the window handle if one has been allocated
-				if (m_hWnd != (IntPtr)0)
+				if (m_hWnd != (IntPtr)invalidWindow)
 				{
 					DestroyMessageWindow(m_hWnd);
-					m_hWnd = (IntPtr)0;
+					m_hWnd = (IntPtr)invalidWindow;
 				}
 
 				// Disable tracing for this process if it was enabled by this
@@ -1349,7 +1349,7 @@ namespace ValnoVan
 			// Some functions will return 0x80042736 (WSAENOTSOCK) if the socket
 			// handle has not been allocated yet. Change this to a more meaningful
 			// error code.
-			if (m_dwLastError == errorNotSocket && m_hServer == (IntPtr)(-1))
+			if (m_dwLastError == errorNotSocket && m_hServer == (IntPtr)invalidServer)
 				m_dwLastError = errorInvalidServerHandle;
 
 			// If the caller wants an event fired and an error has occurred,
@@ -1452,14 +1452,14 @@ namespace ValnoVan
 				// At most 64 addresses are requested, which matches the 64 slots in
 				// m_strAdapterList. A return of -1 signals an error and is handled after the
 				// memory is freed.
-				m_nAdapterCount = HttpServer.InetEnumNetworkAddresses(m_nAddressFamily, pAddress, 64);
+				m_nAdapterCount = HttpServer.InetEnumNetworkAddresses(m_nAddressFamily, pAddress, maxAdapters);
 
 				// Loop through the address buffer and build an array of strings which
 				// represent the local adapters that can be used to accept connections.
 				for (int index = 0; index < m_nAdapterCount; index++)
 				{
-					StringBuilder strAddress = new StringBuilder(64);
-					HttpServer.InetFormatAddress(pAddr, strAddress, 64);
+					StringBuilder strAddress = new StringBuilder(maxHostAddress);
+					HttpServer.InetFormatAddress(pAddr, strAddress, maxHostAddress);
 					m_strAdapterList[index] = strAddress.ToString();
 					// Each address record is taken to be 20 bytes wide. Up to 64 records fill 1280
 					// bytes, which fits inside the 1300-byte block allocated above.
@@ -1486,7 +1486,7 @@ namespace ValnoVan
 			int nClients = 0;
 
 			// If the server is active, determine the number of connected clients
-			if (m_hServer != (IntPtr)(-1))
+			if (m_hServer != (IntPtr)invalidServer)
 				nClients = HttpServer.HttpEnumServerClients(m_hServer, 0, IntPtr.Zero, 0);
 
 			// If the refresh parameter is passed as true, force the control to
@@ -1517,7 +1517,7 @@ namespace ValnoVan
 		{
 			// When no server is running there is no active client, and zero means "no client"
 			// throughout this class.
-			if (m_hServer == (IntPtr)(-1))
+			if (m_hServer == (IntPtr)invalidServer)
 				return 0;
 
 			return HttpServer.HttpGetActiveClient(m_hServer);
@@ -1844,10 +1844,10 @@ namespace ValnoVan
 		private const uint errorServerActive = 0x8004305C;
 
 		// Internal handle to the current server session
-		private IntPtr m_hServer = (IntPtr)(-1);
+		private IntPtr m_hServer = (IntPtr)invalidServer;
 
 		// Internal handle to the default message window
-		private IntPtr m_hWnd = (IntPtr)0;
+		private IntPtr m_hWnd = (IntPtr)invalidWindow;
 
 		// List of network addresses for the local system
 		private string[] m_strAdapterList = new string[64];
@@ -1905,8 +1905,8 @@ namespace ValnoVan
 		/// </summary>
 		public HttpServer()
 		{
-			m_hServer = (IntPtr)(-1);
-			m_hWnd = (IntPtr)0;
+			m_hServer = (IntPtr)invalidServer;
+			m_hWnd = (IntPtr)invalidWindow;
 
 			// Set the thread stack to the number of bytes used by each client thread;
 			// this reduces the amount of memory allocated per-thread. Note that this
