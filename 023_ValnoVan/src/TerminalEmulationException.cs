@@ -140,7 +140,7 @@ namespace ValnoVan
             if (code == 0)
                m_dwError = 0;
             else
-                m_dwError = (uint)(0x80040000 | (uint)(code & 0x0000FFFF));
+                m_dwError = 0x80040000 | (uint)(code & 0x0000FFFF);
 
             if (m_dwError == 0)
             {
