@@ -766,7 +766,7 @@ namespace ValnoVan
 						Fire_OnConnect();
 
 						// Submit the user query...
-						if (FingerUser(hClient, m_strUserName) == -1) {
+						if (FingerUser(hClient, m_strUserName) == fingerError) {
 							// The application has failed, cancel the blocking
 							// connection and generate an exception
 							dwError = FingerGetLastError();
