@@ -883,6 +883,10 @@ namespace ValnoVan
             set
             {
                 m_bKeepAlive = value;
+                if (value)
+                    m_dwOptions |= sshOptionKeepAlive;
+                else
+                    m_dwOptions &= ~(sshOptionKeepAlive);
             }
         }
 
@@ -1814,11 +1818,9 @@ namespace ValnoVan
                 uOptions &= ~(sshOptionCommand);
             }
 
-            // The KeepAlive property sets or clears its option bit
+            // The KeepAlive property adds its option bit
             if (m_bKeepAlive)
                 uOptions |= sshOptionKeepAlive;
-            else
-                uOptions &= ~(sshOptionKeepAlive);
 
             // Negotiate the connection using a proxy server, if applicable
             if (m_nProxyType == sshProxyNone)
