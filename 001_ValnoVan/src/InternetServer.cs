@@ -1739,6 +1739,10 @@ namespace ValnoVan
                 }
 
                 m_bKeepAlive = value;
+                if (value)
+                    m_dwOptions |= inetOptionKeepAlive;
+                else
+                    m_dwOptions &= ~inetOptionKeepAlive;
             }
         }
 
@@ -1828,6 +1832,10 @@ namespace ValnoVan
                 }
 
                 m_bNoDelay = value;
+                if (value)
+                    m_dwOptions |= inetOptionNoDelay;
+                else
+                    m_dwOptions &= ~inetOptionNoDelay;
             }
         }
 
@@ -1916,6 +1924,10 @@ namespace ValnoVan
             set
             {
                 m_bReuseAddress = value;
+                if (value)
+                    m_dwOptions |= inetOptionReuseAddress;
+                else
+                    m_dwOptions &= ~inetOptionReuseAddress;
             }
         }
 
@@ -1934,6 +1946,10 @@ namespace ValnoVan
                 if (m_hServer == (IntPtr)invalidSocket)
                 {
                     m_bSecure = value;
+                    if (value)
+                        m_dwOptions |= inetOptionSecure;
+                    else
+                        m_dwOptions &= ~inetOptionSecure;
                     return;
                 }
                 else if (m_bSecure == value)
@@ -2878,8 +2894,9 @@ namespace ValnoVan
                 int maxClients, int timeout, ServerOptions options)
         {
             // Options given to Start are merged with the KeepAlive, NoDelay, ReuseAddress and
-            // Secure properties. Those properties can only add bits here, never remove bits
-            // present in options.
+            // Secure properties, which only add bits here. Their setters keep their bits in the
+            // stored options in step, so a property set to false stays off in the overloads
+            // without options.
             uint dwOptions = (uint)options;
             IntPtr lpCredentials = IntPtr.Zero;
 

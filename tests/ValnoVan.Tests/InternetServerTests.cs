@@ -101,6 +101,8 @@ namespace ValnoVan.Tests
             server.Options = InternetServer.ServerOptions.KeepAlive;
             Assert.True(server.KeepAlive);
             Assert.False(server.Secure);
+            server.KeepAlive = false;
+            Assert.Equal(InternetServer.ServerOptions.None, server.Options);
         }
 
         [Fact]
