@@ -2778,13 +2778,17 @@ namespace ValnoVan
 
             set
             {
-                // Before connecting, Secure only updates the flag. Connect adds the secure option
-                // from it only when options were not passed explicitly. While connected, setting
-                // the same value does nothing, and setting a different value always throws
-                // AlreadyConnected.
+                // Before connecting, Secure updates the flag and keeps the secure option bit in
+                // step. Connect adds the secure option from it only when options were not passed
+                // explicitly. While connected, setting the same value does nothing, and setting a
+                // different value always throws AlreadyConnected.
                 if (m_hClient == (IntPtr)invalidClient)
                 {
                     m_bSecure = value;
+                    if (value)
+                        m_dwOptions |= smtpOptionSecure;
+                    else
+                        m_dwOptions &= ~smtpOptionSecure;
                     return;
                 }
 
