@@ -307,19 +307,21 @@ namespace ValnoVan
 
             set
             {
-                // Security can only change before connecting. The port follows the same
-                // default-swapping rule as in Options.
+                // Security can only change before connecting; the secure option bit is kept in
+                // step with it. The port follows the same default-swapping rule as in Options.
                 if (m_hClient == (IntPtr)invalidClient)
                 {
                     m_bSecure = value;
 
                     if (m_bSecure)
                     {
+                        m_dwOptions |= httpOptionSecure;
                         if (m_nRemotePort == 0 || m_nRemotePort == httpPortDefault)
                             m_nRemotePort = httpPortSecure;
                     }
                     else
                     {
+                        m_dwOptions &= ~httpOptionSecure;
                         if (m_nRemotePort == 0 || m_nRemotePort == httpPortSecure)
                             m_nRemotePort = httpPortDefault;
                     }
