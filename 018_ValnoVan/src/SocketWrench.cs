@@ -3872,6 +3872,10 @@ public class SocketWrench: IDisposable
                 if (InetSetOption(m_hSocket, inetOptionBroadcast, (value ? 1 : 0)) == inetError)
                     RaiseError();
             m_bBroadcast = value;
+            if (value)
+                m_dwOptions |= inetOptionBroadcast;
+            else
+                m_dwOptions &= ~inetOptionBroadcast;
         }
     }
 
@@ -4328,6 +4332,10 @@ public class SocketWrench: IDisposable
                 if (InetSetOption(m_hSocket, inetOptionInline, (value ? 1 : 0)) == inetError)
                     RaiseError();
             m_bInLine = value;
+            if (value)
+                m_dwOptions |= inetOptionInline;
+            else
+                m_dwOptions &= ~inetOptionInline;
         }
     }
 
@@ -4429,6 +4437,10 @@ public class SocketWrench: IDisposable
                 if (InetSetOption(m_hSocket, inetOptionKeepAlive, (value ? 1 : 0)) == inetError)
                     RaiseError();
             m_bKeepAlive = value;
+            if (value)
+                m_dwOptions |= inetOptionKeepAlive;
+            else
+                m_dwOptions &= ~inetOptionKeepAlive;
         }
     }
 
@@ -4656,6 +4668,10 @@ public class SocketWrench: IDisposable
                 if (InetSetOption(m_hSocket, inetOptionNoDelay, (value ? 1 : 0)) == inetError)
                     RaiseError();
             m_bNoDelay = value;
+            if (value)
+                m_dwOptions |= inetOptionNoDelay;
+            else
+                m_dwOptions &= ~inetOptionNoDelay;
         }
     }
 
@@ -4882,6 +4898,10 @@ public class SocketWrench: IDisposable
         get { return m_bReservedPort; }
         set {
             m_bReservedPort = value;
+            if (value)
+                m_dwOptions |= inetOptionReservedPort;
+            else
+                m_dwOptions &= ~inetOptionReservedPort;
         }
     }
 
@@ -4891,7 +4911,13 @@ public class SocketWrench: IDisposable
 
     public bool ReuseAddress {
         get { return m_bReuseAddress; }
-        set { m_bReuseAddress = value; }
+        set {
+            m_bReuseAddress = value;
+            if (value)
+                m_dwOptions |= inetOptionReuseAddress;
+            else
+                m_dwOptions &= ~inetOptionReuseAddress;
+        }
     }
 
     /// <summary>
@@ -4903,7 +4929,13 @@ public class SocketWrench: IDisposable
 
     public bool Route {
         get { return m_bRoute; }
-        set { m_bRoute = value; }
+        set {
+            m_bRoute = value;
+            if (value)
+                m_dwOptions &= ~inetOptionDontRoute;
+            else
+                m_dwOptions |= inetOptionDontRoute;
+        }
     }
 
     /// <summary>
@@ -4919,6 +4951,10 @@ public class SocketWrench: IDisposable
             // take the appropriate action when the connection is established
             if (m_hSocket == ((IntPtr)invalidSocket)) {
                 m_bSecure = value;
+                if (value)
+                    m_dwOptions |= inetOptionSecure;
+                else
+                    m_dwOptions &= ~inetOptionSecure;
                 return;
             }
 
@@ -4929,6 +4965,10 @@ public class SocketWrench: IDisposable
 
             // Otherwise, save the requested state
             m_bSecure = value;
+            if (value)
+                m_dwOptions |= inetOptionSecure;
+            else
+                m_dwOptions &= ~inetOptionSecure;
 
             if (m_bSecure) {
                 // Create a credentials structure based on the current protocol and certificate settings
@@ -4950,6 +4990,7 @@ public class SocketWrench: IDisposable
                 // and reset the state to indicate that's it's not a secure connection
                 if (nResult == inetError) {
                     m_bSecure = false;
+                    m_dwOptions &= ~inetOptionSecure;
                     RaiseError();
                 }
 
@@ -5430,8 +5471,8 @@ public class SocketWrench: IDisposable
 
     public bool Accept(int handle)
     {
-        // Folds the boolean properties into the Options flags. Flags can be added but never
-        // removed this way: a property set to false leaves a flag that Options had set.
+        // Folds the boolean properties into the Options flags. Their setters keep those flags
+        // in step, so a property set to false also clears a flag that Options had set.
         uint dwOptions = m_dwOptions;
 
         // Convert the boolean properties into the corresponding option flags.
@@ -5508,8 +5549,8 @@ public class SocketWrench: IDisposable
         if (protocol == (SocketProtocol)(-1))
             dwProtocol = m_dwProtocol;
 
-        // If individual boolean options have been set, use their value otherwise
-        // use the options specified in the current Options property value
+        // If no options were given, use the current Options value, whose flags the boolean
+        // properties keep in step, and add the flags of the properties that are set
         if (options == (SocketOptions)(-1)) {
             dwOptions = m_dwOptions;
             if (!m_bRoute)
@@ -5696,8 +5737,8 @@ public class SocketWrench: IDisposable
         if (timeout == -1)
             timeout = m_nTimeout;
 
-        // If individual boolean options have been set, use their value otherwise
-        // use the options specified in the current Options property value
+        // If no options were given, use the current Options value, whose flags the boolean
+        // properties keep in step, and add the flags of the properties that are set
         if (options == (SocketOptions)(-1)) {
             dwOptions = m_dwOptions;
             if (!m_bRoute)
@@ -5929,8 +5970,8 @@ public class SocketWrench: IDisposable
 
         // If no options were specified, use the class options
         if (options == (SocketOptions)(-1)) {
-            // DontRoute and Broadcast are not folded in here, unlike Connect. They come only from
-            // Options.
+            // DontRoute and Broadcast are not folded in here, unlike Connect. They come from
+            // Options, which the Route and Broadcast setters keep in step.
             dwOptions = m_dwOptions;
             if (m_bKeepAlive)
                 dwOptions |= inetOptionKeepAlive;
