@@ -2179,7 +2179,13 @@ namespace ValnoVan
                 // Before connecting, Secure is freely settable. After connecting, setting the same
                 // value is a no-op and a different value throws AlreadyConnected.
                 if (m_hClient == (IntPtr)invalidClient)
+                {
                     m_bSecure = value;
+                    if (value)
+                        m_dwOptions |= telnetOptionSecure;
+                    else
+                        m_dwOptions &= ~telnetOptionSecure;
+                }
                 else if (m_bSecure != value)
                     RaiseError(0x80040000 | (uint)ErrorCode.AlreadyConnected);
                 }
@@ -2498,8 +2504,8 @@ namespace ValnoVan
                 timeout = m_nTimeout;
 
             // (TelnetOptions)(-1) is 0xFFFFFFFF, which equals telnetEventsAll, so that comparison
-            // detects the sentinel. The stored options are used, and the Secure flag is ORed in so
-            // that setting Secure alone is enough to request TLS.
+            // detects the sentinel. The stored options are used, whose secure bit the Secure setter
+            // keeps in step, so setting Secure alone requests TLS and Secure = false drops it.
             if (dwOptions == telnetEventsAll)
             {
                 dwOptions = m_dwOptions;
