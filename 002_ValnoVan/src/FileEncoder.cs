@@ -1034,9 +1034,9 @@ namespace ValnoVan
 					StringBuilder strBuffer = new StringBuilder(nMaxLength + 1);
 					int nLength = DecodeBuffer(m_strEncodedText, strBuffer, nMaxLength, m_dwEncoding);
 
-					// A returned length of 0 or 1 is treated as no output, and the cached decoded
+					// A returned length of 0 is treated as no output, and the cached decoded
 					// text stays empty so the next read tries again.
-					if (nLength > 1)
+					if (nLength > 0)
 					{
 						// For UTF-7 and UTF-8 the returned length is not used to trim the result;
 						// the builder is read up to its terminator instead.
@@ -1123,7 +1123,7 @@ namespace ValnoVan
 					StringBuilder strBuffer = new StringBuilder(nMaxLength + 1);
 					int nLength = EncodeBuffer(m_strDecodedText, m_strDecodedText.Length, strBuffer, nMaxLength, m_dwEncoding);
 
-					if (nLength > 1)
+					if (nLength > 0)
 					{
 						if (m_dwEncoding == dataEncodeUTF7 || m_dwEncoding == dataEncodeUTF8)
 						{
