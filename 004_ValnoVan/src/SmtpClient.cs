@@ -3340,6 +3340,10 @@ namespace ValnoVan
 
             m_hClient = SmtpAsyncConnect(hostName, (uint)hostPort, (uint)timeout, dwOptions, m_strLocalDomain, pCredentials, hEventWnd, uEventMsg);
 
+            // The credentials are released whether or not the connect succeeded
+            if (pCredentials != IntPtr.Zero)
+                SmtpDeleteSecurityCredentials(ref pCredentials);
+
             // The connection parameters below are saved only after a handle was obtained. A failed
             // attempt leaves the earlier property values in place.
             if (m_hClient == (IntPtr)invalidClient)
