@@ -1931,11 +1931,11 @@ namespace ValnoVan
         /// </summary>
         public bool SetTime(string hostName, int hostPort, int timeout)
         {
-            DateTime time = DateTime.MinValue;
+            long networkTime = 0;
 
-            // The && means the clock is only set after a successful query. The DateTime comes back
-            // localized according to the Localize property.
-            return GetTime(hostName, hostPort, timeout, ref time) && SetTime(time);
+            // The && means the clock is only set after a successful query. The raw network time is
+            // used, so the Localize setting does not affect the value written to the clock.
+            return GetTime(hostName, hostPort, timeout, ref networkTime) && SetTime(networkTime);
         }
 
         /// <summary>
@@ -1943,9 +1943,9 @@ namespace ValnoVan
         /// </summary>
         public bool SetTime(string hostName, int hostPort)
         {
-            DateTime time = DateTime.MinValue;
+            long networkTime = 0;
 
-            return GetTime(hostName, hostPort, ref time) && SetTime(time);
+            return GetTime(hostName, hostPort, ref networkTime) && SetTime(networkTime);
         }
 
         /// <summary>
@@ -1953,9 +1953,9 @@ namespace ValnoVan
         /// </summary>
         public bool SetTime(string hostName)
         {
-            DateTime time = DateTime.MinValue;
+            long networkTime = 0;
 
-            return GetTime(hostName, ref time) && SetTime(time);
+            return GetTime(hostName, ref networkTime) && SetTime(networkTime);
         }
 
         /// <summary>
