@@ -167,12 +167,14 @@ namespace ValnoVan
 
             UpdateTimer(true);
 
-            // OnDisconnect fires only when RasHangUp succeeded. The method itself always returns
-            // true.
+            // OnDisconnect fires only when RasHangUp succeeded. A failed hang-up is reported once
+            // the state above is cleaned up, and the method returns false.
             if (bStatus)
                 Fire_OnDisconnect();
+            else
+                Error(dwError);
 
-            return true;
+            return bStatus;
         }
 
         /// <summary>
