@@ -47,7 +47,7 @@ namespace ValnoVan
                 return false;
             }
 
-            return LoadPhoneBook(null);
+            return LoadPhoneBook();
         }
 
         public bool DeleteEntry()
