@@ -1864,7 +1864,7 @@ namespace ValnoVan
 
 			rdEntry.dwSize = (uint)Marshal.SizeOf(rdEntry);
 			rdEntry.hwndOwner = IntPtr.Zero;
-			rdEntry.dwFlags = RASEDFLAG_NewPhoneEntry;
+			rdEntry.dwFlags = RASEDFLAG_NewEntry | RASEDFLAG_NewPhoneEntry;
 
 			nResult = RasEntryDlg(strPhoneBook, IntPtr.Zero, ref rdEntry);
 
