@@ -3135,8 +3135,11 @@ namespace ValnoVan
             }
 
             // Empty text is not sent to the library, and the call still returns true.
-            if (messageText.Length > 0)
-                MimeAppendMessageText(m_hMessage, messageText);
+            if (messageText.Length > 0 && MimeAppendMessageText(m_hMessage, messageText) == mimeError)
+            {
+                Error();
+                return false;
+            }
 
             return true;
         }
