@@ -3156,9 +3156,8 @@ namespace ValnoVan
         public bool AttachData(byte[] buffer, int length, string contentName, string contentType,
                                MimeAttachment options)
         {
-            // A length larger than the array is clamped to the array size. Negative lengths are
-            // not clamped here.
-            if (length > buffer.Length)
+            // A negative length or one larger than the array means the whole array.
+            if (length < 0 || length > buffer.Length)
                 length = buffer.Length;
 
             if (m_hMessage == (IntPtr)invalidMessage)
