@@ -2123,8 +2123,9 @@ public class HostAliasArray
     {
         get
         {
-            // Count does not trigger enumeration. It reports zero until the indexer or the
-            // HostAliases property has been read for the current host.
+            if (dnsClient.m_nHostAliases == DNS_ERROR)
+                dnsClient.EnumHostAliases();
+
             if (dnsClient.m_nHostAliases <= 0)
                 return 0;
 
@@ -2180,8 +2181,9 @@ public class MailExchangeArray
     {
         get
         {
-            // This does not enumerate. It reports zero until the indexer or the MailExchanges
-            // property has run for the current host.
+            if (dnsClient.m_nMailExchanges == DNS_ERROR)
+                dnsClient.EnumMailExchanges();
+
             if (dnsClient.m_nMailExchanges <= 0)
                 return 0;
 

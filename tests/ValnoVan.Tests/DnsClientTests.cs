@@ -97,7 +97,8 @@ namespace ValnoVan.Tests
             dns.HostName = "localhost";
             Assert.Throws<DnsClientException>(() => dns.MailExchanges);
             Assert.Throws<DnsClientException>(() => dns.HostAlias[0]);
-            Assert.Equal(0, dns.MailExchange.Count);
+            Assert.Throws<DnsClientException>(() => dns.MailExchange.Count);
+            Assert.Throws<DnsClientException>(() => dns.HostAlias.Count);
         }
 
         [Fact]
