@@ -1530,15 +1530,17 @@ namespace ValnoVan
             // indicates a problem establishing the connection
             if (m_hClient == (IntPtr)invalidClient)
             {
-                // Nothing has been saved yet, so the previous host, port, timeout, options and
-                // protocol version survive a failed attempt. The old session is already closed and
-                // the transfer counters are already zeroed.
+                // Nothing has been saved yet, so the previous host, port, user name, password,
+                // timeout, options and protocol version survive a failed attempt. The old session is
+                // already closed and the transfer counters are already zeroed.
                 Error();
                 return false;
             }
 
             // Save the connection information
             HostName = hostName;
+            UserName = userName;
+            Password = userPassword;
             m_nRemotePort = hostPort;
             m_nTimeout = timeout;
             m_dwOptions = nOptions;
