@@ -684,7 +684,10 @@ namespace ValnoVan
 
             // If this method established the connection, then disconnect now
             if (bConnect)
+            {
+                UpdateResultCode();
                 Disconnect();
+            }
 
             if (nResult == httpError)
             {
