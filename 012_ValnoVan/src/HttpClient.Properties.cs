@@ -1145,7 +1145,10 @@ namespace ValnoVan
             if (m_asyncHandler == null)
                 m_asyncHandler = new HttpEventDelegate(HttpAsyncHandler);
 
-            // Unlike AsyncGetFile, this does not update the resource or headers before starting.
+            // The resource and headers are updated before the transfer starts, so the request
+            // carries the current headers.
+            UpdateResource(remoteFile);
+            UpdateHeaders(httpHeadersRequest);
             UInt32 nTaskId = HttpAsyncPutFileEx(m_hClient, localFile, remoteFile,
                 nOptions, nOffset, m_asyncHandler, IntPtr.Zero);
 
