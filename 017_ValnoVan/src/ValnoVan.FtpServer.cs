@@ -4552,7 +4552,9 @@ namespace ValnoVan
             get { return (m_dwOptions & ftpServerUnixMode) != 0; }
             set
             {
-                // Unlike the other option setters, this one has no active-server check.
+                if (m_hServer != new IntPtr(invalidServer))
+                    RaiseError(errorFacility | (uint)ErrorCode.ServerActive);
+
                 if (value)
                     m_dwOptions |= ftpServerUnixMode;
                 else
