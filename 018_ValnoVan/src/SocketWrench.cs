@@ -7020,9 +7020,9 @@ public class SocketWrench: IDisposable
     {
         InternetAddress ipAddress = new InternetAddress();
 
-        // A null reference returns false without recording or raising an error.
-        if (hostAddress == null)
-            return false;
+        // A null host name is refused before the library is asked.
+        if (hostName == null)
+            throw new ArgumentNullException("hostName");
 
         // The address family follows AddressFamily, so 0 lets the library choose.
         if (InetGetHostAddress(hostName, m_nAddressFamily, ref ipAddress) == inetError) {

@@ -145,12 +145,13 @@ namespace ValnoVan.Tests
         }
 
         [Fact]
-        public void ResolveWithANullReferenceRecordsNoError()
+        public void ResolveRefusesANullHostNameNotANullAddress()
         {
             using var socket = new SocketWrench();
             string address = null;
             Assert.False(socket.Resolve("localhost", ref address));
-            Assert.Equal(SocketWrench.ErrorCode.None, socket.LastError);
+            Assert.Equal(SocketWrench.ErrorCode.ProductNotLicensed, socket.LastError);
+            Assert.Throws<ArgumentNullException>(() => socket.Resolve(null, ref address));
         }
 
         [Fact]
