@@ -269,6 +269,7 @@ namespace ValnoVan
             if (HasScheme(strFileName, "ftp://") || HasScheme(strFileName, "ftps://") || HasScheme(strFileName, "sftp://"))
             {
                 m_fileServerType = FileServerType.Ftp;
+                m_bAutoDetected = false;
 
                 // The parser returns a buffer that is released with LocalFree once the fields
                 // have been copied out
@@ -290,6 +291,7 @@ namespace ValnoVan
             else if (HasScheme(strFileName, "http://") || HasScheme(strFileName, "https://"))
             {
                 m_fileServerType = FileServerType.Http;
+                m_bAutoDetected = false;
                 if (HttpParseUrl(strFileName, httpUrlCollapse, ref lpUrl) == 0 || lpUrl == IntPtr.Zero)
                     return false;
 

@@ -107,6 +107,13 @@ namespace ValnoVan
         m_bConnected = false;
       }
 
+      // A type detected by an earlier Connect is detected again; one named by a URL is kept.
+      if (m_bAutoDetected)
+      {
+        m_fileServerType = FileServerType.Unknown;
+        m_bAutoDetected = false;
+      }
+
       // If the file server type is undefined, perform a simple check on the
       // host name and the port to determine which type should be used. This
       // is pretty arbitrary and ideally the calling application should set the

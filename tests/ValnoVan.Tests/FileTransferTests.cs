@@ -57,6 +57,19 @@ namespace ValnoVan.Tests
         }
 
         [Fact]
+        public void ARefusedConnectDetectsTheTypeAgainButKeepsOneAUrlNamed()
+        {
+            using var ft = new FileTransfer();
+            Assert.False(ft.Connect("localhost", 21));
+            Assert.False(ft.Connect("localhost", 5000));
+            Assert.Equal(FileTransfer.ErrorCode.ProtocolNotSupported, ft.LastError);
+
+            Assert.False(ft.Connect("localhost", 80));
+            Assert.False(ft.Connect("ftp://localhost/a", 5000));
+            Assert.Equal(FileTransfer.ErrorCode.ProductNotLicensed, ft.LastError);
+        }
+
+        [Fact]
         public void DownloadWithoutConnectionNeedsAnInitializedClass()
         {
             using var ft = new FileTransfer();
