@@ -4824,6 +4824,12 @@ namespace ValnoVan
                     m_hMessage = (IntPtr)invalidMessage;
                 }
 
+                if (m_hStorage != (IntPtr)invalidStorage)
+                {
+                    MimeCloseMessageStore(m_hStorage, 0);
+                    m_hStorage = (IntPtr)invalidStorage;
+                }
+
                 // Uninitialize the library and note that we're no longer initialized
                 MimeUninitializeClass();
                 m_bInitialized = false;
