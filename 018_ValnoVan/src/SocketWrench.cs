@@ -2974,8 +2974,10 @@ public class SocketWrench: IDisposable
             Error(dwError, false, true);
             // A disconnect that carries an error still raises OnDisconnect after OnError, so
             // servers can rely on OnDisconnect to re-listen.
-            if (nEventId == inetEventDisconnect)
+            if (nEventId == inetEventDisconnect) {
+                m_bConnected = false;
                 Fire_OnDisconnect();
+            }
             return;
         }
 
@@ -2997,6 +2999,7 @@ public class SocketWrench: IDisposable
                 Fire_OnConnect();
                 break;
             case inetEventDisconnect:
+                m_bConnected = false;
                 Fire_OnDisconnect();
                 break;
             case inetEventRead:
