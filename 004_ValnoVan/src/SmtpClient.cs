@@ -1415,7 +1415,9 @@ namespace ValnoVan
         protected virtual void Dispose(bool disposing)
         {
             // Only the explicit Dispose path drops the callback delegate. Disposal is limited to
-            // one run by m_bDisposed, but this line runs on every call.
+            // one run by m_bDisposed, but this line runs on every call. A local copy keeps the
+            // delegate alive until the session is closed.
+            SmtpEventDelegate eventHandler = m_eventHandler;
             if (disposing)
                 m_eventHandler = null;
 
@@ -1428,6 +1430,7 @@ namespace ValnoVan
                     // finalizer thread, not the thread that made the connection.
                     SmtpAttachThread(m_hClient, 0);
                     SmtpDisconnect(m_hClient);
+                    GC.KeepAlive(eventHandler);
                     m_hClient = (IntPtr)invalidClient;
                 }
 

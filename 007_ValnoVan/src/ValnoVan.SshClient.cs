@@ -97,7 +97,9 @@ namespace ValnoVan
         protected virtual void Dispose(bool disposing) 
         {
             // The handler reference is dropped before the m_bDisposed check, so an explicit
-            // Dispose always releases the delegate, even on a second call.
+            // Dispose always releases the delegate, even on a second call. A local copy keeps it
+            // alive until the session is closed.
+            SshEventDelegate eventHandler = m_eventHandler;
             if (disposing)
                 m_eventHandler = null;
 
@@ -115,6 +117,7 @@ namespace ValnoVan
                 // runs on its own thread, not the one that opened the session.
                 SshAttachThread(m_hClient, 0);
                 SshDisconnect(m_hClient);
+                GC.KeepAlive(eventHandler);
                 m_hClient = (IntPtr)invalidClient;
                 m_nExitCode = 0;
             }

@@ -273,6 +273,8 @@ namespace ValnoVan
             // callbacks use this instance, so they must stop before its handles are released.
             AbortTasks();
 
+            // A local copy keeps the event delegate alive until the session is closed.
+            HttpEventDelegate eventHandler = m_eventHandler;
             if (disposing)
             {
                 // Release managed objects here...
@@ -300,6 +302,7 @@ namespace ValnoVan
                     // on a finalizer or another thread, not the one that created the connection.
                     HttpAttachThread(m_hClient, 0);
                     HttpDisconnect(m_hClient);
+                    System.GC.KeepAlive(eventHandler);
                     m_hClient = (System.IntPtr)invalidClient;
                 }
 

@@ -3183,7 +3183,8 @@ public class SocketWrench: IDisposable
     protected virtual void Dispose(bool disposing)
     {
         // Only an explicit Dispose clears the delegate. In the finalizer path the object is
-        // already unreachable.
+        // already unreachable. A local copy keeps the delegate alive until the socket is closed.
+        InetEventDelegate eventHandler = m_eventHandler;
         if (disposing) {
             // Dispose of any objects created by the SocketWrench class
             // that implement IDisposable (File objects, etc).
@@ -3196,6 +3197,7 @@ public class SocketWrench: IDisposable
         if (m_hSocket != (IntPtr)invalidSocket) {
             InetAttachThread(m_hSocket, 0);
             InetDisconnect(m_hSocket);
+            GC.KeepAlive(eventHandler);
             m_hSocket = new IntPtr(invalidSocket);
         }
 

@@ -1832,6 +1832,8 @@ namespace ValnoVan
         /// </summary>
         protected virtual void Dispose( bool disposing )
         {
+            // A local copy keeps the delegate alive until the session is closed.
+            WhoisEventDelegate eventHandler = m_eventHandler;
             if ( disposing )
                 m_eventHandler = null;
 
@@ -1841,6 +1843,7 @@ namespace ValnoVan
             {
                 WhoisAttachThread( m_hClient, 0 );
                 WhoisDisconnect( m_hClient );
+                GC.KeepAlive( eventHandler );
                 m_hClient = InvalidClient;
             }
 

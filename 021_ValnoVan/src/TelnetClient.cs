@@ -1349,6 +1349,8 @@ namespace ValnoVan
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
+            // A local copy keeps the delegate alive until the session is closed.
+            TelnetEventDelegate eventHandler = m_eventHandler;
             if (disposing)
             {
                 // Remove references to event handler delegate
@@ -1365,6 +1367,7 @@ namespace ValnoVan
                     // teardown paths.
                     TelnetAttachThread(m_hClient, 0);
                     TelnetDisconnect(m_hClient);
+                    GC.KeepAlive(eventHandler);
                     m_hClient = (IntPtr)invalidClient;
                 }
 

@@ -1444,7 +1444,9 @@ namespace ValnoVan
 		// Dispose of all resources used by this object
 		protected virtual void Dispose(bool disposing) {
 
-			// Explicitly remove the event handler reference
+			// Explicitly remove the event handler reference. A local copy keeps the delegate alive
+			// until the session is closed.
+			FingerClient.FingerEventDelegate eventHandler = m_eventHandler;
 			if (disposing == true)
 				m_eventHandler = null;
 
@@ -1459,6 +1461,7 @@ namespace ValnoVan
 				// id of zero, and the two calls stay together.
 				FingerAttachThread(m_hClient, 0);
 				FingerDisconnect(m_hClient);
+				GC.KeepAlive(eventHandler);
 				m_hClient = new IntPtr(invalidClient);
 			}
 
