@@ -1175,9 +1175,9 @@ namespace ValnoVan
 				else
 				{
 					uint dwCountryCode = m_dwCountryCode;
-					// Int32.Parse throws if the area code is empty or contains anything other than
-					// digits. The same applies to the location codes parsed below.
-					uint dwCurrentAreaCode = (uint)Int32.Parse(m_strAreaCode);
+					// An empty area code, or an empty location code below, counts as 0. Int32.Parse
+					// throws if a code contains anything other than digits.
+					uint dwCurrentAreaCode = (uint)(m_strAreaCode.Length > 0 ? Int32.Parse(m_strAreaCode) : 0);
 
 					StringBuilder lpCurrentCountryCodeStr = new StringBuilder(16);
 					StringBuilder lpCurrentAreaCodeStr = new StringBuilder(16);
@@ -1190,8 +1190,8 @@ namespace ValnoVan
 					uint dwSize = 0;
 
 					tapiGetLocationInfo(lpCurrentCountryCodeStr,lpCurrentAreaCodeStr);
-					dwCurrentCountryCode = (uint)Int32.Parse(lpCurrentCountryCodeStr.ToString());
-					dwRemoteAreaCode = (uint)Int32.Parse(lpCurrentAreaCodeStr.ToString());
+					dwCurrentCountryCode = (uint)(lpCurrentCountryCodeStr.Length > 0 ? Int32.Parse(lpCurrentCountryCodeStr.ToString()) : 0);
+					dwRemoteAreaCode = (uint)(lpCurrentAreaCodeStr.Length > 0 ? Int32.Parse(lpCurrentAreaCodeStr.ToString()) : 0);
 
 					// lineGetTranslateCaps is called twice. The first call uses a buffer the size
 					// of the fixed header and only learns dwNeededSize. The second call uses a
