@@ -567,7 +567,7 @@ namespace ValnoVan
 						// The location's area code is adopted only if the location's country code
 						// equals the country just selected. This avoids pairing one country with
 						// another country's area code.
-						if (Int32.Parse(lpCountryCode.ToString()) == (long)m_dwCountryCode)
+						if (lpCountryCode.Length > 0 && Int32.Parse(lpCountryCode.ToString()) == (long)m_dwCountryCode)
 							m_strAreaCode = lpAreaCode.ToString();
 					}
 
