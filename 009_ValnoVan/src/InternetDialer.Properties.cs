@@ -456,7 +456,7 @@ namespace ValnoVan
 						break;
 
 					CopyMemory(ref rciCountry, lpBuffer, (IntPtr)Marshal.SizeOf(rciCountry));
-					lpCountryName = (IntPtr)(((uint)(IntPtr)lpBuffer) + rciCountry.dwCountryNameOffset);
+					lpCountryName = new IntPtr(lpBuffer.ToInt64() + (long)rciCountry.dwCountryNameOffset);
 
 					if (rciCountry.dwCountryCode == value)
 					{
@@ -537,7 +537,7 @@ namespace ValnoVan
 						break;
 
 					CopyMemory(ref rciCountry, lpBuffer, (IntPtr)Marshal.SizeOf(rciCountry));
-					lpCountryName = (IntPtr)(((uint)(IntPtr)lpBuffer) + rciCountry.dwCountryNameOffset);
+					lpCountryName = new IntPtr(lpBuffer.ToInt64() + (long)rciCountry.dwCountryNameOffset);
 				
 					strCountryName = ConvertString(lpCountryName);
 					// Names are compared without regard to case, so "france" selects the same
@@ -1237,7 +1237,7 @@ namespace ValnoVan
 						// The location entries and their access-code strings are found at offsets
 						// from the start of the returned buffer. For that reason they are read
 						// before the buffer is freed.
-						IntPtr lpLocEntry = (IntPtr)(((uint)lpTranslateCaps) + TranslateCaps.dwLocationListOffset);
+						IntPtr lpLocEntry = new IntPtr(lpTranslateCaps.ToInt64() + (long)TranslateCaps.dwLocationListOffset);
 						uint dwLocation;
 
 						for (dwLocation = 0; dwLocation < TranslateCaps.dwNumLocations; dwLocation++) 
