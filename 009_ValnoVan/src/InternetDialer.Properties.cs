@@ -1258,6 +1258,7 @@ namespace ValnoVan
 								}
 								break;
 							}
+							lpLocEntry = new IntPtr(lpLocEntry.ToInt64() + Marshal.SizeOf(locEntry));
 						}
 						LocalFree(lpTranslateCaps);
 						lpTranslateCaps = IntPtr.Zero;
